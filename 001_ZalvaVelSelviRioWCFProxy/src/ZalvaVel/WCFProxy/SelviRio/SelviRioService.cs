@@ -1,0 +1,1535 @@
+#pragma warning disable 1591
+
+namespace ZalvaVel.WCFProxy.SelviRio {
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DALDARAImagePartModel", Namespace="http://schemas.datacontract.org/2004/07/ZalvaVel.Service.SelviRioServer.Model")]
+    public partial class DALDARAImagePartModel : object, System.Runtime.Serialization.IExtensibleDataObject {
+        
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        private string Exattr1Field;
+        
+        private string Exattr10Field;
+        
+        private string Exattr11Field;
+        
+        private string Exattr12Field;
+        
+        private string Exattr13Field;
+        
+        private string Exattr14Field;
+        
+        private string Exattr15Field;
+        
+        private string Exattr16Field;
+        
+        private string Exattr17Field;
+        
+        private string Exattr18Field;
+        
+        private string Exattr19Field;
+        
+        private string Exattr2Field;
+        
+        private string Exattr20Field;
+        
+        private string Exattr3Field;
+        
+        private string Exattr4Field;
+        
+        private string Exattr5Field;
+        
+        private string Exattr6Field;
+        
+        private string Exattr7Field;
+        
+        private string Exattr8Field;
+        
+        private string Exattr9Field;
+        
+        private string ImagePathField;
+        
+        private string PrListField;
+        
+        private string descflagField;
+        
+        private string detailidField;
+        
+        private int flagField;
+        
+        private string image_grpgradenumberField;
+        
+        private string image_numberField;
+        
+        private string lockflagField;
+        
+        private string main_nameField;
+        
+        private string main_numberField;
+        
+        private string model_beginyearField;
+        
+        private string model_bodyField;
+        
+        private string model_displacementField;
+        
+        private string model_endyearField;
+        
+        private string model_engineField;
+        
+        private string model_exattr1Field;
+        
+        private string model_relationField;
+        
+        private string model_transmissionField;
+        
+        private int modelyear1Field;
+        
+        private int modelyear2Field;
+        
+        private string page_numberField;
+        
+        private string part_engineField;
+        
+        private string part_flagField;
+        
+        private string part_grpgradeField;
+        
+        private string part_grpnumberField;
+        
+        private string part_memoField;
+        
+        private string part_name_cnField;
+        
+        private string part_nationField;
+        
+        private string part_numberField;
+        
+        private string part_otherField;
+        
+        private string part_photoField;
+        
+        private decimal part_purpriceField;
+        
+        private string part_qtyField;
+        
+        private string part_remarkField;
+        
+        private decimal part_salpriceField;
+        
+        private string part_transmissionField;
+        
+        private string pnc_flagField;
+        
+        private double pots_X1Field;
+        
+        private double pots_X2Field;
+        
+        private double pots_Y1Field;
+        
+        private double pots_Y2Field;
+        
+        private string pots_numberField;
+        
+        private string reflgField;
+        
+        private string series_nameField;
+        
+        private string series_numberField;
+        
+        private string sub_nameField;
+        
+        private string sub_numberField;
+        
+        private int vinFlgField;
+        
+        private string jump_flagField;
+        
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Exattr1 {
+            get {
+                return this.Exattr1Field;
+            }
+            set {
+                this.Exattr1Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Exattr10 {
+            get {
+                return this.Exattr10Field;
+            }
+            set {
+                this.Exattr10Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Exattr11 {
+            get {
+                return this.Exattr11Field;
+            }
+            set {
+                this.Exattr11Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Exattr12 {
+            get {
+                return this.Exattr12Field;
+            }
+            set {
+                this.Exattr12Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Exattr13 {
+            get {
+                return this.Exattr13Field;
+            }
+            set {
+                this.Exattr13Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Exattr14 {
+            get {
+                return this.Exattr14Field;
+            }
+            set {
+                this.Exattr14Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Exattr15 {
+            get {
+                return this.Exattr15Field;
+            }
+            set {
+                this.Exattr15Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Exattr16 {
+            get {
+                return this.Exattr16Field;
+            }
+            set {
+                this.Exattr16Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Exattr17 {
+            get {
+                return this.Exattr17Field;
+            }
+            set {
+                this.Exattr17Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Exattr18 {
+            get {
+                return this.Exattr18Field;
+            }
+            set {
+                this.Exattr18Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Exattr19 {
+            get {
+                return this.Exattr19Field;
+            }
+            set {
+                this.Exattr19Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Exattr2 {
+            get {
+                return this.Exattr2Field;
+            }
+            set {
+                this.Exattr2Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Exattr20 {
+            get {
+                return this.Exattr20Field;
+            }
+            set {
+                this.Exattr20Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Exattr3 {
+            get {
+                return this.Exattr3Field;
+            }
+            set {
+                this.Exattr3Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Exattr4 {
+            get {
+                return this.Exattr4Field;
+            }
+            set {
+                this.Exattr4Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Exattr5 {
+            get {
+                return this.Exattr5Field;
+            }
+            set {
+                this.Exattr5Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Exattr6 {
+            get {
+                return this.Exattr6Field;
+            }
+            set {
+                this.Exattr6Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Exattr7 {
+            get {
+                return this.Exattr7Field;
+            }
+            set {
+                this.Exattr7Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Exattr8 {
+            get {
+                return this.Exattr8Field;
+            }
+            set {
+                this.Exattr8Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Exattr9 {
+            get {
+                return this.Exattr9Field;
+            }
+            set {
+                this.Exattr9Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ImagePath {
+            get {
+                return this.ImagePathField;
+            }
+            set {
+                this.ImagePathField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string PrList {
+            get {
+                return this.PrListField;
+            }
+            set {
+                this.PrListField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string descflag {
+            get {
+                return this.descflagField;
+            }
+            set {
+                this.descflagField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string detailid {
+            get {
+                return this.detailidField;
+            }
+            set {
+                this.detailidField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int flag {
+            get {
+                return this.flagField;
+            }
+            set {
+                this.flagField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string image_grpgradenumber {
+            get {
+                return this.image_grpgradenumberField;
+            }
+            set {
+                this.image_grpgradenumberField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string image_number {
+            get {
+                return this.image_numberField;
+            }
+            set {
+                this.image_numberField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string lockflag {
+            get {
+                return this.lockflagField;
+            }
+            set {
+                this.lockflagField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string main_name {
+            get {
+                return this.main_nameField;
+            }
+            set {
+                this.main_nameField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string main_number {
+            get {
+                return this.main_numberField;
+            }
+            set {
+                this.main_numberField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string model_beginyear {
+            get {
+                return this.model_beginyearField;
+            }
+            set {
+                this.model_beginyearField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string model_body {
+            get {
+                return this.model_bodyField;
+            }
+            set {
+                this.model_bodyField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string model_displacement {
+            get {
+                return this.model_displacementField;
+            }
+            set {
+                this.model_displacementField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string model_endyear {
+            get {
+                return this.model_endyearField;
+            }
+            set {
+                this.model_endyearField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string model_engine {
+            get {
+                return this.model_engineField;
+            }
+            set {
+                this.model_engineField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string model_exattr1 {
+            get {
+                return this.model_exattr1Field;
+            }
+            set {
+                this.model_exattr1Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string model_relation {
+            get {
+                return this.model_relationField;
+            }
+            set {
+                this.model_relationField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string model_transmission {
+            get {
+                return this.model_transmissionField;
+            }
+            set {
+                this.model_transmissionField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int modelyear1 {
+            get {
+                return this.modelyear1Field;
+            }
+            set {
+                this.modelyear1Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int modelyear2 {
+            get {
+                return this.modelyear2Field;
+            }
+            set {
+                this.modelyear2Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string page_number {
+            get {
+                return this.page_numberField;
+            }
+            set {
+                this.page_numberField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string part_engine {
+            get {
+                return this.part_engineField;
+            }
+            set {
+                this.part_engineField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string part_flag {
+            get {
+                return this.part_flagField;
+            }
+            set {
+                this.part_flagField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string part_grpgrade {
+            get {
+                return this.part_grpgradeField;
+            }
+            set {
+                this.part_grpgradeField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string part_grpnumber {
+            get {
+                return this.part_grpnumberField;
+            }
+            set {
+                this.part_grpnumberField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string part_memo {
+            get {
+                return this.part_memoField;
+            }
+            set {
+                this.part_memoField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string part_name_cn {
+            get {
+                return this.part_name_cnField;
+            }
+            set {
+                this.part_name_cnField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string part_nation {
+            get {
+                return this.part_nationField;
+            }
+            set {
+                this.part_nationField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string part_number {
+            get {
+                return this.part_numberField;
+            }
+            set {
+                this.part_numberField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string part_other {
+            get {
+                return this.part_otherField;
+            }
+            set {
+                this.part_otherField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string part_photo {
+            get {
+                return this.part_photoField;
+            }
+            set {
+                this.part_photoField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public decimal part_purprice {
+            get {
+                return this.part_purpriceField;
+            }
+            set {
+                this.part_purpriceField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string part_qty {
+            get {
+                return this.part_qtyField;
+            }
+            set {
+                this.part_qtyField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string part_remark {
+            get {
+                return this.part_remarkField;
+            }
+            set {
+                this.part_remarkField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public decimal part_salprice {
+            get {
+                return this.part_salpriceField;
+            }
+            set {
+                this.part_salpriceField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string part_transmission {
+            get {
+                return this.part_transmissionField;
+            }
+            set {
+                this.part_transmissionField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string pnc_flag {
+            get {
+                return this.pnc_flagField;
+            }
+            set {
+                this.pnc_flagField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public double pots_X1 {
+            get {
+                return this.pots_X1Field;
+            }
+            set {
+                this.pots_X1Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public double pots_X2 {
+            get {
+                return this.pots_X2Field;
+            }
+            set {
+                this.pots_X2Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public double pots_Y1 {
+            get {
+                return this.pots_Y1Field;
+            }
+            set {
+                this.pots_Y1Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public double pots_Y2 {
+            get {
+                return this.pots_Y2Field;
+            }
+            set {
+                this.pots_Y2Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string pots_number {
+            get {
+                return this.pots_numberField;
+            }
+            set {
+                this.pots_numberField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string reflg {
+            get {
+                return this.reflgField;
+            }
+            set {
+                this.reflgField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string series_name {
+            get {
+                return this.series_nameField;
+            }
+            set {
+                this.series_nameField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string series_number {
+            get {
+                return this.series_numberField;
+            }
+            set {
+                this.series_numberField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string sub_name {
+            get {
+                return this.sub_nameField;
+            }
+            set {
+                this.sub_nameField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string sub_number {
+            get {
+                return this.sub_numberField;
+            }
+            set {
+                this.sub_numberField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int vinFlg {
+            get {
+                return this.vinFlgField;
+            }
+            set {
+                this.vinFlgField = value;
+            }
+        }
+        
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string jump_flag {
+            get {
+                return this.jump_flagField;
+            }
+            set {
+                this.jump_flagField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool OsiFlg { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string part_vid { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string func_id { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string func_name { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string func_position_id { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string partgroup_name { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string sale_price { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string disp_number { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string is_lockcode { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string replace_flag { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string descmodel { get; set; }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DALDARAPartsExattrModel", Namespace="http://schemas.datacontract.org/2004/07/ZalvaVel.Service.SelviRioServer.Model")]
+    public partial class DALDARAPartsExattrModel : object, System.Runtime.Serialization.IExtensibleDataObject {
+        
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        private string exattrnameField;
+        
+        private string exattrvalueField;
+        
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string exattrname {
+            get {
+                return this.exattrnameField;
+            }
+            set {
+                this.exattrnameField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string exattrvalue {
+            get {
+                return this.exattrvalueField;
+            }
+            set {
+                this.exattrvalueField = value;
+            }
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DALDARABrandPriceSvModel", Namespace="http://schemas.datacontract.org/2004/07/ZalvaVel.Service.SelviRioServer.Model")]
+    public partial class DALDARABrandPriceSvModel : object, System.Runtime.Serialization.IExtensibleDataObject {
+        
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        private string brandField;
+        
+        private string brandpart_numberField;
+        
+        private string connect_QQField;
+        
+        private string connect_phoneField;
+        
+        private string part_memoField;
+        
+        private string purchase_priceField;
+        
+        private string sale_companyField;
+        
+        private string sale_priceField;
+        
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string brand {
+            get {
+                return this.brandField;
+            }
+            set {
+                this.brandField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string brandpart_number {
+            get {
+                return this.brandpart_numberField;
+            }
+            set {
+                this.brandpart_numberField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string connect_QQ {
+            get {
+                return this.connect_QQField;
+            }
+            set {
+                this.connect_QQField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string connect_phone {
+            get {
+                return this.connect_phoneField;
+            }
+            set {
+                this.connect_phoneField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string part_memo {
+            get {
+                return this.part_memoField;
+            }
+            set {
+                this.part_memoField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string purchase_price {
+            get {
+                return this.purchase_priceField;
+            }
+            set {
+                this.purchase_priceField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string sale_company {
+            get {
+                return this.sale_companyField;
+            }
+            set {
+                this.sale_companyField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string sale_price {
+            get {
+                return this.sale_priceField;
+            }
+            set {
+                this.sale_priceField = value;
+            }
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DALDARAPriceFor4SSvModel", Namespace="http://schemas.datacontract.org/2004/07/ZalvaVel.Service.SelviRioServer.Model")]
+    public partial class DALDARAPriceFor4SSvModel : object, System.Runtime.Serialization.IExtensibleDataObject {
+        
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        private string brand_partnumberField;
+        
+        private string facbrandField;
+        
+        private string part_memoField;
+        
+        private string purchase_priceField;
+        
+        private string purchase_price2Field;
+        
+        private string sale_priceField;
+        
+        private string sale_price2Field;
+        
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string brand_partnumber {
+            get {
+                return this.brand_partnumberField;
+            }
+            set {
+                this.brand_partnumberField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string facbrand {
+            get {
+                return this.facbrandField;
+            }
+            set {
+                this.facbrandField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string part_memo {
+            get {
+                return this.part_memoField;
+            }
+            set {
+                this.part_memoField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string purchase_price {
+            get {
+                return this.purchase_priceField;
+            }
+            set {
+                this.purchase_priceField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string purchase_price2 {
+            get {
+                return this.purchase_price2Field;
+            }
+            set {
+                this.purchase_price2Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string sale_price {
+            get {
+                return this.sale_priceField;
+            }
+            set {
+                this.sale_priceField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string sale_price2 {
+            get {
+                return this.sale_price2Field;
+            }
+            set {
+                this.sale_price2Field = value;
+            }
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DALDARAReplacePartSvModel", Namespace="http://schemas.datacontract.org/2004/07/ZalvaVel.Service.SelviRioServer.Model")]
+    public partial class DALDARAReplacePartSvModel : object, System.Runtime.Serialization.IExtensibleDataObject {
+        
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        private string facbrandField;
+        
+        private string part_memoField;
+        
+        private string purchase_priceField;
+        
+        private string replace_numberField;
+        
+        private string sale_priceField;
+        
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string facbrand {
+            get {
+                return this.facbrandField;
+            }
+            set {
+                this.facbrandField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string part_memo {
+            get {
+                return this.part_memoField;
+            }
+            set {
+                this.part_memoField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string purchase_price {
+            get {
+                return this.purchase_priceField;
+            }
+            set {
+                this.purchase_priceField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string replace_number {
+            get {
+                return this.replace_numberField;
+            }
+            set {
+                this.replace_numberField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string sale_price {
+            get {
+                return this.sale_priceField;
+            }
+            set {
+                this.sale_priceField = value;
+            }
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="SelviRioAdvertModel", Namespace="http://schemas.datacontract.org/2004/07/ZalvaVel.Service.SelviRioServer.Model")]
+    public partial class SelviRioAdvertModel : object, System.Runtime.Serialization.IExtensibleDataObject {
+        
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        private string ad_linkField;
+        
+        private int ad_sizeField;
+        
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ad_link {
+            get {
+                return this.ad_linkField;
+            }
+            set {
+                this.ad_linkField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int ad_size {
+            get {
+                return this.ad_sizeField;
+            }
+            set {
+                this.ad_sizeField = value;
+            }
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="SelviRioVinCodeContent", Namespace="http://schemas.datacontract.org/2004/07/ZalvaVel.Service.SelviRioServer.Model")]
+    public partial class SelviRioVinCodeContent : object, System.Runtime.Serialization.IExtensibleDataObject {
+        
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        private string KeyCodeField;
+        
+        private int KeyGroupField;
+        
+        private int KeyIdField;
+        
+        private string KeyNameField;
+        
+        private string KeyValueField;
+        
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string KeyCode {
+            get {
+                return this.KeyCodeField;
+            }
+            set {
+                this.KeyCodeField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int KeyGroup {
+            get {
+                return this.KeyGroupField;
+            }
+            set {
+                this.KeyGroupField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int KeyId {
+            get {
+                return this.KeyIdField;
+            }
+            set {
+                this.KeyIdField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string KeyName {
+            get {
+                return this.KeyNameField;
+            }
+            set {
+                this.KeyNameField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string KeyValue {
+            get {
+                return this.KeyValueField;
+            }
+            set {
+                this.KeyValueField = value;
+            }
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DALDARAOriCarModel", Namespace="http://schemas.datacontract.org/2004/07/ZalvaVel.Service.SelviRioServer.Model")]
+    public partial class DALDARAOriCarModel : object, System.Runtime.Serialization.IExtensibleDataObject {
+        
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        private string brand_nameField;
+        
+        private string brand_numberField;
+        
+        private string group_cnField;
+        
+        private string grpidField;
+        
+        private string part_numberField;
+        
+        private string series_nameField;
+        
+        private string series_numberField;
+        
+        private string series_yearField;
+        
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string brand_name {
+            get {
+                return this.brand_nameField;
+            }
+            set {
+                this.brand_nameField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string brand_number {
+            get {
+                return this.brand_numberField;
+            }
+            set {
+                this.brand_numberField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string group_cn {
+            get {
+                return this.group_cnField;
+            }
+            set {
+                this.group_cnField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string grpid {
+            get {
+                return this.grpidField;
+            }
+            set {
+                this.grpidField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string part_number {
+            get {
+                return this.part_numberField;
+            }
+            set {
+                this.part_numberField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string series_name {
+            get {
+                return this.series_nameField;
+            }
+            set {
+                this.series_nameField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string series_number {
+            get {
+                return this.series_numberField;
+            }
+            set {
+                this.series_numberField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string series_year {
+            get {
+                return this.series_yearField;
+            }
+            set {
+                this.series_yearField = value;
+            }
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DALDARATecPartModel", Namespace="http://schemas.datacontract.org/2004/07/ZalvaVel.Service.SelviRioServer.Model")]
+    public partial class DALDARATecPartModel : object, System.Runtime.Serialization.IExtensibleDataObject {
+        
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        private string BRA_BRANDField;
+        
+        private string art_kindField;
+        
+        private string art_nameField;
+        
+        private string imagegroupField;
+        
+        private string manufacture_idField;
+        
+        private string partgroupField;
+        
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string BRA_BRAND {
+            get {
+                return this.BRA_BRANDField;
+            }
+            set {
+                this.BRA_BRANDField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string art_kind {
+            get {
+                return this.art_kindField;
+            }
+            set {
+                this.art_kindField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string art_name {
+            get {
+                return this.art_nameField;
+            }
+            set {
+                this.art_nameField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string imagegroup {
+            get {
+                return this.imagegroupField;
+            }
+            set {
+                this.imagegroupField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string manufacture_id {
+            get {
+                return this.manufacture_idField;
+            }
+            set {
+                this.manufacture_idField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string partgroup {
+            get {
+                return this.partgroupField;
+            }
+            set {
+                this.partgroupField = value;
+            }
+        }
+    }
+}
+
+#pragma warning restore 1591

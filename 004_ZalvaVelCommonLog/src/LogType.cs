@@ -1,0 +1,11 @@
+namespace ZalvaVel.Common.Log
+{
+    // Log types
+    internal enum LogType
+    {
+        INFO,
+        WARN,
+        ERROR,
+        FAULT
+    }
+}

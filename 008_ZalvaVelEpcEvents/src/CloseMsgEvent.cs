@@ -1,0 +1,30 @@
+using System.ComponentModel.Composition;
+using Microsoft.Practices.Prism.Events;
+using System.Windows;
+using ZalvaVel.Epc.Events.Models;
+namespace ZalvaVel.Epc.Events
+{
+    /// <summary>
+    /// String payload. An object from new has its own empty subscriber list, so publish through
+    /// Instance.
+    /// </summary>
+    public class CloseMsgEvent : CompositePresentationEvent<string>
+    {
+        private static CloseMsgEvent instance = null;
+        public static CloseMsgEvent Instance
+        {
+            get
+            {
+                if (instance == null)
+                {
+                    instance = new CloseMsgEvent();
+                }
+                return instance;
+            }
+        }
+
+        public CloseMsgEvent()
+        {
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using System.ComponentModel.Composition;
+using Microsoft.Practices.Prism.Events;
+using System.Windows;
+using ZalvaVel.Epc.Events.Models;
+namespace ZalvaVel.Epc.Events
+{
+    /// <summary>
+    /// Payload is a PreviewAddPublisPriceModel. Handlers must subscribe through Instance, because
+    /// an object made with new has its own empty subscriber list.
+    /// </summary>
+    public class PreAddPurchasePriceEvents : CompositePresentationEvent<PreviewAddPublisPriceModel>
+    {
+        private static PreAddPurchasePriceEvents instance = null;
+        public static PreAddPurchasePriceEvents Instance
+        {
+            get
+            {
+                if (instance == null)
+                {
+                    instance = new PreAddPurchasePriceEvents();
+                }
+                return instance;
+            }
+        }
+
+        public PreAddPurchasePriceEvents()
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Microsoft.Practices.Prism.Events;
+using ZalvaVel.Epc.Events.Models;
+
+namespace ZalvaVel.Epc.Events
+{
+    /// <summary>
+    /// 采购预约新增配件事件
+    /// </summary>
+    public class PreviewAddPurchasePartEvent : CompositePresentationEvent<PreviewAddPurchasePartArgs>
+    {
+    }
+}

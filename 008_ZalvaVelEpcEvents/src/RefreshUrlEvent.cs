@@ -1,0 +1,29 @@
+using System.ComponentModel.Composition;
+using Microsoft.Practices.Prism.Events;
+using System.Windows;
+using ZalvaVel.Epc.Events.Models;
+namespace ZalvaVel.Epc.Events
+{
+    /// <summary>
+    /// String payload. Handlers attached through Instance never hear publishes made on an object
+    /// built with new.
+    /// </summary>
+    public class RefreshUrlEvent : CompositePresentationEvent<string>
+    {
+        private static RefreshUrlEvent instance = null;
+        public static RefreshUrlEvent Instance
+        {
+            get
+            {
+                if (instance == null)
+                {
+                    instance = new RefreshUrlEvent();
+                }
+                return instance;
+            }
+        }
+        public RefreshUrlEvent()
+        {
+        }
+    }
+}

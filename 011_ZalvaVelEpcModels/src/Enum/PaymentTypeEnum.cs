@@ -1,0 +1,24 @@
+using System;
+
+namespace ZalvaVel.Epc.Models.Enum
+{
+    /// <summary>
+    /// 支付方式枚举
+    /// </summary>
+    public enum PaymentTypeEnum
+    {
+        /// <summary>
+        /// 微信
+        /// </summary>
+        PIC00020001,
+        /// <summary>
+        /// 支付宝
+        /// </summary>
+        PIC00020002,
+        /// <summary>
+        /// 消费车豆
+        /// </summary>
+        PIC00020003,
+
+    }
+}
