@@ -1,0 +1,31 @@
+// Stand-in for Prism 4.1's Microsoft.Practices.Prism.ViewModel.NotificationObject.
+using System;
+using System.ComponentModel;
+using System.Linq.Expressions;
+
+namespace Microsoft.Practices.Prism.ViewModel
+{
+    public abstract class NotificationObject : INotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected virtual void RaisePropertyChanged(string propertyName)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        protected void RaisePropertyChanged(params string[] propertyNames)
+        {
+            foreach (var name in propertyNames)
+                RaisePropertyChanged(name);
+        }
+
+        protected void RaisePropertyChanged<T>(Expression<Func<T>> propertyExpression)
+        {
+            var member = propertyExpression.Body as MemberExpression;
+            if (member == null)
+                throw new ArgumentException("The expression must name a property.", nameof(propertyExpression));
+            RaisePropertyChanged(member.Member.Name);
+        }
+    }
+}
