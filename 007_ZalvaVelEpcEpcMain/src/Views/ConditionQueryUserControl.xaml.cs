@@ -17,7 +17,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using XCComms;
 
 namespace ZalvaVel.Epc.EpcMain.Views
 {

@@ -17,7 +17,6 @@ using ZalvaVel.Infrastructure.Modules;
 using ZalvaVel.Infrastructure.Utils;
 using ZalvaVel.Util;
 using Hardcodet.Wpf.TaskbarNotification;
-using HandyControl.Interactivity;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using Newtonsoft.Json;
