@@ -5,10 +5,9 @@ using ZalvaVel.Epc.Events.Models;
 namespace ZalvaVel.Epc.Events
 {
     /// <summary>
-    /// String payload. An object from new has its own empty subscriber list, so publish through
-    /// Instance.
+    /// String payload.
     /// </summary>
-    public class CloseMsgEvent : CompositePresentationEvent<string>
+    public class CloseMsgEvent : SharedEvent<CloseMsgEvent, string>
     {
         private static CloseMsgEvent instance = null;
         public static CloseMsgEvent Instance

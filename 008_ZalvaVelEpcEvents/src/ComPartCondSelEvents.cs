@@ -6,10 +6,9 @@ using ZalvaVel.Epc.Events.Models;
 namespace ZalvaVel.Epc.Events
 {
     /// <summary>
-    /// Carries a ComPartCondModel. Publishers and subscribers must both use Instance, since new
-    /// creates an unrelated event object.
+    /// Carries a ComPartCondModel.
     /// </summary>
-    public class ComPartCondSelEvents : CompositePresentationEvent<ComPartCondModel>
+    public class ComPartCondSelEvents : SharedEvent<ComPartCondSelEvents, ComPartCondModel>
     {
         private static ComPartCondSelEvents instance = null;
         public static ComPartCondSelEvents Instance

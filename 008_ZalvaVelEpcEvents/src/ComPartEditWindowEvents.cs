@@ -8,7 +8,7 @@ namespace ZalvaVel.Epc.Events
     /// Carries a ComPartPartDetailModel. The single object is built on the first read of Instance
     /// and is never replaced afterwards.
     /// </summary>
-    public class ComPartEditWindowEvents : CompositePresentationEvent<ComPartPartDetailModel>
+    public class ComPartEditWindowEvents : SharedEvent<ComPartEditWindowEvents, ComPartPartDetailModel>
     {
         private static ComPartEditWindowEvents instance = null;
         public static ComPartEditWindowEvents Instance

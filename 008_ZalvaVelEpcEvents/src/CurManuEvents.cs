@@ -8,7 +8,7 @@ namespace ZalvaVel.Epc.Events
     /// Carries a ToolsManufacturerModel. All screens share one object through Instance, so one
     /// publish reaches every current subscriber.
     /// </summary>
-    public class CurManuEvents : CompositePresentationEvent<ToolsManufacturerModel>
+    public class CurManuEvents : SharedEvent<CurManuEvents, ToolsManufacturerModel>
     {
         private static CurManuEvents instance = null;
         public static CurManuEvents Instance

@@ -8,7 +8,7 @@ namespace ZalvaVel.Epc.Events
     /// Carries an EPCAccPartCodeModel. It is separate from EPCAccessoriesComEvent, so a subscriber
     /// here does not get that event's messages.
     /// </summary>
-    public class CytaRexAccessoriesEvent : CompositePresentationEvent<EPCAccPartCodeModel>
+    public class CytaRexAccessoriesEvent : SharedEvent<CytaRexAccessoriesEvent, EPCAccPartCodeModel>
     {
         private static CytaRexAccessoriesEvent instance = null;
         public static CytaRexAccessoriesEvent Instance

@@ -6,10 +6,9 @@ using ZalvaVel.Epc.Events.Models;
 namespace ZalvaVel.Epc.Events
 {
     /// <summary>
-    /// Payload is a ManufacturerNavModel. Only messages sent through Instance reach handlers that
-    /// subscribed through Instance.
+    /// Payload is a ManufacturerNavModel.
     /// </summary>
-    public class CytaRexNavEvent : CompositePresentationEvent<ManufacturerNavModel>
+    public class CytaRexNavEvent : SharedEvent<CytaRexNavEvent, ManufacturerNavModel>
     {
         private static CytaRexNavEvent instance = null;
         public static CytaRexNavEvent Instance

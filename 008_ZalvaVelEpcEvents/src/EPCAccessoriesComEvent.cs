@@ -8,7 +8,7 @@ namespace ZalvaVel.Epc.Events
     /// Carries an EPCImagePartCodeComModel. It is separate from CytaRexAccessoriesEvent, and each
     /// event has its own Instance and subscriber list.
     /// </summary>
-    public class EPCAccessoriesComEvent : CompositePresentationEvent<EPCImagePartCodeComModel>
+    public class EPCAccessoriesComEvent : SharedEvent<EPCAccessoriesComEvent, EPCImagePartCodeComModel>
     {
         private static EPCAccessoriesComEvent instance = null;
         public static EPCAccessoriesComEvent Instance

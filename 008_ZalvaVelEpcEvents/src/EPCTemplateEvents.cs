@@ -7,7 +7,7 @@ namespace ZalvaVel.Epc.Events
     /// Carries EpcDirectArgs. It is kept apart from EpcDirectPartEvents, whose payload type
     /// differs, so each needs its own subscription.
     /// </summary>
-    public class EpcDirectEvents : CompositePresentationEvent<EpcDirectArgs>
+    public class EpcDirectEvents : SharedEvent<EpcDirectEvents, EpcDirectArgs>
     {
         private static EpcDirectEvents instance = null;
         public static EpcDirectEvents Instance
@@ -32,7 +32,7 @@ namespace ZalvaVel.Epc.Events
     /// Carries EpcDirectPartArgs. Like every event here, its single object is created on the first
     /// read of Instance.
     /// </summary>
-    public class EpcDirectPartEvents : CompositePresentationEvent<EpcDirectPartArgs>
+    public class EpcDirectPartEvents : SharedEvent<EpcDirectPartEvents, EpcDirectPartArgs>
     {
         private static EpcDirectPartEvents instance = null;
         public static EpcDirectPartEvents Instance

@@ -7,7 +7,7 @@ namespace ZalvaVel.Epc.Events
     /// String payload, distinct from EpcStockResultEvents below. Each has its own Instance and
     /// subscriber list.
     /// </summary>
-    public class EpcStockEvents : CompositePresentationEvent<string>
+    public class EpcStockEvents : SharedEvent<EpcStockEvents, string>
     {
         private static EpcStockEvents instance = null;
         public static EpcStockEvents Instance
@@ -31,7 +31,7 @@ namespace ZalvaVel.Epc.Events
     /// Carries an EpcStockPartModel. Subscribing here does not receive EpcStockEvents messages, and
     /// a subscriber there does not receive these.
     /// </summary>
-    public class EpcStockResultEvents : CompositePresentationEvent<EpcStockPartModel>
+    public class EpcStockResultEvents : SharedEvent<EpcStockResultEvents, EpcStockPartModel>
     {
         private static EpcStockResultEvents instance = null;
         public static EpcStockResultEvents Instance

@@ -8,7 +8,7 @@ namespace ZalvaVel.Epc.Events
     /// Carries an AccGraphicModel. Reading Instance creates the shared object on first use, so it
     /// needs no setup at startup.
     /// </summary>
-    public class HorJumpEvents : CompositePresentationEvent<AccGraphicModel>
+    public class HorJumpEvents : SharedEvent<HorJumpEvents, AccGraphicModel>
     {
         private static HorJumpEvents instance = null;
         public static HorJumpEvents Instance

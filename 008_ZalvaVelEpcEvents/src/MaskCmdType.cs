@@ -27,5 +27,22 @@ namespace ZalvaVel.Epc.Events
         /// </summary>
         LOADING_TEXT,
 
+        /// <summary>
+        /// Loading masks of the screens (007, 014, 017): the spinner, as LOADING; MainWindow knows no other codes.
+        /// </summary>
+        GetPartQuery = LOADING,
+        NormalQuery = LOADING,
+        DaldaraArchitecture = LOADING,
+        OpenCustomMask = LOADING,
+        Maincontent = LOADING,
+        OriPrice = LOADING,
+        QueryDetailPartList = LOADING,
+        PartGroup = LOADING,
+        MaskDicAndDepotSingout = LOADING,
+
+        /// <summary>
+        /// The export mask, followed by its progress text (017 ShowMaskMessage), as LOADING_TEXT.
+        /// </summary>
+        MaskCK = LOADING_TEXT,
     }
 }

@@ -4,7 +4,7 @@ using System.Windows;
 
 namespace ZalvaVel.Epc.Events
 {
-    public class OepnSaleSelfEpcEvent : CompositePresentationEvent<string>
+    public class OepnSaleSelfEpcEvent : SharedEvent<OepnSaleSelfEpcEvent, string>
     {
         private static OepnSaleSelfEpcEvent instance = null;
         public static OepnSaleSelfEpcEvent Instance

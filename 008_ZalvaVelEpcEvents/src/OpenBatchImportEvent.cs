@@ -4,7 +4,7 @@ using System.Windows;
 using ZalvaVel.Epc.Events.Models;
 namespace ZalvaVel.Epc.Events
 {
-    public class OpenBatchImportEvent : CompositePresentationEvent<string>
+    public class OpenBatchImportEvent : SharedEvent<OpenBatchImportEvent, string>
     {
         private static OpenBatchImportEvent instance = null;
         public static OpenBatchImportEvent Instance

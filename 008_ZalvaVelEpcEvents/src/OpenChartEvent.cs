@@ -5,7 +5,7 @@ using ZalvaVel.Epc.Events.Models;
 
 namespace ZalvaVel.Epc.Events
 {
-    public class OpenChartEvent : CompositePresentationEvent<string>
+    public class OpenChartEvent : SharedEvent<OpenChartEvent, string>
     {
         private static OpenChartEvent instance = null;
         public static OpenChartEvent Instance

@@ -5,10 +5,9 @@ using ZalvaVel.Epc.Events.Models;
 namespace ZalvaVel.Epc.Events
 {
     /// <summary>
-    /// String payload. Both sides must use Instance, because a publish on a new object reaches no
-    /// handler subscribed through Instance.
+    /// String payload.
     /// </summary>
-    public class OpenGoogleTransEvents : CompositePresentationEvent<string>
+    public class OpenGoogleTransEvents : SharedEvent<OpenGoogleTransEvents, string>
     {
         private static OpenGoogleTransEvents instance = null;
         public static OpenGoogleTransEvents Instance

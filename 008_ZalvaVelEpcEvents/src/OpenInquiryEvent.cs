@@ -7,7 +7,7 @@ namespace ZalvaVel.Epc.Events
     /// String payload. This is not the same event as OpenOeInquiryEvent, so subscribe to the one
     /// that is actually published.
     /// </summary>
-    public class OpenInquiryEvent : CompositePresentationEvent<string>
+    public class OpenInquiryEvent : SharedEvent<OpenInquiryEvent, string>
     {
         private static OpenInquiryEvent instance = null;
         public static OpenInquiryEvent Instance

@@ -7,7 +7,7 @@ namespace ZalvaVel.Epc.Events
     /// <summary>
     /// 打开OE询价资料
     /// </summary>
-    public class OpenOeInquiryEvent : CompositePresentationEvent<string>
+    public class OpenOeInquiryEvent : SharedEvent<OpenOeInquiryEvent, string>
     {
         #region 构造方法
 

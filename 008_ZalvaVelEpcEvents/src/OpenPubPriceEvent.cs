@@ -9,7 +9,7 @@ namespace ZalvaVel.Epc.Events
     /// String payload, with no parsing here. Each subscriber decides what the text means and must
     /// handle null or empty text.
     /// </summary>
-    public class OpenPubPriceEvent : CompositePresentationEvent<string>
+    public class OpenPubPriceEvent : SharedEvent<OpenPubPriceEvent, string>
     {
         private static OpenPubPriceEvent instance = null;
         public static OpenPubPriceEvent Instance

@@ -3,7 +3,7 @@ using System.Windows;
 using ZalvaVel.Epc.Events.Models;
 namespace ZalvaVel.Epc.Events
 {
-    public class OpenPublishTabEvent : CompositePresentationEvent<string>
+    public class OpenPublishTabEvent : SharedEvent<OpenPublishTabEvent, string>
     {
         private static OpenPublishTabEvent instance = null;
         public static OpenPublishTabEvent Instance

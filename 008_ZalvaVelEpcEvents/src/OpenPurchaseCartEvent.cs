@@ -7,7 +7,7 @@ namespace ZalvaVel.Epc.Events
     /// String payload, separate from OpenSaleCartEvent. A handler for one never receives the
     /// other's messages.
     /// </summary>
-    public class OpenPurchaseCartEvent : CompositePresentationEvent<string>
+    public class OpenPurchaseCartEvent : SharedEvent<OpenPurchaseCartEvent, string>
     {
         private static OpenPurchaseCartEvent instance = null;
         public static OpenPurchaseCartEvent Instance

@@ -5,10 +5,9 @@ using ZalvaVel.Epc.Events.Models;
 namespace ZalvaVel.Epc.Events
 {
     /// <summary>
-    /// String payload. Publish through Instance, since a freshly constructed object has no
-    /// subscribers of its own.
+    /// String payload.
     /// </summary>
-    public class OpenQuotedEvent : CompositePresentationEvent<string>
+    public class OpenQuotedEvent : SharedEvent<OpenQuotedEvent, string>
     {
         private static OpenQuotedEvent instance = null;
         public static OpenQuotedEvent Instance

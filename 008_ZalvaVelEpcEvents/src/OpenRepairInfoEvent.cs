@@ -8,13 +8,12 @@ namespace ZalvaVel.Epc.Events
     /// <summary>
     /// 打开维修资料
     /// </summary>
-    public class OpenRepairInfoEvent : CompositePresentationEvent<string>
+    public class OpenRepairInfoEvent : SharedEvent<OpenRepairInfoEvent, string>
     {
         #region 构造方法
 
         /// <summary>
-        /// Null until Instance is first read. No constructor is declared, so the compiler's public
-        /// one lets new make a separate event.
+        /// Null until Instance is first read.
         /// </summary>
         private static OpenRepairInfoEvent instance = null;
         /// <summary>

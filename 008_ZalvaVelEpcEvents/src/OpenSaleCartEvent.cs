@@ -4,7 +4,7 @@ using System.Windows;
 using ZalvaVel.Epc.Events.Models;
 namespace ZalvaVel.Epc.Events
 {
-    public class OpenSaleCartEvent : CompositePresentationEvent<string>
+    public class OpenSaleCartEvent : SharedEvent<OpenSaleCartEvent, string>
     {
         private static OpenSaleCartEvent instance = null;
         public static OpenSaleCartEvent Instance

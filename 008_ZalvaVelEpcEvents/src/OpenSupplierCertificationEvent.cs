@@ -8,7 +8,7 @@ namespace ZalvaVel.Epc.Events
     /// String payload. Nothing here validates it, so subscribers receive whatever text the
     /// publisher passes, including null or empty.
     /// </summary>
-    public class OpenSupplierCertificationEvent : CompositePresentationEvent<string>
+    public class OpenSupplierCertificationEvent : SharedEvent<OpenSupplierCertificationEvent, string>
     {
         private static OpenSupplierCertificationEvent instance = null;
         public static OpenSupplierCertificationEvent Instance

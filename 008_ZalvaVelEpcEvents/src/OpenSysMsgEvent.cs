@@ -7,7 +7,7 @@ namespace ZalvaVel.Epc.Events
     /// <summary>
     /// String payload. Nothing here rejects null or empty text, so subscribers must cope with both.
     /// </summary>
-    public class OpenSysMsgEvent : CompositePresentationEvent<string>
+    public class OpenSysMsgEvent : SharedEvent<OpenSysMsgEvent, string>
     {
         private static OpenSysMsgEvent instance = null;
         public static OpenSysMsgEvent Instance

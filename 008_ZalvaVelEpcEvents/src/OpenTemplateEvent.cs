@@ -8,7 +8,7 @@ namespace ZalvaVel.Epc.Events
     /// String payload. Subscribers attached before or after the first read of Instance all end up
     /// on the same object.
     /// </summary>
-    public class OpenTemplateEvent : CompositePresentationEvent<string>
+    public class OpenTemplateEvent : SharedEvent<OpenTemplateEvent, string>
     {
         private static OpenTemplateEvent instance = null;
         public static OpenTemplateEvent Instance

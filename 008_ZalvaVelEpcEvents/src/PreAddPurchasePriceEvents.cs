@@ -5,10 +5,9 @@ using ZalvaVel.Epc.Events.Models;
 namespace ZalvaVel.Epc.Events
 {
     /// <summary>
-    /// Payload is a PreviewAddPublisPriceModel. Handlers must subscribe through Instance, because
-    /// an object made with new has its own empty subscriber list.
+    /// Payload is a PreviewAddPublisPriceModel.
     /// </summary>
-    public class PreAddPurchasePriceEvents : CompositePresentationEvent<PreviewAddPublisPriceModel>
+    public class PreAddPurchasePriceEvents : SharedEvent<PreAddPurchasePriceEvents, PreviewAddPublisPriceModel>
     {
         private static PreAddPurchasePriceEvents instance = null;
         public static PreAddPurchasePriceEvents Instance

@@ -5,10 +5,9 @@ using System.Windows;
 namespace ZalvaVel.Epc.Events
 {
     /// <summary>
-    /// Publish and subscribe through Instance. An object made with new keeps a separate subscriber
-    /// list and hears nothing sent here.
+    /// String payload.
     /// </summary>
-    public class PreviewTunePartEvent : CompositePresentationEvent<string>
+    public class PreviewTunePartEvent : SharedEvent<PreviewTunePartEvent, string>
     {
         private static PreviewTunePartEvent instance = null;
         public static PreviewTunePartEvent Instance

@@ -5,10 +5,9 @@ using ZalvaVel.Epc.Events.Models;
 namespace ZalvaVel.Epc.Events
 {
     /// <summary>
-    /// String payload. Handlers attached through Instance never hear publishes made on an object
-    /// built with new.
+    /// String payload.
     /// </summary>
-    public class RefreshUrlEvent : CompositePresentationEvent<string>
+    public class RefreshUrlEvent : SharedEvent<RefreshUrlEvent, string>
     {
         private static RefreshUrlEvent instance = null;
         public static RefreshUrlEvent Instance

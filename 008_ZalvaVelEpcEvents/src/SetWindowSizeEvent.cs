@@ -7,7 +7,7 @@ namespace ZalvaVel.Epc.Events
     /// The size arrives as a string. This class does no parsing, so subscribers must handle text
     /// they cannot read.
     /// </summary>
-    public class SetWindowSizeEvent : CompositePresentationEvent<string>
+    public class SetWindowSizeEvent : SharedEvent<SetWindowSizeEvent, string>
     {
         private static SetWindowSizeEvent instance = null;
         public static SetWindowSizeEvent Instance

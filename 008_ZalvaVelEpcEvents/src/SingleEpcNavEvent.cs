@@ -9,7 +9,7 @@ namespace ZalvaVel.Epc.Events
     /// Same ManufacturerNavModel payload as CytaRexNavEvent, but it is a separate event, so its
     /// subscribers never see CytaRexNavEvent messages.
     /// </summary>
-    public class SingleEpcNavEvent : CompositePresentationEvent<ManufacturerNavModel>
+    public class SingleEpcNavEvent : SharedEvent<SingleEpcNavEvent, ManufacturerNavModel>
     {
         private static SingleEpcNavEvent instance = null;
         public static SingleEpcNavEvent Instance

@@ -8,7 +8,7 @@ namespace ZalvaVel.Epc.Events
     /// <summary>
     /// Payload is a Boolean, so every publish carries an explicit true or false rather than text.
     /// </summary>
-    public class SupportScaleEvent : CompositePresentationEvent<Boolean>
+    public class SupportScaleEvent : SharedEvent<SupportScaleEvent, Boolean>
     {
         private static SupportScaleEvent instance = null;
         public static SupportScaleEvent Instance

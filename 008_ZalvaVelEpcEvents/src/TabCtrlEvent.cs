@@ -4,7 +4,7 @@ using System.Windows;
 
 namespace ZalvaVel.Epc.Events
 {
-    public class TabCtrlEvent : CompositePresentationEvent<string>
+    public class TabCtrlEvent : SharedEvent<TabCtrlEvent, string>
     {
         private static TabCtrlEvent instance = null;
         public static TabCtrlEvent Instance

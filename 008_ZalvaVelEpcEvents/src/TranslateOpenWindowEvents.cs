@@ -6,7 +6,7 @@ namespace ZalvaVel.Epc.Events
     /// <summary>
     /// 打开翻译窗口
     /// </summary>
-    public class TranslateOpenWindowEvents : CompositePresentationEvent<TranslatePartDetailModel>
+    public class TranslateOpenWindowEvents : SharedEvent<TranslateOpenWindowEvents, TranslatePartDetailModel>
     {
         #region 构造方法
 

@@ -6,13 +6,12 @@ namespace ZalvaVel.Epc.Events
     /// <summary>
     /// 翻译成功提示
     /// </summary>
-    public class TranslateSuccessEvents : CompositePresentationEvent<string>
+    public class TranslateSuccessEvents : SharedEvent<TranslateSuccessEvents, string>
     {
         #region 构造方法
 
         /// <summary>
-        /// Null until Instance is first read. No constructor is declared, yet new still works and
-        /// gives a separate event with no subscribers.
+        /// Null until Instance is first read.
         /// </summary>
         private static TranslateSuccessEvents instance = null;
         /// <summary>
