@@ -23,6 +23,11 @@ namespace ZalvaVel.Common.Log
             WriteLog(data, LogType.ERROR, ex);
         }
 
+        public static void Error(string data)
+        {
+            WriteLog(data, LogType.ERROR, null);
+        }
+
         public static void Info(string data)
         {
             WriteLog(data, LogType.INFO, null);

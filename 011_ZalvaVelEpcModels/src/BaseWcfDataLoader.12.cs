@@ -1,6 +1,5 @@
 using ZalvaVel.Common.Log;
 using ZalvaVel.Epc.Models.Models;
-using ZalvaVel.Epc.Models.Properties;
 using ZalvaVel.Epc.Models.TopInfo;
 using ZalvaVel.Epc.Models.Utils;
 using ZalvaVel.Util;

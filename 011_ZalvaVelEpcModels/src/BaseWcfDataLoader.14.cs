@@ -1,16 +1,8 @@
 using ZalvaVel.Common.Log;
-using ZalvaVel.Epc.Models.DataImport.Xml;
-using ZalvaVel.Epc.Models.Dcs;
-using ZalvaVel.Epc.Models.Enums;
 using ZalvaVel.Epc.Models.Models;
-using ZalvaVel.Epc.Models.Models.RfquMessage;
-using ZalvaVel.Epc.Models.Msg;
-using ZalvaVel.Epc.Models.Repository;
 using ZalvaVel.Epc.Models.TopInfo;
 using ZalvaVel.Epc.Models.Utils;
-using ZalvaVel.Epc.Models.XmlMessage;
 using ZalvaVel.Util;
-using ZalvaVel.Util.ServiceNew;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

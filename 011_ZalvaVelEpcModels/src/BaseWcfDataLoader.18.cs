@@ -12,20 +12,8 @@ namespace ZalvaVel.Epc.Models
     /// Each loader posts a request, unpacks a status-"1" reply and converts it to an array; any
     /// other outcome returns null, so callers must handle null for failure.
     /// </summary>
-    public class BaseWcfDataLoader
+    public partial class BaseWcfDataLoader
     {
-
-        /// <summary>
-        /// Instance
-        /// </summary>
-        public static BaseWcfDataLoader Instance
-        {
-            get
-            {
-                // Every read builds a new loader, so callers never share state through Instance.
-                return new BaseWcfDataLoader();
-            }
-        }
 
         #region 1.2、得到零件组列表
 

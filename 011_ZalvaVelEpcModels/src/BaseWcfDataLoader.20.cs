@@ -11,12 +11,8 @@ namespace ZalvaVel.Epc.Models
     /// <summary>
     /// 基础wcf数据加载
     /// </summary>
-    public class BaseWcfDataLoader
+    public partial class BaseWcfDataLoader
     {
-        /// <summary>
-        /// Shared single instance; the class keeps no state between calls.
-        /// </summary>
-        public static BaseWcfDataLoader Instance { get; } = new BaseWcfDataLoader();
         /// <summary>
         /// Returns null on any failure, never an empty array.
         /// </summary>

@@ -85,7 +85,7 @@ namespace ZalvaVel.Epc.Models
         {
             try
             {
-                ReturnStateModel data = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("getbaseallhorepclist ", null);
+                ReturnStateModel data = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("getbaseallhorepclist", null);
                 if (data != null && data.Status == "1" && data.Content != null)
                 {
                     return JsonHelper.ConvertTo<BaseCytaRexModel[]>(data.Content.ToString());

@@ -10,10 +10,6 @@ namespace ZalvaVel.Epc.Models
 {
     public partial class BaseWcfDataLoader
     {
-        /// <summary>
-        /// Shared single instance created once at type initialisation.
-        /// </summary>
-        public static BaseWcfDataLoader Instance { get; } = new BaseWcfDataLoader();
         public List<AllManuModel> GetAllManuModelList()
         {
             // Returns null on every failure path: service error, empty Content, unpacking or parse

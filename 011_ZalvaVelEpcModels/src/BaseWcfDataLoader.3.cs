@@ -2,9 +2,6 @@ using ZalvaVel.Common.Log;
 using ZalvaVel.Epc.Models.Models;
 using ZalvaVel.Epc.Models.TopInfo;
 using ZalvaVel.Util;
-using LicenseBase.Const;
-using LicenseBase.Pack;
-using LicenseBase.Parser;
 using System;
 using System.Collections.Generic;
 

@@ -11,12 +11,8 @@ namespace ZalvaVel.Epc.Models
     /// <summary>
     /// wcf数据读取类。
     /// </summary>
-    public class BaseWcfDataLoader
+    public partial class BaseWcfDataLoader
     {
-        /// <summary>
-        /// 获取 wcf数据读取类的唯一实例
-        /// </summary>
-        public static BaseWcfDataLoader Instance { get; } = new BaseWcfDataLoader();
 
         /// <summary>
         /// 获取广告列表

@@ -8,12 +8,8 @@ using System.Collections.Generic;
 
 namespace ZalvaVel.Epc.Models
 {
-    public class BaseWcfDataLoader
+    public partial class BaseWcfDataLoader
     {
-        public static BaseWcfDataLoader Instance
-        {
-            get { return ClsFactory.Create<BaseWcfDataLoader>(); }
-        }
 
         public int TransferLogin(string id, string pwd)
         {

@@ -11,14 +11,6 @@ namespace ZalvaVel.Epc.Models
 {
     public partial class BaseWcfDataLoader
     {
-        public static BaseWcfDataLoader Instance
-        {
-            get
-            {
-                // One shared instance per type, resolved through the singleton helper.
-                return SingletonInheritance.GetInstance<BaseWcfDataLoader>();
-            }
-        }
 
         /// <summary>
         /// 翻译树数据

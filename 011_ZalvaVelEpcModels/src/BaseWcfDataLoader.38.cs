@@ -10,7 +10,7 @@ namespace ZalvaVel.Epc.Models
     /// <summary>
     /// 基本信息WCF接口调用类
     /// </summary>
-    public class BaseWcfDataLoader
+    public partial class BaseWcfDataLoader
     {
         #region 单子实例
         /// <summary>
@@ -20,11 +20,6 @@ namespace ZalvaVel.Epc.Models
         {
 
         }
-
-        /// <summary>
-        /// 单子变量
-        /// </summary>
-        public static BaseWcfDataLoader Instance { get; } = new BaseWcfDataLoader();
 
         #endregion
 

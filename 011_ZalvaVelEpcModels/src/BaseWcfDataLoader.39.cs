@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ZalvaVel.Common.Log;
-using ZalvaVel.Epc.Models.WcfServices;
 using ZalvaVel.Util;
 using ZalvaVel.Epc.Models.Utils;
 using ZalvaVel.Epc.Models.Models;
@@ -14,24 +13,8 @@ namespace ZalvaVel.Epc.Models
     /// Loads catalogue data over HTTP through one shared instance; each method posts a named
     /// request and returns the decoded list, or null on any failure.
     /// </summary>
-    public class BaseWcfDataLoader
+    public partial class BaseWcfDataLoader
     {
-        #region 单例
-        /// <summary>
-        /// 单例现实BaseServiceClient
-        /// </summary>
-        private static readonly BaseWcfDataLoader instance = new BaseWcfDataLoader();
-        /// <summary>
-        /// 单例模式获得本领域服务引用
-        /// </summary>
-        public static BaseWcfDataLoader Instance
-        {
-            get
-            {
-                return instance;
-            }
-        }
-        #endregion
 
         #region 服务端方法
         #region 英图通(XCR)end

@@ -7,7 +7,6 @@ using ZalvaVel.Util;
 using ZalvaVel.Common.Log;
 using Microsoft.Practices.Prism.Commands;
 using ZalvaVel.Epc.Models.Models;
-using ZalvaVel.Epc.Models.Constants;
 using Newtonsoft.Json;
 
 namespace ZalvaVel.Epc.Models

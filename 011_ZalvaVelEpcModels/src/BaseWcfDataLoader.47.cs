@@ -2,16 +2,12 @@ using System;
 using System.Collections.Generic;
 using ZalvaVel.TopInfo;
 using ZalvaVel.Epc.Models.Models;
-using ZalvaVel.Epc.Models.Enums;
 using ZalvaVel.Util;
 using ZalvaVel.Common.Log;
 using System.Runtime.Serialization.Json;
 using ZalvaVel.Epc.Models.Utils;
 using Microsoft.Practices.Prism.Events;
 using Newtonsoft.Json;
-using LicenseBase.Models;
-using LicenseBase.Uitls;
-using LicenseBase.Comm;
 namespace ZalvaVel.Epc.Models
 {
     public partial class BaseWcfDataLoader

@@ -9,7 +9,7 @@ namespace ZalvaVel.Epc.Models
     /// <summary>
     /// Empty type with no members; it only groups loader code under this namespace.
     /// </summary>
-    public class BaseWcfDataLoader
+    public partial class BaseWcfDataLoader
     {
     }
 }

@@ -11,9 +11,8 @@ namespace ZalvaVel.Epc.Models
     /// <summary>
     /// The loader holds no state, so the single shared Instance is used by every caller.
     /// </summary>
-    public class BaseWcfDataLoader
+    public partial class BaseWcfDataLoader
     {
-        public static BaseWcfDataLoader Instance { get; } = new BaseWcfDataLoader();
 
         #region Http接口
         /// <summary>

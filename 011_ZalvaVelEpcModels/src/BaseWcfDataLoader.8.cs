@@ -1,6 +1,5 @@
 using System;
 using ZalvaVel.Util;
-using Microsoft.Practices.Prism.Mvvm;
 using ZalvaVel.Common.Log;
 using ZalvaVel.Epc.Models.Models;
 using ZalvaVel.Epc.Models.Utils;
@@ -14,29 +13,8 @@ namespace ZalvaVel.Epc.Models
     /// Each call asks the server once, with no body, and returns the parsed model or null. Callers
     /// must check for null.
     /// </summary>
-    public class BaseWcfDataLoader
+    public partial class BaseWcfDataLoader
     {
-        private static readonly object lockHelper = new object();
-        public static BaseWcfDataLoader _Instance = null;
-        public static BaseWcfDataLoader Instance
-        {
-            get
-            {
-                if (_Instance == null)
-                {
-                    lock (lockHelper)
-                    {
-                        // Checked again inside the lock so that two threads arriving together
-                        // create only one loader.
-                        if (_Instance == null)
-                        {
-                            _Instance = new BaseWcfDataLoader();
-                        }
-                    }
-                }
-                return _Instance;
-            }
-        }
 
         /// <summary>
         ///获取授权列表

@@ -4,22 +4,10 @@ using Microsoft.Win32;
 
 using ZalvaVel.Common.Log;
 using ZalvaVel.Epc.Models.Models;
-using ZalvaVel.Epc.Models.Models.Account;
-using ZalvaVel.Epc.Models.Models.Clues;
-using ZalvaVel.Epc.Models.Models.Document;
-using ZalvaVel.Epc.Models.Models.FaultCode;
-using ZalvaVel.Epc.Models.Models.FeedBack;
-using ZalvaVel.Epc.Models.Models.Modular;
-using ZalvaVel.Epc.Models.Models.ProductManual;
-using ZalvaVel.Epc.Models.Models.TSB;
-using ZalvaVel.Epc.Models.Task;
 using ZalvaVel.Epc.Models.TopInfo;
 using ZalvaVel.Epc.Models.Utils;
 using ZalvaVel.Util;
-using ZalvaVel.Epc.Models.Models.Vehicle;
 using LicenseBase;
-using ZalvaVel.Epc.Models.Models.Modularization;
-using ZalvaVel.Epc.Models.Models.Lec;
 
 namespace ZalvaVel.Epc.Models
 {

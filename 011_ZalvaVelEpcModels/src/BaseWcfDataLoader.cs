@@ -8,9 +8,6 @@ using System;
 using ZalvaVel.Epc.Models.Utils;
 using ZalvaVel.Common.Log;
 using ZalvaVel.Util;
-using ZalvaVel.Epc.Models.Models.PrintTemplate;
-using ZalvaVel.Epc.Models.Dao;
-using ZalvaVel.Epc.Models.Models.ClientConfig;
 using Newtonsoft.Json.Linq;
 
 namespace ZalvaVel.Epc.Models
@@ -18,7 +15,7 @@ namespace ZalvaVel.Epc.Models
     /// <summary>
     /// 加载维修版数据 基础类
     /// </summary>
-    public class BaseWcfDataLoader
+    public partial class BaseWcfDataLoader
     {
         #region 单例实例
         private static BaseWcfDataLoader instance;

@@ -23,5 +23,14 @@ namespace ZalvaVel.Epc.Models.Enum
         /// 已付定金(需要轧帐)
         /// </summary>
         DIC009015,
+        // 支付单状态 (getpaystate/setpaystate, getpaymaster Status)
+        已上传,
+        已支付,
+        支付取消,
+        已删除,
+        BEGIN,
+        WAIT,
+        PAYED,
+        SUCCESS,
     }
 }

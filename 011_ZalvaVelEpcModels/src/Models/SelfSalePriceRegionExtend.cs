@@ -1,5 +1,4 @@
 using ZalvaVel.Epc.Models.Enum;
-using ZalvaVel.Epc.Models.Helpers;
 using ZalvaVel.Epc.Models.Models;
 
 namespace ZalvaVel.Epc.Models.Models

@@ -1,6 +1,5 @@
 using ZalvaVel.Common.Log;
 using ZalvaVel.Util;
-using ZalvaVel.Epc.Models.WcfService;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
@@ -8,7 +7,6 @@ using System.IO;
 using System.Net;
 using System.Text;
 using Newtonsoft.Json;
-using ZalvaVel.Epc.Models.WcfService.Utils;
 
 namespace ZalvaVel.Epc.Models.Utils
 {
@@ -110,7 +108,7 @@ namespace ZalvaVel.Epc.Models.Utils
 
         public string GetSvHttpResponse(string function, string parameters)
         {
-            return HttpWebRequestPost(string.Format("{0}/{1}", GetEpcSingleServerAddress(), function), parameters);
+            return HttpWebRequestPost(string.Format("{0}{1}", GetEpcSingleServerAddress(), function), parameters);
         }
 
         private string GetLicenseServerAddress()
@@ -193,7 +191,7 @@ namespace ZalvaVel.Epc.Models.Utils
         /// Sends the Token and the argument dictionary through WebClientHelper; an empty result
         /// gives default(T).
         /// </summary>
-        public T SEpcHttpPost<T>(string function, Dictionary<string, object> objs)
+        public T SEpcHttpPost<T>(string function, Dictionary<string, object> objs = null)
         {
             string result = WebClientHelper.HttpWebRequestPost(GetEpcSingleServerAddress(), Token, function, objs);
 

@@ -1,6 +1,6 @@
 using System;
 
-namespace ZalvaVel.CytaRex.WCFProxy.Models
+namespace ZalvaVel.Epc.Models.Models
 {
     /// <summary>
     /// Licence record; EndDate, StartDate and Validays are held as given, with no check that they

@@ -1,0 +1,9 @@
+namespace ZalvaVel.Epc.Models.Models
+{
+    /// <summary>
+    /// 来源车型
+    /// </summary>
+    public class HorOriCarModel
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace ZalvaVel.Epc.Models.Models
+{
+    /// <summary>
+    /// 4S价格
+    /// </summary>
+    public class HorPriceFor4SSvModel
+    {
+    }
+}

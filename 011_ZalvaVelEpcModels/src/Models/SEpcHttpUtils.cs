@@ -1,0 +1,18 @@
+namespace ZalvaVel.Epc.Models.Models
+{
+    /// <summary>
+    /// 查询条件: sent as {"version":..,"para":..}.
+    /// </summary>
+    public class SEpcHttpUtils<T1, T2>
+    {
+        public SEpcHttpUtils(T1 version, T2 para)
+        {
+            this.version = version;
+            this.para = para;
+        }
+
+        public T1 version { get; set; }
+
+        public T2 para { get; set; }
+    }
+}
