@@ -38,7 +38,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
-using MessageBox = ZalvaVel.Controls.MessageBox;
 using Timer = System.Timers.Timer;
 
 namespace ZalvaVel.Epc.Main.ViewModel
