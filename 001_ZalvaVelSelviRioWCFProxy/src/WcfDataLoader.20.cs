@@ -7,7 +7,7 @@ using ZalvaVel.Util;
 using ZalvaVel.WCFProxy.SelviRio;
 using System;
 using System.Collections.Generic;
-using static ZalvaVel.Epc.Models.TopInfo;
+using ZalvaVel.Epc.Models.TopInfo;
 
 namespace ZalvaVel.SelviRio.WCFProxy
 {

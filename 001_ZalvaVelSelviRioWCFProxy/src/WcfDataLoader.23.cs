@@ -1,4 +1,3 @@
-using ZalvaVel.SelviRio.WCFProxy.AgentInvokeContracts;
 using ZalvaVel.Epc.Models;
 
 namespace ZalvaVel.SelviRio.WCFProxy

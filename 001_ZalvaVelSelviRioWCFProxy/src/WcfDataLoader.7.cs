@@ -10,6 +10,7 @@ using ZalvaVel.WCFProxy.SelviRio;
 
 namespace ZalvaVel.SelviRio.WCFProxy
 {
+    using TopInfo = ZalvaVel.Epc.Models.TopInfo;
     /// <summary>
     /// WCF数据访问组件（目前只支持APC、EPC新框架项目使用）
     /// </summary>

@@ -17,6 +17,7 @@ using ZalvaVel.Util;
 
 namespace ZalvaVel.Tests
 {
+    [Collection("EpcServer")]
     public class DataLayerTests
     {
         private static int FreePort()

@@ -3,7 +3,85 @@ namespace ZalvaVel.Epc.Models.Models
     /// <summary>
     /// 4S价格
     /// </summary>
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.datacontract.org/2004/07/ZalvaVel.Service.SelviRioServer.Model")]
     public class HorPriceFor4SSvModel
     {
+        private string brand_partnumberField;
+        private string facbrandField;
+        private string part_memoField;
+        private string purchase_priceField;
+        private string purchase_price2Field;
+        private string sale_priceField;
+        private string sale_price2Field;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string brand_partnumber {
+            get {
+                return this.brand_partnumberField;
+            }
+            set {
+                this.brand_partnumberField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string facbrand {
+            get {
+                return this.facbrandField;
+            }
+            set {
+                this.facbrandField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string part_memo {
+            get {
+                return this.part_memoField;
+            }
+            set {
+                this.part_memoField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string purchase_price {
+            get {
+                return this.purchase_priceField;
+            }
+            set {
+                this.purchase_priceField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string purchase_price2 {
+            get {
+                return this.purchase_price2Field;
+            }
+            set {
+                this.purchase_price2Field = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string sale_price {
+            get {
+                return this.sale_priceField;
+            }
+            set {
+                this.sale_priceField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string sale_price2 {
+            get {
+                return this.sale_price2Field;
+            }
+            set {
+                this.sale_price2Field = value;
+            }
+        }
     }
 }

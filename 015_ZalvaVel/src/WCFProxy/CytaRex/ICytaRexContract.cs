@@ -1,6 +1,5 @@
 using System;
 using System.ServiceModel;
-using Microsoft.HoraSys.EPC.Models;
 
 namespace ZalvaVel.WCFProxy.CytaRex
 {

@@ -11,44 +11,44 @@ namespace ZalvaVel.WCFProxy.SelviRio {
     public interface ISelviRioContract {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAFactureBrand", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAFactureBrandResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAFactureBrandExtend[] GetDALDARAFactureBrand(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        DALDARAFactureBrandExtend[] GetDALDARAFactureBrand(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAFactureBrand", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAFactureBrandResponse")]
-        System.IAsyncResult BeginGetDALDARAFactureBrand(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAFactureBrand(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAFactureBrandExtend[] EndGetDALDARAFactureBrand(System.IAsyncResult result);
+        DALDARAFactureBrandExtend[] EndGetDALDARAFactureBrand(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARACustomeFilterList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARACustomeFilterListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARACustomeFilterModel[] GetDALDARACustomeFilterList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        DALDARACustomeFilterModel[] GetDALDARACustomeFilterList(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARACustomeFilterList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARACustomeFilterListResponse")]
-        System.IAsyncResult BeginGetDALDARACustomeFilterList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARACustomeFilterList(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARACustomeFilterModel[] EndGetDALDARACustomeFilterList(System.IAsyncResult result);
+        DALDARACustomeFilterModel[] EndGetDALDARACustomeFilterList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAModelExtend", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAModelExtendResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAModelExtend[] GetDALDARAModelExtend(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        DALDARAModelExtend[] GetDALDARAModelExtend(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAModelExtend", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAModelExtendResponse")]
-        System.IAsyncResult BeginGetDALDARAModelExtend(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAModelExtend(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAModelExtend[] EndGetDALDARAModelExtend(System.IAsyncResult result);
+        DALDARAModelExtend[] EndGetDALDARAModelExtend(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAModelCount", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAModelCountResponse")]
-        int GetDALDARAModelCount(string manufacturerId, int pageSize, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        int GetDALDARAModelCount(string manufacturerId, int pageSize, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAModelCount", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAModelCountResponse")]
-        System.IAsyncResult BeginGetDALDARAModelCount(string manufacturerId, int pageSize, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAModelCount(string manufacturerId, int pageSize, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         int EndGetDALDARAModelCount(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAMainSubGroupList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAMainSubGroupListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARACustomeFilterModel[] GetDALDARAMainSubGroupList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        DALDARACustomeFilterModel[] GetDALDARAMainSubGroupList(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAMainSubGroupList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAMainSubGroupListResponse")]
-        System.IAsyncResult BeginGetDALDARAMainSubGroupList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAMainSubGroupList(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARACustomeFilterModel[] EndGetDALDARAMainSubGroupList(System.IAsyncResult result);
+        DALDARACustomeFilterModel[] EndGetDALDARAMainSubGroupList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAImage", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAImageResponse")]
         byte[] GetDALDARAImage(int imgFlg, string manufacturerId, string imgName, string imgAdd);
@@ -59,92 +59,92 @@ namespace ZalvaVel.WCFProxy.SelviRio {
         byte[] EndGetDALDARAImage(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAReplacePart", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAReplacePartResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAReplacePartModel[] GetDALDARAReplacePart(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        DALDARAReplacePartModel[] GetDALDARAReplacePart(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAReplacePart", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAReplacePartResponse")]
-        System.IAsyncResult BeginGetDALDARAReplacePart(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAReplacePart(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAReplacePartModel[] EndGetDALDARAReplacePart(System.IAsyncResult result);
+        DALDARAReplacePartModel[] EndGetDALDARAReplacePart(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAExattrList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAExattrListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAExattrModel[] GetDALDARAExattrList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        DALDARAExattrModel[] GetDALDARAExattrList(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAExattrList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAExattrListResponse")]
-        System.IAsyncResult BeginGetDALDARAExattrList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAExattrList(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAExattrModel[] EndGetDALDARAExattrList(System.IAsyncResult result);
+        DALDARAExattrModel[] EndGetDALDARAExattrList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARACatalog", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARACatalogResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARASelSeriesModel[] GetDALDARACatalog(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        DALDARASelSeriesModel[] GetDALDARACatalog(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARACatalog", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARACatalogResponse")]
-        System.IAsyncResult BeginGetDALDARACatalog(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARACatalog(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARASelSeriesModel[] EndGetDALDARACatalog(System.IAsyncResult result);
+        DALDARASelSeriesModel[] EndGetDALDARACatalog(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAImageGroupVinList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAImageGroupVinListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAImageGroupModel[] GetDALDARAImageGroupVinList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        DALDARAImageGroupModel[] GetDALDARAImageGroupVinList(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAImageGroupVinList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAImageGroupVinListResponse")]
-        System.IAsyncResult BeginGetDALDARAImageGroupVinList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAImageGroupVinList(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAImageGroupModel[] EndGetDALDARAImageGroupVinList(System.IAsyncResult result);
+        DALDARAImageGroupModel[] EndGetDALDARAImageGroupVinList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAImagePartVinList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAImagePartVinListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAImagePartModel[] GetDALDARAImagePartVinList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        DALDARAImagePartModel[] GetDALDARAImagePartVinList(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAImagePartVinList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAImagePartVinListResponse")]
-        System.IAsyncResult BeginGetDALDARAImagePartVinList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAImagePartVinList(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAImagePartModel[] EndGetDALDARAImagePartVinList(System.IAsyncResult result);
+        DALDARAImagePartModel[] EndGetDALDARAImagePartVinList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARACondVinList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARACondVinListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAImageGroupModel[] GetDALDARACondVinList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        DALDARAImageGroupModel[] GetDALDARACondVinList(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARACondVinList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARACondVinListResponse")]
-        System.IAsyncResult BeginGetDALDARACondVinList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARACondVinList(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAImageGroupModel[] EndGetDALDARACondVinList(System.IAsyncResult result);
+        DALDARAImageGroupModel[] EndGetDALDARACondVinList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAPartsExattrList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAPartsExattrListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAPartsExattrModel[] GetDALDARAPartsExattrList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        DALDARAPartsExattrModel[] GetDALDARAPartsExattrList(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAPartsExattrList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAPartsExattrListResponse")]
-        System.IAsyncResult BeginGetDALDARAPartsExattrList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAPartsExattrList(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAPartsExattrModel[] EndGetDALDARAPartsExattrList(System.IAsyncResult result);
+        DALDARAPartsExattrModel[] EndGetDALDARAPartsExattrList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARABrandPriceList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARABrandPriceListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARABrandPriceSvModel[] GetDALDARABrandPriceList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        DALDARABrandPriceSvModel[] GetDALDARABrandPriceList(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARABrandPriceList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARABrandPriceListResponse")]
-        System.IAsyncResult BeginGetDALDARABrandPriceList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARABrandPriceList(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARABrandPriceSvModel[] EndGetDALDARABrandPriceList(System.IAsyncResult result);
+        DALDARABrandPriceSvModel[] EndGetDALDARABrandPriceList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARA4SPriceList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARA4SPriceListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAPriceFor4SSvModel[] GetDALDARA4SPriceList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        DALDARAPriceFor4SSvModel[] GetDALDARA4SPriceList(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARA4SPriceList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARA4SPriceListResponse")]
-        System.IAsyncResult BeginGetDALDARA4SPriceList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARA4SPriceList(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAPriceFor4SSvModel[] EndGetDALDARA4SPriceList(System.IAsyncResult result);
+        DALDARAPriceFor4SSvModel[] EndGetDALDARA4SPriceList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAReplaceList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAReplaceListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAReplacePartSvModel[] GetDALDARAReplaceList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        DALDARAReplacePartSvModel[] GetDALDARAReplaceList(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAReplaceList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAReplaceListResponse")]
-        System.IAsyncResult BeginGetDALDARAReplaceList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAReplaceList(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAReplacePartSvModel[] EndGetDALDARAReplaceList(System.IAsyncResult result);
+        DALDARAReplacePartSvModel[] EndGetDALDARAReplaceList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetSelviRioAdvert", ReplyAction="http://tempuri.org/ISelviRioContract/GetSelviRioAdvertResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.SelviRioAdvertModel GetSelviRioAdvert(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        SelviRioAdvertModel GetSelviRioAdvert(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetSelviRioAdvert", ReplyAction="http://tempuri.org/ISelviRioContract/GetSelviRioAdvertResponse")]
-        System.IAsyncResult BeginGetSelviRioAdvert(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetSelviRioAdvert(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.SelviRioAdvertModel EndGetSelviRioAdvert(System.IAsyncResult result);
+        SelviRioAdvertModel EndGetSelviRioAdvert(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAAdvertImage", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAAdvertImageResponse")]
         byte[] GetDALDARAAdvertImage(string imgName, string imgAdd);
@@ -155,172 +155,172 @@ namespace ZalvaVel.WCFProxy.SelviRio {
         byte[] EndGetDALDARAAdvertImage(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAModelIdConcat", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAModelIdConcatResponse")]
-        string GetDALDARAModelIdConcat(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetDALDARAModelIdConcat(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAModelIdConcat", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAModelIdConcatResponse")]
-        System.IAsyncResult BeginGetDALDARAModelIdConcat(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAModelIdConcat(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetDALDARAModelIdConcat(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAVinQuery", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAVinQueryResponse")]
-        ZalvaVel.WCFProxy.SelviRio.SelviRioVinCodeContent[] GetDALDARAVinQuery(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        ZalvaVel.WCFProxy.SelviRio.SelviRioVinCodeContent[] GetDALDARAVinQuery(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAVinQuery", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAVinQueryResponse")]
-        System.IAsyncResult BeginGetDALDARAVinQuery(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAVinQuery(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         ZalvaVel.WCFProxy.SelviRio.SelviRioVinCodeContent[] EndGetDALDARAVinQuery(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAOriCarModelList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAOriCarModelListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAOriCarModel[] GetDALDARAOriCarModelList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        DALDARAOriCarModel[] GetDALDARAOriCarModelList(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAOriCarModelList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAOriCarModelListResponse")]
-        System.IAsyncResult BeginGetDALDARAOriCarModelList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAOriCarModelList(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAOriCarModel[] EndGetDALDARAOriCarModelList(System.IAsyncResult result);
+        DALDARAOriCarModel[] EndGetDALDARAOriCarModelList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARATecpartList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARATecpartListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARATecPartModel[] GetDALDARATecpartList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        DALDARATecPartModel[] GetDALDARATecpartList(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARATecpartList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARATecpartListResponse")]
-        System.IAsyncResult BeginGetDALDARATecpartList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARATecpartList(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARATecPartModel[] EndGetDALDARATecpartList(System.IAsyncResult result);
+        DALDARATecPartModel[] EndGetDALDARATecpartList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARACarBrandPartList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARACarBrandPartListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARACarBrandPartModel[] GetDALDARACarBrandPartList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        DALDARACarBrandPartModel[] GetDALDARACarBrandPartList(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARACarBrandPartList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARACarBrandPartListResponse")]
-        System.IAsyncResult BeginGetDALDARACarBrandPartList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARACarBrandPartList(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARACarBrandPartModel[] EndGetDALDARACarBrandPartList(System.IAsyncResult result);
+        DALDARACarBrandPartModel[] EndGetDALDARACarBrandPartList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARASeriesOrderList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARASeriesOrderListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.BaseSeriesOrderModel[] GetDALDARASeriesOrderList(string manufacturerId);
+        BaseSeriesOrderModel[] GetDALDARASeriesOrderList(string manufacturerId);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARASeriesOrderList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARASeriesOrderListResponse")]
         System.IAsyncResult BeginGetDALDARASeriesOrderList(string manufacturerId, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.BaseSeriesOrderModel[] EndGetDALDARASeriesOrderList(System.IAsyncResult result);
+        BaseSeriesOrderModel[] EndGetDALDARASeriesOrderList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAPartSpec", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAPartSpecResponse")]
-        string GetDALDARAPartSpec(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetDALDARAPartSpec(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAPartSpec", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAPartSpecResponse")]
-        System.IAsyncResult BeginGetDALDARAPartSpec(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAPartSpec(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetDALDARAPartSpec(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARADescList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARADescListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DaldaraDescModel[] GetDALDARADescList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        DaldaraDescModel[] GetDALDARADescList(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARADescList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARADescListResponse")]
-        System.IAsyncResult BeginGetDALDARADescList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARADescList(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DaldaraDescModel[] EndGetDALDARADescList(System.IAsyncResult result);
+        DaldaraDescModel[] EndGetDALDARADescList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARANameExplainList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARANameExplainListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DaldaraNameExplainModel[] GetDALDARANameExplainList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        DaldaraNameExplainModel[] GetDALDARANameExplainList(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARANameExplainList", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARANameExplainListResponse")]
-        System.IAsyncResult BeginGetDALDARANameExplainList(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARANameExplainList(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DaldaraNameExplainModel[] EndGetDALDARANameExplainList(System.IAsyncResult result);
+        DaldaraNameExplainModel[] EndGetDALDARANameExplainList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetCusBrandList", ReplyAction="http://tempuri.org/ISelviRioContract/GetCusBrandListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAAdCusModel[] GetCusBrandList(string manufacturerId);
+        DALDARAAdCusModel[] GetCusBrandList(string manufacturerId);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetCusBrandList", ReplyAction="http://tempuri.org/ISelviRioContract/GetCusBrandListResponse")]
         System.IAsyncResult BeginGetCusBrandList(string manufacturerId, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAAdCusModel[] EndGetCusBrandList(System.IAsyncResult result);
+        DALDARAAdCusModel[] EndGetCusBrandList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetCusSeriesList", ReplyAction="http://tempuri.org/ISelviRioContract/GetCusSeriesListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAAdCusModel[] GetCusSeriesList(string manufacturerId, string brandNum);
+        DALDARAAdCusModel[] GetCusSeriesList(string manufacturerId, string brandNum);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetCusSeriesList", ReplyAction="http://tempuri.org/ISelviRioContract/GetCusSeriesListResponse")]
         System.IAsyncResult BeginGetCusSeriesList(string manufacturerId, string brandNum, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAAdCusModel[] EndGetCusSeriesList(System.IAsyncResult result);
+        DALDARAAdCusModel[] EndGetCusSeriesList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetCusMainList", ReplyAction="http://tempuri.org/ISelviRioContract/GetCusMainListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAAdCusModel[] GetCusMainList(string manufacturerId, string brandNum, string grpId);
+        DALDARAAdCusModel[] GetCusMainList(string manufacturerId, string brandNum, string grpId);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetCusMainList", ReplyAction="http://tempuri.org/ISelviRioContract/GetCusMainListResponse")]
         System.IAsyncResult BeginGetCusMainList(string manufacturerId, string brandNum, string grpId, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAAdCusModel[] EndGetCusMainList(System.IAsyncResult result);
+        DALDARAAdCusModel[] EndGetCusMainList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetCusSubList", ReplyAction="http://tempuri.org/ISelviRioContract/GetCusSubListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAAdSubGroupModel[] GetCusSubList(string manufacturerId, string brandNum, string grpId, string mainCode);
+        DALDARAAdSubGroupModel[] GetCusSubList(string manufacturerId, string brandNum, string grpId, string mainCode);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetCusSubList", ReplyAction="http://tempuri.org/ISelviRioContract/GetCusSubListResponse")]
         System.IAsyncResult BeginGetCusSubList(string manufacturerId, string brandNum, string grpId, string mainCode, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAAdSubGroupModel[] EndGetCusSubList(System.IAsyncResult result);
+        DALDARAAdSubGroupModel[] EndGetCusSubList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/AddAdItemCtrLog", ReplyAction="http://tempuri.org/ISelviRioContract/AddAdItemCtrLogResponse")]
-        int AddAdItemCtrLog(ZalvaVel.Epc.Models.AdItemCtrlogModel model);
+        int AddAdItemCtrLog(AdItemCtrlogModel model);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/AddAdItemCtrLog", ReplyAction="http://tempuri.org/ISelviRioContract/AddAdItemCtrLogResponse")]
-        System.IAsyncResult BeginAddAdItemCtrLog(ZalvaVel.Epc.Models.AdItemCtrlogModel model, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginAddAdItemCtrLog(AdItemCtrlogModel model, System.AsyncCallback callback, object asyncState);
         
         int EndAddAdItemCtrLog(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetCusImageList", ReplyAction="http://tempuri.org/ISelviRioContract/GetCusImageListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAAdCusModel[] GetCusImageList(string manufacturerId, string brandNum, string grpId, string mainCode, string subCode);
+        DALDARAAdCusModel[] GetCusImageList(string manufacturerId, string brandNum, string grpId, string mainCode, string subCode);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetCusImageList", ReplyAction="http://tempuri.org/ISelviRioContract/GetCusImageListResponse")]
         System.IAsyncResult BeginGetCusImageList(string manufacturerId, string brandNum, string grpId, string mainCode, string subCode, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAAdCusModel[] EndGetCusImageList(System.IAsyncResult result);
+        DALDARAAdCusModel[] EndGetCusImageList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetAdTempList", ReplyAction="http://tempuri.org/ISelviRioContract/GetAdTempListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.AdTempModel[] GetAdTempList();
+        AdTempModel[] GetAdTempList();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetAdTempList", ReplyAction="http://tempuri.org/ISelviRioContract/GetAdTempListResponse")]
         System.IAsyncResult BeginGetAdTempList(System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.AdTempModel[] EndGetAdTempList(System.IAsyncResult result);
+        AdTempModel[] EndGetAdTempList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetSaleList", ReplyAction="http://tempuri.org/ISelviRioContract/GetSaleListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.AdSaleNoModel[] GetSaleList(int companyCode, string projectCode, string areaCode, string manufacturerId);
+        AdSaleNoModel[] GetSaleList(int companyCode, string projectCode, string areaCode, string manufacturerId);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetSaleList", ReplyAction="http://tempuri.org/ISelviRioContract/GetSaleListResponse")]
         System.IAsyncResult BeginGetSaleList(int companyCode, string projectCode, string areaCode, string manufacturerId, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.AdSaleNoModel[] EndGetSaleList(System.IAsyncResult result);
+        AdSaleNoModel[] EndGetSaleList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetHisSaleList", ReplyAction="http://tempuri.org/ISelviRioContract/GetHisSaleListResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAAdSubGroupModel[] GetHisSaleList(string manufacturerId, string saleNo);
+        DALDARAAdSubGroupModel[] GetHisSaleList(string manufacturerId, string saleNo);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetHisSaleList", ReplyAction="http://tempuri.org/ISelviRioContract/GetHisSaleListResponse")]
         System.IAsyncResult BeginGetHisSaleList(string manufacturerId, string saleNo, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.DALDARAAdSubGroupModel[] EndGetHisSaleList(System.IAsyncResult result);
+        DALDARAAdSubGroupModel[] EndGetHisSaleList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/CreateSaleAndPaySheet", ReplyAction="http://tempuri.org/ISelviRioContract/CreateSaleAndPaySheetResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.SaleAndPayIdExtend CreateSaleAndPaySheet(ZalvaVel.EpcDaldaraSv.Entities.AdSaleHeaderExtend model, ZalvaVel.EpcDaldaraSv.Entities.AdSaleDetailsExtend[] details);
+        SaleAndPayIdExtend CreateSaleAndPaySheet(AdSaleHeaderExtend model, AdSaleDetailsExtend[] details);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/CreateSaleAndPaySheet", ReplyAction="http://tempuri.org/ISelviRioContract/CreateSaleAndPaySheetResponse")]
-        System.IAsyncResult BeginCreateSaleAndPaySheet(ZalvaVel.EpcDaldaraSv.Entities.AdSaleHeaderExtend model, ZalvaVel.EpcDaldaraSv.Entities.AdSaleDetailsExtend[] details, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginCreateSaleAndPaySheet(AdSaleHeaderExtend model, AdSaleDetailsExtend[] details, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.SaleAndPayIdExtend EndCreateSaleAndPaySheet(System.IAsyncResult result);
+        SaleAndPayIdExtend EndCreateSaleAndPaySheet(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/ReCreateSalePayNo", ReplyAction="http://tempuri.org/ISelviRioContract/ReCreateSalePayNoResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.SaleAndPayIdExtend ReCreateSalePayNo(string saleNo);
+        SaleAndPayIdExtend ReCreateSalePayNo(string saleNo);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/ReCreateSalePayNo", ReplyAction="http://tempuri.org/ISelviRioContract/ReCreateSalePayNoResponse")]
         System.IAsyncResult BeginReCreateSalePayNo(string saleNo, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.SaleAndPayIdExtend EndReCreateSalePayNo(System.IAsyncResult result);
+        SaleAndPayIdExtend EndReCreateSalePayNo(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/CancelAdSaleOrder", ReplyAction="http://tempuri.org/ISelviRioContract/CancelAdSaleOrderResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.SaleAndPayIdExtend CancelAdSaleOrder(string saleNo);
+        SaleAndPayIdExtend CancelAdSaleOrder(string saleNo);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/CancelAdSaleOrder", ReplyAction="http://tempuri.org/ISelviRioContract/CancelAdSaleOrderResponse")]
         System.IAsyncResult BeginCancelAdSaleOrder(string saleNo, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.SaleAndPayIdExtend EndCancelAdSaleOrder(System.IAsyncResult result);
+        SaleAndPayIdExtend EndCancelAdSaleOrder(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetAdPayState", ReplyAction="http://tempuri.org/ISelviRioContract/GetAdPayStateResponse")]
         string GetAdPayState(string payId);
@@ -347,146 +347,146 @@ namespace ZalvaVel.WCFProxy.SelviRio {
         byte[] EndGetAdImageData(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAFactureBrandByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAFactureBrandByCompressResponse")]
-        string GetDALDARAFactureBrandByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetDALDARAFactureBrandByCompress(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAFactureBrandByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAFactureBrandByCompressResponse")]
-        System.IAsyncResult BeginGetDALDARAFactureBrandByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAFactureBrandByCompress(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetDALDARAFactureBrandByCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARACustomeFilterListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARACustomeFilterListByCompressResponse")]
-        string GetDALDARACustomeFilterListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetDALDARACustomeFilterListByCompress(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARACustomeFilterListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARACustomeFilterListByCompressResponse")]
-        System.IAsyncResult BeginGetDALDARACustomeFilterListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARACustomeFilterListByCompress(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetDALDARACustomeFilterListByCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAModelExtendByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAModelExtendByCompressResponse")]
-        string GetDALDARAModelExtendByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetDALDARAModelExtendByCompress(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAModelExtendByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAModelExtendByCompressResponse")]
-        System.IAsyncResult BeginGetDALDARAModelExtendByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAModelExtendByCompress(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetDALDARAModelExtendByCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAMainSubGroupListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAMainSubGroupListByCompressResponse")]
-        string GetDALDARAMainSubGroupListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetDALDARAMainSubGroupListByCompress(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAMainSubGroupListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAMainSubGroupListByCompressResponse")]
-        System.IAsyncResult BeginGetDALDARAMainSubGroupListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAMainSubGroupListByCompress(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetDALDARAMainSubGroupListByCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAReplacePartByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAReplacePartByCompressResponse")]
-        string GetDALDARAReplacePartByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetDALDARAReplacePartByCompress(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAReplacePartByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAReplacePartByCompressResponse")]
-        System.IAsyncResult BeginGetDALDARAReplacePartByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAReplacePartByCompress(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetDALDARAReplacePartByCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAExattrListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAExattrListByCompressResponse")]
-        string GetDALDARAExattrListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetDALDARAExattrListByCompress(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAExattrListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAExattrListByCompressResponse")]
-        System.IAsyncResult BeginGetDALDARAExattrListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAExattrListByCompress(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetDALDARAExattrListByCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARACatalogByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARACatalogByCompressResponse")]
-        string GetDALDARACatalogByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetDALDARACatalogByCompress(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARACatalogByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARACatalogByCompressResponse")]
-        System.IAsyncResult BeginGetDALDARACatalogByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARACatalogByCompress(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetDALDARACatalogByCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAImageGroupVinListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAImageGroupVinListByCompressResponse")]
-        string GetDALDARAImageGroupVinListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetDALDARAImageGroupVinListByCompress(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAImageGroupVinListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAImageGroupVinListByCompressResponse")]
-        System.IAsyncResult BeginGetDALDARAImageGroupVinListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAImageGroupVinListByCompress(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetDALDARAImageGroupVinListByCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAImagePartVinListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAImagePartVinListByCompressResponse")]
-        string GetDALDARAImagePartVinListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetDALDARAImagePartVinListByCompress(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAImagePartVinListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAImagePartVinListByCompressResponse")]
-        System.IAsyncResult BeginGetDALDARAImagePartVinListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAImagePartVinListByCompress(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetDALDARAImagePartVinListByCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARACondVinListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARACondVinListByCompressResponse")]
-        string GetDALDARACondVinListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetDALDARACondVinListByCompress(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARACondVinListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARACondVinListByCompressResponse")]
-        System.IAsyncResult BeginGetDALDARACondVinListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARACondVinListByCompress(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetDALDARACondVinListByCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAPartsExattrListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAPartsExattrListByCompressResponse")]
-        string GetDALDARAPartsExattrListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetDALDARAPartsExattrListByCompress(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAPartsExattrListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAPartsExattrListByCompressResponse")]
-        System.IAsyncResult BeginGetDALDARAPartsExattrListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAPartsExattrListByCompress(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetDALDARAPartsExattrListByCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARABrandPriceListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARABrandPriceListByCompressResponse")]
-        string GetDALDARABrandPriceListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetDALDARABrandPriceListByCompress(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARABrandPriceListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARABrandPriceListByCompressResponse")]
-        System.IAsyncResult BeginGetDALDARABrandPriceListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARABrandPriceListByCompress(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetDALDARABrandPriceListByCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARA4SPriceListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARA4SPriceListByCompressResponse")]
-        string GetDALDARA4SPriceListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetDALDARA4SPriceListByCompress(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARA4SPriceListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARA4SPriceListByCompressResponse")]
-        System.IAsyncResult BeginGetDALDARA4SPriceListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARA4SPriceListByCompress(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetDALDARA4SPriceListByCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAReplaceListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAReplaceListByCompressResponse")]
-        string GetDALDARAReplaceListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetDALDARAReplaceListByCompress(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAReplaceListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAReplaceListByCompressResponse")]
-        System.IAsyncResult BeginGetDALDARAReplaceListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAReplaceListByCompress(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetDALDARAReplaceListByCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAVinQueryByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAVinQueryByCompressResponse")]
-        string GetDALDARAVinQueryByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetDALDARAVinQueryByCompress(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAVinQueryByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAVinQueryByCompressResponse")]
-        System.IAsyncResult BeginGetDALDARAVinQueryByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAVinQueryByCompress(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetDALDARAVinQueryByCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAOriCarModelListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAOriCarModelListByCompressResponse")]
-        string GetDALDARAOriCarModelListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetDALDARAOriCarModelListByCompress(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARAOriCarModelListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAOriCarModelListByCompressResponse")]
-        System.IAsyncResult BeginGetDALDARAOriCarModelListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARAOriCarModelListByCompress(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetDALDARAOriCarModelListByCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARATecpartListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARATecpartListByCompressResponse")]
-        string GetDALDARATecpartListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetDALDARATecpartListByCompress(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARATecpartListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARATecpartListByCompressResponse")]
-        System.IAsyncResult BeginGetDALDARATecpartListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARATecpartListByCompress(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetDALDARATecpartListByCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARACarBrandPartListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARACarBrandPartListByCompressResponse")]
-        string GetDALDARACarBrandPartListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetDALDARACarBrandPartListByCompress(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARACarBrandPartListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARACarBrandPartListByCompressResponse")]
-        System.IAsyncResult BeginGetDALDARACarBrandPartListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARACarBrandPartListByCompress(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetDALDARACarBrandPartListByCompress(System.IAsyncResult result);
         
@@ -499,18 +499,18 @@ namespace ZalvaVel.WCFProxy.SelviRio {
         string EndGetDALDARASeriesOrderListByCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARADescListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARADescListByCompressResponse")]
-        string GetDALDARADescListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetDALDARADescListByCompress(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARADescListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARADescListByCompressResponse")]
-        System.IAsyncResult BeginGetDALDARADescListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARADescListByCompress(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetDALDARADescListByCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARANameExplainListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARANameExplainListByCompressResponse")]
-        string GetDALDARANameExplainListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetDALDARANameExplainListByCompress(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetDALDARANameExplainListByCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARANameExplainListByCompressResponse")]
-        System.IAsyncResult BeginGetDALDARANameExplainListByCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetDALDARANameExplainListByCompress(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetDALDARANameExplainListByCompress(System.IAsyncResult result);
         
@@ -595,28 +595,28 @@ namespace ZalvaVel.WCFProxy.SelviRio {
         string EndGetHisSaleListByCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetFilterLenListCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetFilterLenListCompressResponse")]
-        string GetFilterLenListCompress(ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetFilterLenListCompress(DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetFilterLenListCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetFilterLenListCompressResponse")]
-        System.IAsyncResult BeginGetFilterLenListCompress(ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetFilterLenListCompress(DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetFilterLenListCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetGetDALDARAVinDescListCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetGetDALDARAVinDescListCompressResponse")]
-        string GetGetDALDARAVinDescListCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetGetDALDARAVinDescListCompress(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetGetDALDARAVinDescListCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetGetDALDARAVinDescListCompressResponse")]
-        System.IAsyncResult BeginGetGetDALDARAVinDescListCompress(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetGetDALDARAVinDescListCompress(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetGetDALDARAVinDescListCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetManuVersion", ReplyAction="http://tempuri.org/ISelviRioContract/GetManuVersionResponse")]
-        ZalvaVel.EpcDaldaraSv.Entities.VersionModel[] GetManuVersion(ZalvaVel.EpcDaldaraSv.Entities.BaseCondition condition);
+        VersionModel[] GetManuVersion(BaseCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetManuVersion", ReplyAction="http://tempuri.org/ISelviRioContract/GetManuVersionResponse")]
-        System.IAsyncResult BeginGetManuVersion(ZalvaVel.EpcDaldaraSv.Entities.BaseCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetManuVersion(BaseCondition condition, System.AsyncCallback callback, object asyncState);
         
-        ZalvaVel.EpcDaldaraSv.Entities.VersionModel[] EndGetManuVersion(System.IAsyncResult result);
+        VersionModel[] EndGetManuVersion(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetDALDARAPartGroupFilterListCompress", ReplyAction="http://tempuri.org/ISelviRioContract/GetDALDARAPartGroupFilterListCompressResponse")]
         string GetDALDARAPartGroupFilterListCompress(string sysId);
@@ -627,10 +627,10 @@ namespace ZalvaVel.WCFProxy.SelviRio {
         string EndGetDALDARAPartGroupFilterListCompress(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISelviRioContract/GetQCJAPCRealImage", ReplyAction="http://tempuri.org/ISelviRioContract/GetQCJAPCRealImageResponse")]
-        string GetQCJAPCRealImage(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition);
+        string GetQCJAPCRealImage(string manufacturerId, DALDARACusCondition condition);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ISelviRioContract/GetQCJAPCRealImage", ReplyAction="http://tempuri.org/ISelviRioContract/GetQCJAPCRealImageResponse")]
-        System.IAsyncResult BeginGetQCJAPCRealImage(string manufacturerId, ZalvaVel.EpcDaldaraSv.Entities.DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetQCJAPCRealImage(string manufacturerId, DALDARACusCondition condition, System.AsyncCallback callback, object asyncState);
         
         string EndGetQCJAPCRealImage(System.IAsyncResult result);
     }

@@ -923,25 +923,9 @@ namespace ZalvaVel.WCFProxy.SelviRio {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="DALDARABrandPriceSvModel", Namespace="http://schemas.datacontract.org/2004/07/ZalvaVel.Service.SelviRioServer.Model")]
-    public partial class DALDARABrandPriceSvModel : object, System.Runtime.Serialization.IExtensibleDataObject {
+    public partial class DALDARABrandPriceSvModel : ZalvaVel.Epc.Models.Models.HorBrandPriceSvModel, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
-        
-        private string brandField;
-        
-        private string brandpart_numberField;
-        
-        private string connect_QQField;
-        
-        private string connect_phoneField;
-        
-        private string part_memoField;
-        
-        private string purchase_priceField;
-        
-        private string sale_companyField;
-        
-        private string sale_priceField;
         
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             get {
@@ -949,86 +933,6 @@ namespace ZalvaVel.WCFProxy.SelviRio {
             }
             set {
                 this.extensionDataField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string brand {
-            get {
-                return this.brandField;
-            }
-            set {
-                this.brandField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string brandpart_number {
-            get {
-                return this.brandpart_numberField;
-            }
-            set {
-                this.brandpart_numberField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string connect_QQ {
-            get {
-                return this.connect_QQField;
-            }
-            set {
-                this.connect_QQField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string connect_phone {
-            get {
-                return this.connect_phoneField;
-            }
-            set {
-                this.connect_phoneField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string part_memo {
-            get {
-                return this.part_memoField;
-            }
-            set {
-                this.part_memoField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string purchase_price {
-            get {
-                return this.purchase_priceField;
-            }
-            set {
-                this.purchase_priceField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string sale_company {
-            get {
-                return this.sale_companyField;
-            }
-            set {
-                this.sale_companyField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string sale_price {
-            get {
-                return this.sale_priceField;
-            }
-            set {
-                this.sale_priceField = value;
             }
         }
     }
@@ -1036,23 +940,9 @@ namespace ZalvaVel.WCFProxy.SelviRio {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="DALDARAPriceFor4SSvModel", Namespace="http://schemas.datacontract.org/2004/07/ZalvaVel.Service.SelviRioServer.Model")]
-    public partial class DALDARAPriceFor4SSvModel : object, System.Runtime.Serialization.IExtensibleDataObject {
+    public partial class DALDARAPriceFor4SSvModel : ZalvaVel.Epc.Models.Models.HorPriceFor4SSvModel, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
-        
-        private string brand_partnumberField;
-        
-        private string facbrandField;
-        
-        private string part_memoField;
-        
-        private string purchase_priceField;
-        
-        private string purchase_price2Field;
-        
-        private string sale_priceField;
-        
-        private string sale_price2Field;
         
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             get {
@@ -1060,76 +950,6 @@ namespace ZalvaVel.WCFProxy.SelviRio {
             }
             set {
                 this.extensionDataField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string brand_partnumber {
-            get {
-                return this.brand_partnumberField;
-            }
-            set {
-                this.brand_partnumberField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string facbrand {
-            get {
-                return this.facbrandField;
-            }
-            set {
-                this.facbrandField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string part_memo {
-            get {
-                return this.part_memoField;
-            }
-            set {
-                this.part_memoField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string purchase_price {
-            get {
-                return this.purchase_priceField;
-            }
-            set {
-                this.purchase_priceField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string purchase_price2 {
-            get {
-                return this.purchase_price2Field;
-            }
-            set {
-                this.purchase_price2Field = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string sale_price {
-            get {
-                return this.sale_priceField;
-            }
-            set {
-                this.sale_priceField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string sale_price2 {
-            get {
-                return this.sale_price2Field;
-            }
-            set {
-                this.sale_price2Field = value;
             }
         }
     }
@@ -1137,19 +957,9 @@ namespace ZalvaVel.WCFProxy.SelviRio {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="DALDARAReplacePartSvModel", Namespace="http://schemas.datacontract.org/2004/07/ZalvaVel.Service.SelviRioServer.Model")]
-    public partial class DALDARAReplacePartSvModel : object, System.Runtime.Serialization.IExtensibleDataObject {
+    public partial class DALDARAReplacePartSvModel : ZalvaVel.Epc.Models.Models.HorReplacePartSvModel, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
-        
-        private string facbrandField;
-        
-        private string part_memoField;
-        
-        private string purchase_priceField;
-        
-        private string replace_numberField;
-        
-        private string sale_priceField;
         
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             get {
@@ -1157,56 +967,6 @@ namespace ZalvaVel.WCFProxy.SelviRio {
             }
             set {
                 this.extensionDataField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string facbrand {
-            get {
-                return this.facbrandField;
-            }
-            set {
-                this.facbrandField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string part_memo {
-            get {
-                return this.part_memoField;
-            }
-            set {
-                this.part_memoField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string purchase_price {
-            get {
-                return this.purchase_priceField;
-            }
-            set {
-                this.purchase_priceField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string replace_number {
-            get {
-                return this.replace_numberField;
-            }
-            set {
-                this.replace_numberField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string sale_price {
-            get {
-                return this.sale_priceField;
-            }
-            set {
-                this.sale_priceField = value;
             }
         }
     }
@@ -1332,25 +1092,9 @@ namespace ZalvaVel.WCFProxy.SelviRio {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="DALDARAOriCarModel", Namespace="http://schemas.datacontract.org/2004/07/ZalvaVel.Service.SelviRioServer.Model")]
-    public partial class DALDARAOriCarModel : object, System.Runtime.Serialization.IExtensibleDataObject {
+    public partial class DALDARAOriCarModel : ZalvaVel.Epc.Models.Models.HorOriCarModel, System.Runtime.Serialization.IExtensibleDataObject {
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
-        
-        private string brand_nameField;
-        
-        private string brand_numberField;
-        
-        private string group_cnField;
-        
-        private string grpidField;
-        
-        private string part_numberField;
-        
-        private string series_nameField;
-        
-        private string series_numberField;
-        
-        private string series_yearField;
         
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             get {
@@ -1358,86 +1102,6 @@ namespace ZalvaVel.WCFProxy.SelviRio {
             }
             set {
                 this.extensionDataField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string brand_name {
-            get {
-                return this.brand_nameField;
-            }
-            set {
-                this.brand_nameField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string brand_number {
-            get {
-                return this.brand_numberField;
-            }
-            set {
-                this.brand_numberField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string group_cn {
-            get {
-                return this.group_cnField;
-            }
-            set {
-                this.group_cnField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string grpid {
-            get {
-                return this.grpidField;
-            }
-            set {
-                this.grpidField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string part_number {
-            get {
-                return this.part_numberField;
-            }
-            set {
-                this.part_numberField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string series_name {
-            get {
-                return this.series_nameField;
-            }
-            set {
-                this.series_nameField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string series_number {
-            get {
-                return this.series_numberField;
-            }
-            set {
-                this.series_numberField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string series_year {
-            get {
-                return this.series_yearField;
-            }
-            set {
-                this.series_yearField = value;
             }
         }
     }
