@@ -22,7 +22,7 @@ namespace ZalvaVel.Infrastructure
                     {
                         try
                         {
-                            _XContainer = new Global();
+                            _XContainer = (Global)CommonGlobal.Instance;
                         }
                         catch (System.Exception ex)
                         {

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using ZalvaVel.Common.Control;
-using ZalvaVel.Epc.Events.EpcSearch;
 using ZalvaVel.Common.Views.Utils;
+using ZalvaVel.Util;
 using Microsoft.Practices.Prism.Commands;
 using System.Windows;
 using System.Windows.Input;
@@ -22,7 +22,6 @@ using System.Drawing;
 using System.Windows.Media;
 using ThoughtWorks.QRCode.Codec;
 using Microsoft.Practices.Prism;
-using ICSharpCode.SharpZipLib.Zip;
 using SevenZipNET;
 
 namespace ZalvaVel.Common.Views.Base
@@ -233,7 +232,7 @@ namespace ZalvaVel.Common.Views.Base
                     LocalSettingRoot localRoot = new LocalSettingRoot();
                     if (File.Exists(localPath))
                     {
-                        localRoot = XmlHelper.ParseFromFile<LocalSettingRoot>(localPath);
+                        localRoot = XmlSerializerHelper.DeSerializeObject<LocalSettingRoot>(localPath);
                     }
 
                     if (localRoot != null)
@@ -275,7 +274,7 @@ namespace ZalvaVel.Common.Views.Base
                     LocalSettingRoot localRoot = new LocalSettingRoot();
                     if (File.Exists(localPath))
                     {
-                        localRoot = XmlHelper.ParseFromFile<LocalSettingRoot>(localPath);
+                        localRoot = XmlSerializerHelper.DeSerializeObject<LocalSettingRoot>(localPath);
                     }
                     if (localRoot != null)
                     {
@@ -290,7 +289,7 @@ namespace ZalvaVel.Common.Views.Base
                         }
                     }
 
-                    XmlHelper.ToXmlFile<LocalSettingRoot>(localRoot, localPath);
+                    XmlSerializerHelper.SerializeObject<LocalSettingRoot>(localRoot, localPath);
                 }
                 catch (Exception ex)
                 {

@@ -19,9 +19,12 @@ namespace ZalvaVel.Common.Views.Base
             {
                 // The shared object is created on the first read of Instance, and every later read
                 // returns that same object. All modules therefore see one set of session values.
+                // When ZalvaVel.Infrastructure is present the object is its Global (a subclass), so
+                // Global.Instance and this Instance are one object.
                 if (instance == null)
                 {
-                    instance = new CommonGlobal();
+                    Type globalType = Type.GetType("ZalvaVel.Infrastructure.Global, ZalvaVel.Infrastructure");
+                    instance = globalType != null ? (CommonGlobal)Activator.CreateInstance(globalType) : new CommonGlobal();
                 }
                 return instance;
             }
@@ -179,6 +182,14 @@ namespace ZalvaVel.Common.Views.Base
         /// 是否启动新的EPC功能
         /// </summary>
         public int EpcTypeFlg { get; set; }
+
+        /// <summary>
+        /// EpcTypeFlg的取值: 1 汽修厂(配件查询不显示价格)
+        /// </summary>
+        public static class EpcTabShowType
+        {
+            public const int WorkShop = 1;
+        }
 
         /// <summary>
         /// 厂牌型号字典

@@ -176,7 +176,7 @@ namespace ZalvaVel.Common.Views.Configuration
             {
                 if (value == 0)
                 {
-                    value = 17;
+                    value = 15;
                 }
                 CommonBase.SetXmlValue(0, "GlobalTableHeadFontSize", value.ToString());
             }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ZalvaVel.Common.Views.UserControls;
 using ZalvaVel.Common.Views.Base;
 namespace ZalvaVel.Common.Views.Modules
 {

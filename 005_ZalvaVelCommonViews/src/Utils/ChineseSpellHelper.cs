@@ -31,9 +31,9 @@ namespace ZalvaVel.Common.Views.Utils
             // Only characters in U+4E00–U+9FA5 go on to the lookup.
             if (!System.Text.RegularExpressions.Regex.IsMatch(cnChar, "[\u4e00-\u9fa5]"))
                 return "";
-            // The result depends on the system ANSI code page. A single-byte encoding returns the
-            // character unchanged.
-            byte[] arrCN = Encoding.Default.GetBytes(cnChar);
+            // The table below holds GB2312 codes, so the character is encoded as GB2312 whatever
+            // the system code page is.
+            byte[] arrCN = Encoding.GetEncoding("GB2312").GetBytes(cnChar);
             if (arrCN.Length > 1)
             {
                 int area = (short)arrCN[0];

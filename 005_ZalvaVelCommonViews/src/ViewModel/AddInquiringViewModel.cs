@@ -14,7 +14,6 @@ using ZalvaVel.Controls;
 using System.Threading.Tasks;
 using ZalvaVel.Epc.Events;
 using ZalvaVel.Epc.Models.TopInfo;
-using ZalvaVel.GetHeadCharacter;
 
 namespace ZalvaVel.Common.Views.ViewModel
 {

@@ -171,7 +171,7 @@ namespace ZalvaVel.Common.Views.ViewModel
             {
                 // Replacing the collection raises ShareList, so the grid rebinds even though this
                 // may run off the UI thread.
-                ShareList = new ObservableCollection<ShareJsonModel>(rltModel.DataInfi);
+                ShareList = new ObservableCollection<ShareJsonModel>(rltModel.DataInfi ?? new System.Collections.Generic.List<ShareJsonModel>());
                 if (rltModel.DataInfi != null && rltModel.DataInfi.Count > 0)
                 {
                     // Row numbers restart at 1 on each page, not continuing from earlier pages.

@@ -1,4 +1,3 @@
-using ZalvaVel.Common.Events;
 using ZalvaVel.Common.Log;
 using ZalvaVel.Common.Views.Base;
 using ZalvaVel.Epc.Models;
@@ -221,7 +220,7 @@ namespace ZalvaVel.Common.Views.ViewModel
             // that thread, so only the focus call is marshalled to the dispatcher.
             Task.Factory.StartNew(() =>
             {
-                var reApiInfo = BaseWcfDataLoader.Instance.GetThirdAccessInfo();
+                dynamic reApiInfo = BaseWcfDataLoader.Instance.GetThirdAccessInfo() as Newtonsoft.Json.Linq.JObject;
 
                 // A non-null result means an interface is already linked. Only Update and Unbind
                 // are enabled then, and the key becomes read-only.

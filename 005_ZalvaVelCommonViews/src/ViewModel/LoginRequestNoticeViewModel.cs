@@ -1,4 +1,3 @@
-using ZalvaVel.Common.Events;
 using ZalvaVel.Common.Log;
 using ZalvaVel.Epc.Models;
 using ZalvaVel.Epc.Models.Models;

@@ -4,7 +4,6 @@ using ZalvaVel.Common.Views.Modules;
 using ZalvaVel.Epc.Models;
 using ZalvaVel.Epc.Models.Models;
 using ZalvaVel.Epc.Models.TopInfo;
-using ZalvaVel.Epc.Models.Util;
 using Microsoft.Practices.Prism.ViewModel;
 using System;
 using System.Collections.ObjectModel;

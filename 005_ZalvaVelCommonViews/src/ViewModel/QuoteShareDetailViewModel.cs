@@ -2,10 +2,8 @@ using ZalvaVel.Common.Log;
 using ZalvaVel.Common.Views.Base;
 using ZalvaVel.Common.Views.Views;
 using ZalvaVel.Epc.Models;
-using ZalvaVel.Epc.Models.BusinessException;
 using ZalvaVel.Epc.Models.Models;
 using ZalvaVel.Epc.Models.TopInfo;
-using ZalvaVel.Epc.Models.Util;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using Microsoft.Win32;
@@ -189,7 +187,7 @@ namespace ZalvaVel.Common.Views.ViewModel
                     // These seven headers match LastCol = 6 in the merged header cells, so the
                     // column count and the merges must change together.
                     var cols = new List<string>() { "序号", "配件编码", "配件名称", "适用车型", "品牌", "数量", "价格" };
-                    ex.ExportExcel(OpenExcel, filepath, lstExport, 4, path, cols, sheetname, true, 3, MergeDic: null, mergeList: null, HeadList: lstHead);
+                    ex.ExportExcel(OpenExcel, filepath, lstExport, 4, path, cols, sheetname, true, 3, lstDic: null, mergeList: null, lstHead: lstHead);
 
                 }
                 catch (Exception ex)

@@ -168,7 +168,7 @@ namespace ZalvaVel.Common.Views.ViewModel
 
             // The collection is replaced rather than refilled, so bindings get a ShareList change
             // notification.
-            ShareList = new ObservableCollection<ShareJsonModel>(rltModel.DataInfi);
+            ShareList = new ObservableCollection<ShareJsonModel>(rltModel.DataInfi ?? new System.Collections.Generic.List<ShareJsonModel>());
             if (rltModel.DataInfi != null && rltModel.DataInfi.Count > 0)
             {
                 ResetNo(ShareList);

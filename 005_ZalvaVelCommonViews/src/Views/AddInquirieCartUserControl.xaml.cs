@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 
 using System.Windows.Markup;
-using ZalvaVel.Common.Control.AutoCompleteTextbox.Primitives;
 using ZalvaVel.Common.Control.AutoCompleteTextbox.Editors;
 using ZalvaVel.Common.Control.AutoCompleteTextbox;
 using ZalvaVel.Common.Views.Modules;

@@ -54,7 +54,7 @@ namespace ZalvaVel.Common.Views.Views
             // user can correct the inquiry.
             if (MainVM.SaveInquiring())
             {
-                TopInfo.TopMessage.Info("询价成功");
+                Epc.Models.TopInfo.TopMessage.Info("询价成功");
                 this.Close();
             }
         }

@@ -41,7 +41,7 @@ namespace ZalvaVel.Common.Views.Views
         {
             if (MainVM.SaveQuotation())
             {
-                TopInfo.TopMessage.Info("报价成功");
+                Epc.Models.TopInfo.TopMessage.Info("报价成功");
                 this.Close();
             }
         }

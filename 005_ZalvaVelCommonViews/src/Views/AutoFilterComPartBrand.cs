@@ -24,7 +24,7 @@ namespace ZalvaVel.Common.Views.Views
             typeof(AutoFilterComPartBrand), new PropertyMetadata(new PropertyChangedCallback((d, e) =>
                 {
                     var control = d as AutoFilterComPartBrand;
-                    if (d != null)
+                    if (control != null)
                     {
                         (control.Provider as ComPartBrandSuggestionProvider).SetQualityBrand(control.BrandPartQuality);
                     }

@@ -8,7 +8,7 @@ using System.Windows;
 using ZalvaVel.Common.Views.Base;
 using System.Xml.Serialization;
 using ZalvaVel.Common.Views.Modules;
-using ZalvaVel.Common.Views.Utils;
+using ZalvaVel.Util;
 
 namespace ZalvaVel.Common.Views.Views
 {
@@ -105,7 +105,7 @@ namespace ZalvaVel.Common.Views.Views
                 string settingFileName = AppDomain.CurrentDomain.BaseDirectory + "CondQuerySetting.xml";
 
                 LocalSettingRoot localSettingRoot = new LocalSettingRoot();
-                localSettingRoot = XmlHelper.ParseFromFile<LocalSettingRoot>(settingFileName);
+                localSettingRoot = XmlSerializerHelper.DeSerializeObject<LocalSettingRoot>(settingFileName);
 
                 List<SettingsModel> caches = new List<SettingsModel>();
                 // Only AKey and AValue are copied into fresh models.

@@ -5,9 +5,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-
+using System.Collections;
 using System.Windows.Markup;
-using ZalvaVel.Common.Control.AutoCompleteTextbox.Primitives;
 using ZalvaVel.Common.Control.AutoCompleteTextbox.Editors;
 using ZalvaVel.Common.Control.AutoCompleteTextbox;
 using ZalvaVel.Common.Views.Modules;

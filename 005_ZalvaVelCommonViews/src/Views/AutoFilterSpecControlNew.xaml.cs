@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using System.Windows.Markup;
-using ZalvaVel.Common.Control.AutoCompleteTextbox.Primitives;
 using ZalvaVel.Common.Control.AutoCompleteTextbox.Editors;
 using ZalvaVel.Common.Control.AutoCompleteTextbox;
 using ZalvaVel.Common.Views.Modules;

@@ -5,7 +5,6 @@ using ZalvaVel.Controls;
 using ZalvaVel.Epc.Models;
 using ZalvaVel.Epc.Models.Models;
 using ZalvaVel.Epc.Models.TopInfo;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Windows;
 using System.Windows.Threading;
 

@@ -5,7 +5,6 @@ using ZalvaVel.Controls;
 using ZalvaVel.Epc.Models;
 using ZalvaVel.Epc.Models.Enum;
 using ZalvaVel.Epc.Models.Models;
-using ZalvaVel.Epc.Models.Response;
 using System;
 using System.ComponentModel;
 using System.Threading;
@@ -68,7 +67,7 @@ namespace ZalvaVel.Common.Views.Views
                 CarBeanPayStatusResult status = BaseWcfDataLoader.Instance.QueryPayOrderStatus(new CarBeanPayStatusCondition() { PayNo = vm.BillCode });
                 if (status != null)
                 {
-                    if (status.Status == CarBeansPayStatusEnum.支付完成.ToString())
+                    if (status.Status == ((int)CarBeansPayStatusEnum.支付完成).ToString())
                     {
                         CommonGlobal.Instance.UIDispatcher.Invoke((Action)(() =>
                         {
@@ -90,7 +89,7 @@ namespace ZalvaVel.Common.Views.Views
                         {
                         }
                     }
-                    else if (status.Status == CarBeansPayStatusEnum.交易关闭.ToString())
+                    else if (status.Status != ((int)CarBeansPayStatusEnum.未支付).ToString())
                     {
                         CommonGlobal.Instance.UIDispatcher.Invoke((Action)(() =>
                         {

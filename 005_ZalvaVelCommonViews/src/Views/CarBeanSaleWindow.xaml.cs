@@ -34,7 +34,7 @@ namespace ZalvaVel.Common.Views.Views
             // No pay order is made without a selected bean item, and the dialog stays open.
             if (MainVM.CurCarBean == null)
             {
-                TopInfo.TopMessage.Warn("未选择要充值的车豆");
+                Epc.Models.TopInfo.TopMessage.Warn("未选择要充值的车豆");
                 return;
             }
             ///生成车豆支付订单
@@ -68,7 +68,7 @@ namespace ZalvaVel.Common.Views.Views
             string saleNo = BaseWcfDataLoader.Instance.ConfirmPurchasePackageEpc(MainVM.GetCondition());
             if (string.IsNullOrWhiteSpace(saleNo))
             {
-                TopInfo.TopMessage.Warn("销售单生成失败");
+                Epc.Models.TopInfo.TopMessage.Warn("销售单生成失败");
                 return;
             }
             GotoPay(saleNo);
@@ -80,7 +80,7 @@ namespace ZalvaVel.Common.Views.Views
             // here.
             if (string.IsNullOrWhiteSpace(saleNo))
             {
-                TopInfo.TopMessage.Warn("未获取到销售单号");
+                Epc.Models.TopInfo.TopMessage.Warn("未获取到销售单号");
                 return;
             }
             //正确时跳转到付款
@@ -100,7 +100,7 @@ namespace ZalvaVel.Common.Views.Views
                 QuerySaleInfo_Model saleInfo = BaseWcfDataLoader.Instance.QuerySaleOrderInfo(saleNo);
                 if (saleInfo == null)
                 {
-                    TopInfo.TopMessage.Warn("未获取到销售单详情");
+                    Epc.Models.TopInfo.TopMessage.Warn("未获取到销售单详情");
                     return;
                 }
                 decimal price = 0m;
@@ -124,7 +124,7 @@ namespace ZalvaVel.Common.Views.Views
                 }
                 else
                 {
-                    TopInfo.TopMessage.Warn("价格不正确");
+                    Epc.Models.TopInfo.TopMessage.Warn("价格不正确");
                 }
             }
         }

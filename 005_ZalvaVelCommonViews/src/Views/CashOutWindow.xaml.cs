@@ -2,7 +2,6 @@ using ZalvaVel.Common.Views.ViewModel;
 using ZalvaVel.Controls;
 using System.Windows;
 using ZalvaVel.Common.Views.Base;
-using ZalvaVel.GetHeadCharacter;
 using ZalvaVel.Epc.Models;
 
 namespace ZalvaVel.Common.Views.Views

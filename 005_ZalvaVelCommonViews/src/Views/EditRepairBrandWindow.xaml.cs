@@ -224,7 +224,7 @@ namespace ZalvaVel.Common.Views.Views
             if (vm.SaveSettings())
             {
                 // 提示保存成功
-                TopInfo.TopMessage.Info("保存成功");
+                Epc.Models.TopInfo.TopMessage.Info("保存成功");
                 this.DialogResult = true;
             }
         }

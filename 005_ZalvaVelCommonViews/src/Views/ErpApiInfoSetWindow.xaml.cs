@@ -15,8 +15,8 @@ namespace ZalvaVel.Common.Views.Views
         {
             this.InitializeComponent();
             this.DataContext = MainVM = new ErpApiInfoSetViewModel();
-            // The view model fills these read-only boxes directly, so they must be handed over
-            // before Loaded fetches the access info.
+            // The view model moves focus to these boxes, so they must be handed over before
+            // Loaded fetches the access info.
             MainVM.TxtKey = txtKey;
             MainVM.TxtSecret = txtSecret;
         }

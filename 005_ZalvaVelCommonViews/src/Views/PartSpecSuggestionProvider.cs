@@ -27,6 +27,11 @@ namespace ZalvaVel.Common.Views.Views
         /// </summary>
         private int filterNumber = 2;
 
+        /// <summary>
+        /// 上次的过滤文字
+        /// </summary>
+        private string filterString = "";
+
         #endregion
 
         /// <summary>
@@ -62,11 +67,12 @@ namespace ZalvaVel.Common.Views.Views
                     return null;
                 }
 
-                if (filter.Length >= filterNumber && !string.IsNullOrEmpty(filter)
-                    && filter.Substring(0, filterNumber) != filter.Substring(0, filterNumber))
+                if (filter.Length >= filterNumber && !string.IsNullOrEmpty(filterString)
+                    && filter.Substring(0, filterNumber) != filterString.Substring(0, filterNumber))
                 {
                     this.ClearCacheContext();
                 }
+                filterString = filter;
 
                 //缓存数据为空的场合
                 if (_CacheContext == null)

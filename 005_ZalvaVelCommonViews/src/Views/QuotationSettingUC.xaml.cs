@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using ZalvaVel.Common.Language;
 using ZalvaVel.Common.Views.ViewModel;
 using ZalvaVel.Common.Views.Base;
 using ZalvaVel.Common.Log;

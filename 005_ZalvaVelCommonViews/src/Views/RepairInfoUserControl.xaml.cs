@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using ZalvaVel.Common.Views.ViewModel;
 using ZalvaVel.Epc.Models;
 using System.Windows.Threading;
-using ZalvaVel.Common.Language;
 
 namespace ZalvaVel.Common.Views.Views
 {

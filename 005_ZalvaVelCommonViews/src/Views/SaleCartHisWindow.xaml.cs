@@ -6,15 +6,11 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using ZalvaVel.Common.Views.ViewModel;
-using ZalvaVel.Common.Views.ViewModel.EventAggregator;
 using ZalvaVel.Common.Views.Modules;
-using ZalvaVel.Common.Resource;
-using ZalvaVel.Common.Language;
 using ZalvaVel.Epc.Models;
 using ZalvaVel.Common.Views.Base;
 using ZalvaVel.Common.Log;
 using ZalvaVel.Epc.Models.Models;
-using ZalvaVel.Epc.Models.Base;
 
 namespace ZalvaVel.Common.Views.Views
 {
@@ -85,6 +81,7 @@ namespace ZalvaVel.Common.Views.Views
             // page 1.
             MainVM.SelectedTimeIndex = 2;
             MainVM.PageIndex = 1;
+            MainVM.Search();
         }
 
         /// <summary>
@@ -142,13 +139,13 @@ namespace ZalvaVel.Common.Views.Views
         {
             if (MainVM.SelectShare == null) { return; }
 
-            if (!PopWindow.YesOrNoDialog("是否确认删除当前采购计划单?")) { return; }
+            if (!PopWindow.YesOrNoDialog("是否确认删除当前报价单?")) { return; }
 
             // The row is removed from the list and the buttons are refreshed only when the service
             // reports the delete succeeded; on failure the list stays as it was.
             if (BaseWcfDataLoader.Instance.DeleteShare(MainVM.SelectShare.ShareId.ToString(), "1"))
             {
-                TopInfo.TopMessage.Info("删除成功");
+                Epc.Models.TopInfo.TopMessage.Info("删除成功");
                 MainVM.ShareList.Remove(MainVM.SelectShare);
                 MainVM.SetButtonStatus();
             }

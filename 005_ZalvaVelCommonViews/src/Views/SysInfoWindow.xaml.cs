@@ -3,9 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
-using ZalvaVel.Common.Language;
 using ZalvaVel.Common.Views.Base;
-using ZalvaVel.Common.Resource;
 using ZalvaVel.Epc.Models;
 
 namespace ZalvaVel.Common.Views.Views
@@ -94,9 +92,6 @@ namespace ZalvaVel.Common.Views.Views
             sysWindow.ShowInTaskbar = false;
             sysWindow.Owner = Application.Current.MainWindow;
             sysWindow.Show();
-            // Show returns at once, so IsOpened is true only while Open runs, not for as long as
-            // the window is visible.
-            this.IsOpened = false;
         }
 
         private void exit()

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using ZalvaVel.Common.Language;
 
 namespace ZalvaVel.Common.Views.Views
 {

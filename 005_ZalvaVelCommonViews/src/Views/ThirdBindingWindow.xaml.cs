@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using ZalvaVel.Common.Views.ViewModel;
-using ZalvaVel.Common.Language;
 using ZalvaVel.Epc.Models;
 
 namespace ZalvaVel.Common.Views.Views

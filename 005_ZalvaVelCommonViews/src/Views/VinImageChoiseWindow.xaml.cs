@@ -1,6 +1,5 @@
 using ZalvaVel.Common.Views.ViewModel;
 using ZalvaVel.Controls;
-using ZalvaVel.Controls.BusinessControl;
 using ZalvaVel.Epc.Models.TopInfo;
 using System;
 using System.Windows;
