@@ -1,4 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
+using Microsoft.Practices.Prism.Events;
+using ZalvaVel.Common.Log;
+using ZalvaVel.Epc.Infrastructure.Common;
+using ZalvaVel.Epc.Infrastructure.Models;
 using ZalvaVel.Epc.Models.Models;
 
 namespace ZalvaVel.Epc.Infrastructure.Base
@@ -31,9 +37,10 @@ namespace ZalvaVel.Epc.Infrastructure.Base
         public EpcGlobal()
         {
             // GlobalAd is created here, so Instance.GlobalAd is non-null until a caller assigns
-            // null. Other settings keep their type defaults (null strings, zero numbers, false
-            // flags) until set. The constructor is public, so new EpcGlobal() gives a separate
-            // object whose values are not seen through Instance.
+            // null. Other settings, apart from RecordResults and the Open*WinId lists, keep their
+            // type defaults (null strings, zero numbers, false flags) until set. The constructor is
+            // public, so new EpcGlobal() gives a separate object whose values are not seen through
+            // Instance.
             GlobalAd = new GlobalAdModel();
         }
 
@@ -155,5 +162,95 @@ namespace ZalvaVel.Epc.Infrastructure.Base
             get { return bmwCode; }
             set { bmwCode = value; }
         }
+
+        /// <summary>
+        /// 读取系统参数中的广告与FTP设置(参数Code为属性名，Name为值)
+        /// </summary>
+        public void LoadParameters()
+        {
+            var parameters = DataLoader.GetParameters();
+            if (parameters == null)
+            {
+                return;
+            }
+            foreach (var item in parameters)
+            {
+                try
+                {
+                    switch (item.Code)
+                    {
+                        case "FTPServer": FTPServer = item.Name; break;
+                        case "FTPPort": FTPPort = int.Parse(item.Name, CultureInfo.InvariantCulture); break;
+                        case "FTPUser": FTPUser = item.Name; break;
+                        case "FTPPassword": FTPPassword = item.Name; break;
+                        case "CompanyName": CompanyName = item.Name; break;
+                        case "MaxMonth": MaxMonth = int.Parse(item.Name, CultureInfo.InvariantCulture); break;
+                        case "Discount": Discount = decimal.Parse(item.Name, CultureInfo.InvariantCulture); break;
+                        case "ClickPrice": ClickPrice = decimal.Parse(item.Name, CultureInfo.InvariantCulture); break;
+                        case "MinPrice": MinPrice = decimal.Parse(item.Name, CultureInfo.InvariantCulture); break;
+                        case "ExpiredSec": ExpiredSec = int.Parse(item.Name, CultureInfo.InvariantCulture); break;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error("系统参数格式错误:" + item.Code, ex);
+                }
+            }
+        }
+
+        #region 零件图形窗口(DSP/PVI)设置
+        /// <summary>
+        /// DSP每页显示的记录数
+        /// </summary>
+        public int DspPageRecords { get; set; }
+
+        /// <summary>
+        /// DSP选择的日期
+        /// </summary>
+        public string DspSelectedDate { get; set; }
+
+        /// <summary>
+        /// 可锁定的主键代码(逗号分隔)
+        /// </summary>
+        public string CanLockMasterkeyCodes { get; set; }
+
+        /// <summary>
+        /// 查询结果的匹配记录
+        /// </summary>
+        public RecordResultsModel RecordResults { get; set; } = new RecordResultsModel();
+
+        public IEventAggregator EventAggregator { get; set; }
+
+        public bool IsIdMark { get; set; }
+        public bool IsPnc { get; set; }
+        public bool IsHis { get; set; }
+        public bool IsThird { get; set; }
+        public bool IsPVI { get; set; }
+
+        public List<string> OpenPartMarkWinId { get; set; } = new List<string>();
+        public bool OpenPartMarkWinState { get; set; }
+        public bool OpenPartMarkWinStateBool { get; set; }
+        public bool OpenPartMarkWinPerantBool { get; set; }
+
+        public List<string> OpenPartNumberWinId { get; set; } = new List<string>();
+        public bool OpenPartNuWinState { get; set; }
+        public bool OpenPartNuWinStateBool { get; set; }
+        public bool OpenPartNuWinPerantBool { get; set; }
+
+        public List<string> OpenPartHisWinId { get; set; } = new List<string>();
+        public bool OpenPartHisWinState { get; set; }
+        public bool OpenPartHisWinStateBool { get; set; }
+        public bool OpenPartHisWinPerantBool { get; set; }
+
+        public List<string> OpenPartThirdWinId { get; set; } = new List<string>();
+        public bool OpenPartThirdWinState { get; set; }
+        public bool OpenPartThirdWinStateBool { get; set; }
+        public bool OpenPartThirdWinPerantBool { get; set; }
+
+        public List<string> OpenPVIWinId { get; set; } = new List<string>();
+        public bool OpenPVIWinState { get; set; }
+        public bool OpenPVIWinStateBool { get; set; }
+        public bool OpenPVIWinPerantBool { get; set; }
+        #endregion
     }
 }

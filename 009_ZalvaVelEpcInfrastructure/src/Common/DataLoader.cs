@@ -181,6 +181,21 @@ namespace ZalvaVel.Epc.Infrastructure.Common
         }
 
         /// <summary>
+        /// 配件附加属性一览
+        /// </summary>
+        /// <param name="manufacturerId">制造商代码</param>
+        /// <param name="detailid">配件ID</param>
+        /// <returns></returns>
+        public static DALDARAPartsExattrModel[] GetPartsExattrList(string manufacturerId, long detailid)
+        {
+            DALDARACusCondition condition = new DALDARACusCondition();
+            condition.version = EpcGlobal.Instance.Version;
+            // As in GetQCJAPCRealImage, manufacturerId is also sent as the fac_number value.
+            condition.para = string.Format("\"id\":\"{0}\" , \"fac_number\":\"{1}\"", detailid, manufacturerId);
+            return SelviRio.WCFProxy.WcfDataLoader.Instance.GetDALDARAPartsExattrList(manufacturerId, condition);
+        }
+
+        /// <summary>
         /// 查询零件图片定位信息
         /// </summary>
         /// <returns></returns>

@@ -3,9 +3,9 @@ using ZalvaVel.WCFProxy.SelviRio;
 
 namespace ZalvaVel.Epc.Infrastructure.Models
 {
-    public class ModelConvert
+    public static class ModelConvert
     {
-        public static SubGroupModel ToModel(DALDARAAdSubGroupModel item)
+        public static SubGroupModel ToModel(this DALDARAAdSubGroupModel item)
         {
             return new SubGroupModel
             {

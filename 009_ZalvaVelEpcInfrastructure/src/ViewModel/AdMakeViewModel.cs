@@ -28,6 +28,8 @@ namespace ZalvaVel.Epc.Infrastructure.ViewModel
     {
         public AdMakeViewModel(string manufacturerId, BitmapImage brandImage)
         {
+            // The ad prices, months, QR expiry and FTP settings are read before anything uses them.
+            EpcGlobal.Instance.LoadParameters();
             this.ManufacturerId = manufacturerId;
 
             AdMakeCmd = new DelegateCommand(AdMake);

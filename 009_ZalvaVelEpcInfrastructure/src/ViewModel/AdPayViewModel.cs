@@ -262,7 +262,7 @@ namespace ZalvaVel.Epc.Infrastructure.ViewModel
                 if (string.IsNullOrEmpty(this.BillCode))
                 {
                     var model = DataLoader.ReCreateSalePayNo(SaleNo);
-                    if (model.Result > 0)
+                    if (model != null && model.Result > 0)
                     {
                         this.BillCode = model.PayNo;
                     }
@@ -425,6 +425,14 @@ namespace ZalvaVel.Epc.Infrastructure.ViewModel
         {
             this.BillCode = "";
             this.ShowCode();
+        }
+        /// <summary>
+        /// 窗口关闭时停止倒计时和支付状态轮询
+        /// </summary>
+        public void StopTimer()
+        {
+            timerState.Stop();
+            timer.Stop();
         }
         private void CodeStar()
         {

@@ -77,7 +77,15 @@ namespace ZalvaVel.Epc.Infrastructure.ViewModel
         /// </summary>
         public void GetPartExattrList()
         {
-
+            ExattrList.Clear();
+            var lst = Common.DataLoader.GetPartsExattrList(ManufacturerId, DetailId);
+            if (lst != null)
+            {
+                foreach (var item in lst)
+                {
+                    ExattrList.Add(new Models.PartDetailExattrModel() { ExattrType = item.exattrname, ExattrTypeDesc = item.exattrvalue });
+                }
+            }
         }
     }
 }

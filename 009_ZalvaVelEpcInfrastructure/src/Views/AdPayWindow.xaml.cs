@@ -27,5 +27,10 @@ namespace ZalvaVel.Epc.Infrastructure.Views
             // The payment code is shown only once the window has loaded.
             MainVM.ShowCode();
         }
+        private void CustomWindow_Closed(object sender, System.EventArgs e)
+        {
+            // An abandoned payment stops polling once its window is closed.
+            MainVM.StopTimer();
+        }
     }
 }

@@ -75,7 +75,6 @@ namespace ZalvaVel.Epc.Infrastructure.Views
                         this.DialogResult = false;
 
                     }));
-                    this.Close();
                 }
                 catch { }
             }
