@@ -28,22 +28,9 @@ namespace ZalvaVel.Tests
     [Collection("EpcServer")]
     public class CommonViewsTests
     {
-        private static Server Start()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            var server = new Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "EpcServer"), port);
-            BaseHttpUtils.Instance.SvAddress = server.Address;
-            BaseHttpUtils.Instance.Token = "token-5";
-            return server;
-        }
+        private static Server Start() => TestServer.Start("token-5");
 
-        private static JObject Body(Server server, string fn)
-        {
-            return JObject.Parse(server.Requests.Last(r => r.Path == "/api/v1/" + fn).Body);
-        }
+        private static JObject Body(Server server, string fn) => TestServer.Body(server, fn);
 
         [Fact]
         public void Configuration_keeps_settings_in_LocalSetting_xml_and_the_password_DES_protected()

@@ -20,26 +20,7 @@ namespace ZalvaVel.Tests
     [Collection("EpcServer")]
     public class DataLayerTests
     {
-        private static int FreePort()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
-
-        /// <summary>
-        /// Starts the stand-in and points the program's server settings at it, as login does.
-        /// </summary>
-        private static Server Start()
-        {
-            var server = new Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "EpcServer"), FreePort());
-            BaseHttpUtils.Instance.SvAddress = server.Address;
-            BaseHttpUtils.Instance.LicServAddress = server.Address;
-            BaseHttpUtils.Instance.Token = "token-7";
-            return server;
-        }
+        private static Server Start() => TestServer.Start("token-7");
 
         [Fact]
         public void Catalogue_call_sends_token_and_body_and_unpacks_the_reply()
@@ -70,7 +51,7 @@ namespace ZalvaVel.Tests
                 Assert.False(BaseWcfDataLoader.Instance.DeletePartsSaleCart(3));
             }
 
-            BaseHttpUtils.Instance.SvAddress = "http://127.0.0.1:" + FreePort();
+            BaseHttpUtils.Instance.SvAddress = "http://127.0.0.1:" + TestServer.FreePort();
             Assert.Null(BaseWcfDataLoader.Instance.GetHorNameExplainList("80000001", new CusCondition()));
             Assert.Equal(0, BaseWcfDataLoader.Instance.QueryPublishPartCount(new PublishPartQueryCondition()).TotalCount);
         }

@@ -33,22 +33,7 @@ namespace ZalvaVel.Tests
             AppDomain.CurrentDomain.AppendPrivatePath("Modules");
         }
 
-        private static int FreePort()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
-
-        private static Server Start()
-        {
-            var server = new Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "EpcServer", "EpcInfrastructure"), FreePort());
-            BaseHttpUtils.Instance.SvAddress = server.Address;
-            BaseHttpUtils.Instance.Token = "token-9";
-            return server;
-        }
+        private static Server Start() => TestServer.Start("token-9", "EpcInfrastructure");
 
         private static JObject Body(Server server, string fn)
         {
@@ -69,7 +54,7 @@ namespace ZalvaVel.Tests
                 Assert.Equal("10", (string)body["manufacturerId"]);
             }
 
-            BaseHttpUtils.Instance.SvAddress = "http://127.0.0.1:" + FreePort();
+            BaseHttpUtils.Instance.SvAddress = "http://127.0.0.1:" + TestServer.FreePort();
             Assert.Empty(VinHelper.GetHorVin("10", "LBV5S3102ESJ12345"));
         }
 

@@ -29,17 +29,7 @@ namespace ZalvaVel.Tests
         /// <summary>
         /// Starts the stand-in on Data/EpcServer/{folder} and points the server settings at it.
         /// </summary>
-        private static Server Start(string folder = "")
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            var server = new Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "EpcServer", folder), port);
-            BaseHttpUtils.Instance.SvAddress = server.Address;
-            BaseHttpUtils.Instance.Token = "token-5";
-            return server;
-        }
+        private static Server Start(string folder = "") => TestServer.Start("token-5", folder);
 
         private static JObject Body(Server server, string fn)
         {
