@@ -1,5 +1,3 @@
-using ZalvaVel.Common.Control.AutoCompleteBOX.AutoComplete.Adapters;
-using ZalvaVel.Common.Control.AutoCompleteBOX.AutoComplete.Loaders;
 using ZalvaVel.Common.Log;
 using ZalvaVel.Common.Views.Base;
 using ZalvaVel.Common.Views.Utils;
@@ -7,19 +5,14 @@ using ZalvaVel.Epc.Events;
 using ZalvaVel.Epc.Events.Models;
 using ZalvaVel.Epc.Infrastructure;
 using ZalvaVel.Epc.Infrastructure.Models;
+using ZalvaVel.Epc.Infrastructure.Utils;
 using ZalvaVel.Epc.Models.Models;
 using ZalvaVel.Epc.Models.TopInfo;
-using ZalvaVel.Epc.Xaml.BoardQueryResult;
-using ZalvaVel.GetHeadCharacter;
 using ZalvaVel.CytaRex.EpcMain.Common;
 using ZalvaVel.CytaRex.EpcMain.Event;
 using ZalvaVel.CytaRex.EpcMain.Model;
-using ZalvaVel.CytaRex.EpcMain.ShowView;
 using ZalvaVel.CytaRex.EpcMain.Utils;
 using ZalvaVel.CytaRex.WCFProxy;
-using ZalvaVel.CytaRex.WCFProxy.Epc;
-using ZalvaVel.CytaRex.WCFProxy.Usr;
-using ZalvaVel.PluginCore.ShowView;
 using ZalvaVel.Util;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.ViewModel;
@@ -46,22 +39,26 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
         /// </summary>
         public void Subscribe()
         {
+            // Every new view calls this on the one shared view model: the threads and
+            // subscriptions are made once, and the endless worker loops are background threads
+            // so they end with the program.
+            if (EpcPartThread != null)
+            {
+                return;
+            }
             // 并发控制
             EpcAutoResetEvent = new AutoResetEvent(false);
-            // The worker threads are foreground threads with endless loops, so calling Subscribe
-            // more than once starts another set of them, each waiting on its own newly created
-            // event.
-            EpcPartThread = new Thread(GetCytaRexPart);
+            EpcPartThread = new Thread(GetCytaRexPart) { IsBackground = true };
             EpcPartThread.Start();
 
             // 图片线程控制
             ImageAutoResetEvent = new AutoResetEvent(false);
-            EpcImageThread = new Thread(GetImages);
+            EpcImageThread = new Thread(GetImages) { IsBackground = true };
             EpcImageThread.Start();
 
             // 获取条件
             MainSubResetEvent = new AutoResetEvent(false);
-            MainSubThread = new Thread(GetImageConditions);
+            MainSubThread = new Thread(GetImageConditions) { IsBackground = true };
             MainSubThread.Start();
 
             // 高级搜索
@@ -375,8 +372,10 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
             }
 
             MaskVisible.OpenMask(MaskCmdType.Maincontent);
-            // The mask opened here is not closed in this method.
+            // The mask is closed when the part query by this text ends.
             ConditionQueryText = string.Format("{0}",CondText);
+            GlobalPartNum = ConditionQueryText;
+            QueryPartTask(GlobalPartNum, "0").ContinueWith(t => MaskVisible.CloseMask());
         }
 
         /// <summary>
@@ -390,13 +389,11 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
                 return;
             }
 
-            GetHeadCharacters getPY = new GetHeadCharacters();  
-            
             // 汉字.
             PinYinModel pyModel = new PinYinModel() 
                                     { 
                                         BrandId     =  model.BrandId, 
-                                        FirstChar   = string.Format("{0}",getPY.GetHeadCharacter(model.BrandName.Substring(0, 1)))
+                                        FirstChar   = string.Format("{0}",ChineseSpellHelper.getSpell(model.BrandName.Substring(0, 1)))
                                     };
             // Type code "4" marks brand parts; every other code goes to the original-parts
             // initials.
@@ -515,9 +512,9 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
                                             // The image is fetched from the server only when it is
                                             // not already cached on disk, so repeated views reuse
                                             // the local file.
-                                            if (!ImageHelper.isExistsLocalImg(imgModel.ImageFlg, imgModel.ManufacturerId, imgModel.ImageName))
+                                            if (!ImageExtendHelper.isExistsLocalImg(imgModel.ImageFlg, imgModel.ManufacturerId, imgModel.ImageName))
                                             {
-                                                ImageHelper.GetImagesFromeServer(imgModel.ImageFlg, imgModel.ManufacturerId, imgModel.ImageName);
+                                                ImageExtendHelper.GetImagesFromeServer(imgModel.ImageFlg, imgModel.ManufacturerId, imgModel.ImageName);
                                             }
 
                                             var tmpImgModel = OriImageList.FirstOrDefault(P => P.ImageId == imgModel.ImageId);
@@ -539,7 +536,7 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
                                                 // assigned on the UI thread; the flag is always 0
                                                 // here, matching the ImageFlg set in
                                                 // LazyLoadOriImages.
-                                                item.DisplayImage = ImageHelper.ByteArrayToBitmapImage(0, item.ManufactuerId, item.ImageAbbr);
+                                                item.DisplayImage = ImageExtendHelper.ByteArrayToBitmapImage(0, item.ManufactuerId, item.ImageAbbr);
                                             }));
                                         
                                         // 图片集合移除图片
@@ -640,7 +637,7 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
                 // empty.
                 if (File.Exists(strBaseDir))
                 {
-                    LocalBrandRoot localBrandRoot = XmlHelper.ParseFromFile<LocalBrandRoot>(strBaseDir);
+                    LocalBrandRoot localBrandRoot = XmlSerializerHelper.DeSerializeObject<LocalBrandRoot>(strBaseDir);
                     if (localBrandRoot != null && localBrandRoot.BrandList.Count > 0)
                     {
                         FacLogo = localBrandRoot.BrandList[0].LogoPath;
@@ -740,7 +737,7 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
                     // A missing file starts an empty root, so the first save creates the file.
                     if (File.Exists(strBaseDir))
                     {
-                        rootInfo = XmlHelper.ParseFromFile<DefaultPartRoot>(strBaseDir);
+                        rootInfo = XmlSerializerHelper.DeSerializeObject<DefaultPartRoot>(strBaseDir);
                     }
 
                     // An entry is keyed by manufacturer, subsystem and group; a repeat save adds
@@ -768,7 +765,7 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
                     }
                     // The whole file is read and rewritten on every save, and concurrent saves
                     // from separate tasks can overwrite each other's counts.
-                    XmlHelper.ToXmlFile(rootInfo, strBaseDir);
+                    XmlSerializerHelper.SerializeObject(rootInfo, strBaseDir);
                 }
                 catch (Exception e)
                 {

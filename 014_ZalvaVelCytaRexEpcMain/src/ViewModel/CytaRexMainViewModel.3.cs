@@ -6,17 +6,12 @@ using ZalvaVel.Epc.Infrastructure.Views;
 using ZalvaVel.Epc.Models;
 using ZalvaVel.Epc.Models.Models;
 using ZalvaVel.Epc.Models.TopInfo;
-using ZalvaVel.Epc.Resources;
-using ZalvaVel.Controls.Forms;
 using ZalvaVel.Common.Log;
-using ZalvaVel.Common.Util;
 using ZalvaVel.Common.Views;
 using ZalvaVel.Common.Views.Base;
-using ZalvaVel.Common.Views.Configs;
 using ZalvaVel.Common.Views.Modules;
 using ZalvaVel.Common.Views.Utils;
 using ZalvaVel.CytaRex.EpcMain.Common;
-using ZalvaVel.CytaRex.EpcMain.Event.Models;
 using ZalvaVel.CytaRex.EpcMain.Model;
 using ZalvaVel.CytaRex.EpcMain.Utils;
 using Microsoft.Practices.Prism.MefExtensions.Modularity;
@@ -38,7 +33,6 @@ using ZalvaVel.CytaRex.WCFProxy.Models;
 using ZalvaVel.CytaRex.EpcMain.Views;
 using ZalvaVel.Util;
 using Microsoft.Win32.SafeHandles;
-using ZalvaVel.CytaRex.EpcMain.Views.Common;
 using Microsoft.Practices.Prism;
 
 namespace ZalvaVel.CytaRex.EpcMain.ViewModel
@@ -443,7 +437,7 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
 
         #region 库存
         /// <summary>
-        /// Clears the stock list, then asks the loader for stock only when a part id is given. A
+        /// Clears the stock list, then fills it from the loader only when a part id is given. A
         /// blank id leaves the list empty.
         /// </summary>
         private void GetPartsStoreList(string partId)
@@ -458,7 +452,14 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
 
                 if (!string.IsNullOrWhiteSpace(partId))
                 {
-                    DataLoader.GetEpcStockList(partId);
+                    var stocks = DataLoader.GetEpcStockList(partId);
+                    CommonGlobal.Instance.UIDispatcher.Invoke(new Action(() =>
+                    {
+                        foreach (var item in stocks ?? new System.Collections.Generic.List<ErpStockDetailModel>())
+                        {
+                            PartsStoreList.Add(new ZalvaVel.Epc.Infrastructure.Models.EpcStockExtendModel { No = PartsStoreList.Count + 1, part_id = item.part_id, part_name = item.part_name, part_number = item.part_number, oe_number = item.oe_number, part_spec = item.part_spec, brand_name = item.brand_name, part_quality_name = item.part_quality_name, sale_price = item.sale_price, stock_amount = item.stock_amount, replace_part_number = item.replace_part_number, cost_price = item.cost_price, publish_sale_prices = item.publish_sale_prices });
+                        }
+                    }));
                 }
             }
             catch (Exception ex)
@@ -615,12 +616,15 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
 
         #region 品牌全部
         /// <summary>
-        /// Resets the brand filter to the all-brands label and closes the brand popup.
+        /// Resets the brand filter to the all-brands label, closes the brand popup and queries the
+        /// group's parts of every brand again.
         /// </summary>
         public void SetAllBrand()
         {
             BrandName = "全部";
             PopBrand.IsOpen = false;
+            GlobalTab3BrandId = GlobalTab3FacId = BrandLogo = string.Empty;
+            ReloadParts();
         }
 
         #endregion
@@ -871,7 +875,7 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
             // An existing file is never overwritten here.
             if (!File.Exists(APath))
             {
-                XmlHelper.ToXmlFile<LocalSettingRoot>(AModel, APath);
+                XmlSerializerHelper.SerializeObject<LocalSettingRoot>(AModel, APath);
             }
             CommonBase.SetXmlValue(0, "20", "20");
         }

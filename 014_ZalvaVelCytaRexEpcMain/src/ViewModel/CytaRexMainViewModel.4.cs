@@ -18,6 +18,7 @@ using ZalvaVel.Epc.Models.Models;
 using ZalvaVel.Epc.Models.TopInfo;
 using ZalvaVel.Epc.Infrastructure.Views;
 using ZalvaVel.Common.Views.Views;
+using ZalvaVel.Util;
 
 namespace ZalvaVel.CytaRex.EpcMain.ViewModel
 {
@@ -31,7 +32,7 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
         private void GetXmlData(string APath, string AVINCode)
         {
             LocalSettingRoot vXmlData = new LocalSettingRoot();
-            vXmlData = XmlHelper.ParseFromFile<LocalSettingRoot>(APath);
+            vXmlData = XmlSerializerHelper.DeSerializeObject<LocalSettingRoot>(APath);
             if (vXmlData != null)
             {
                 var temp = vXmlData.SubLocalSetting.FirstOrDefault(P => P.AKey == AVINCode.ToUpper());
@@ -40,12 +41,12 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
                     vXmlData.SubLocalSetting.Remove(temp);
                 }
                 vXmlData.SubLocalSetting.Insert(0, new SettingsModel() { AKey = AVINCode.ToUpper(), AValue = AVINCode.ToUpper() });
-                XmlHelper.ToXmlFile(vXmlData, APath);
+                XmlSerializerHelper.SerializeObject(vXmlData, APath);
                 int MaxCount = Convert.ToInt32(CommonBase.GetXmlValue(0, "20", "20"));
                 if (vXmlData.SubLocalSetting.Count > MaxCount)
                 {
                     vXmlData.SubLocalSetting.RemoveAt(vXmlData.SubLocalSetting.Count - 1);
-                    XmlHelper.ToXmlFile(vXmlData, APath);
+                    XmlSerializerHelper.SerializeObject(vXmlData, APath);
                 }
             }
         }

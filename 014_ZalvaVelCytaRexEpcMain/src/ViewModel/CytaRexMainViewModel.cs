@@ -15,6 +15,7 @@ using ZalvaVel.Common.Views.Modules;
 using ZalvaVel.Common.Views.Views;
 using ZalvaVel.Epc.Events;
 using ZalvaVel.Epc.Infrastructure.Models;
+using ZalvaVel.Epc.Infrastructure.Views;
 using ZalvaVel.Epc.Models;
 using ZalvaVel.Epc.Models.Models;
 using ZalvaVel.CytaRex.EpcMain.Model;
@@ -25,6 +26,8 @@ using HorBrandModel = ZalvaVel.CytaRex.EpcMain.Model.BrandModel;
 
 namespace ZalvaVel.CytaRex.EpcMain.ViewModel
 {
+    using TopInfo = ZalvaVel.Epc.Models.TopInfo;
+
     [Export(typeof(CytaRexMainViewModel))]
     [PartCreationPolicy(CreationPolicy.Shared)]
     public partial class CytaRexMainViewModel : NotificationObject

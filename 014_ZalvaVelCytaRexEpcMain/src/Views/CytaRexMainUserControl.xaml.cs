@@ -594,7 +594,7 @@ namespace ZalvaVel.CytaRex.EpcMain.Views
             InitializeComponent();
             this.DataContext = MainVM = new ImageSpecViewModel();
             // Esc closes the popup through the same path as the close button.
-            this.BindingHotKey(Configuration.HotKeyEsc, ExitWindow);
+            CommonBase.BindingHotKey(this, Configuration.HotKeyEsc, ExitWindow);
         }
 
         private void btnClose_Click(object sender, RoutedEventArgs e)

@@ -20,14 +20,16 @@ namespace ZalvaVel.PurchaseSaleList.View
 			this.InitializeComponent();
 			MainVM = vm;
 			DataContext = vm;
-			this.BindingHotKey(Configuration.HotKeyEsc, new Action(Exit));
-			this.BindingHotKey(Configuration.HotKeyWinConfirm, new Action(Enter));
+			CommonBase.BindingHotKey(this, Configuration.HotKeyEsc, new Action(Exit));
+			CommonBase.BindingHotKey(this, Configuration.HotKeyWinConfirm, new Action(Enter));
 		}
 
 		#region Event
 		private void BaseWindow_Loaded(object sender, RoutedEventArgs e)
 		{
 			this.txtBrand.Focus();
+			// Fills the status choices and selects the line's own, so a save keeps its status.
+			MainVM.LoadStatus(MainVM.PartModel.Status);
 		}
 		private void btnEsc_Click(object sender, RoutedEventArgs e)
 		{

@@ -26,8 +26,8 @@ namespace ZalvaVel.PurchaseSaleList.View
 			this.InitializeComponent();
 			VM = new PurchaseCartViewModel();
 
-			this.BindingHotKey(Configuration.HotKeyEsc, new Action(Exit));
-			this.BindingHotKey(Configuration.HotKeyQuery, new Action(Query));
+			CommonBase.BindingHotKey(this, Configuration.HotKeyEsc, new Action(Exit));
+			CommonBase.BindingHotKey(this, Configuration.HotKeyQuery, new Action(Query));
 		}
 		#region VM
 

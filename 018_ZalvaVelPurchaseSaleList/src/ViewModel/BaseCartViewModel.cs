@@ -1,13 +1,10 @@
 using ZalvaVel.Common;
 using ZalvaVel.Common.Log;
-using ZalvaVel.Common.Views.Dialog;
 using ZalvaVel.Epc.Models;
 using ZalvaVel.Infrastructure;
 using ZalvaVel.Infrastructure.Modules;
-using ZalvaVel.Infrastructure.ParamsObject;
 using ZalvaVel.PurchaseSaleList.Logic;
 using ZalvaVel.PurchaseSaleList.Models;
-using ZalvaVel.PurchaseSaleList.Service;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using ZalvaVel.Common.Log;
 using ZalvaVel.Infrastructure;
 using ZalvaVel.Infrastructure.Modules;
 using ZalvaVel.PurchaseSaleList.Models;
-using ZalvaVel.PurchaseSaleList.Service;
 using Microsoft.Practices.Prism.ViewModel;
 using System;
 using System.Collections.Generic;

@@ -2,8 +2,12 @@ using ZalvaVel.Common.Views.Base;
 using ZalvaVel.Epc.Models;
 using ZalvaVel.Epc.Models.Models;
 using ZalvaVel.Epc.Models.TopInfo;
+using ZalvaVel.Infrastructure.Enum;
+using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using System;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Input;
 
 namespace ZalvaVel.SelfSale.ViewModel
@@ -51,6 +55,38 @@ namespace ZalvaVel.SelfSale.ViewModel
         {
             OperatorCode = operatorCode;
             OperatorName = operatorName;
+            ReSendCmd = new DelegateCommand(ReSend);
+        }
+
+        /// <summary>
+        /// Seconds before another code may be asked for.
+        /// </summary>
+        private const int Sec = 180;
+
+        /// <summary>
+        /// Has the licence server text a code to the operator (the self-sale kind, the 0 Validate
+        /// sends), then counts down on the button before another may be asked for.
+        /// </summary>
+        private void ReSend()
+        {
+            BtnValidateEnable = false;
+            Task.Factory.StartNew(() =>
+            {
+                if (!BaseWcfDataLoader.Instance.SendMSM(CommonGlobal.Instance.CompnayId, CommonBase.GlobalProjectCode,
+                    CommonGlobal.Instance.AreaCode, OperatorCode, (int)SMSEnum.SelfSaleEpc, Sec))
+                {
+                    TopMessage.Error("短信发送失败");
+                    BtnValidateEnable = true;
+                    return;
+                }
+                for (int cnt = Sec; cnt > 0; cnt--)
+                {
+                    BtnContent = string.Format("{0}s", cnt);
+                    Thread.Sleep(1000);
+                }
+                BtnContent = "获取验证码";
+                BtnValidateEnable = true;
+            });
         }
 
         /// <summary>
