@@ -12,6 +12,7 @@ using ZalvaVel.Epc.Events;
 using ZalvaVel.Epc.Models;
 using ZalvaVel.Epc.Models.Models;
 using ZalvaVel.Epc.EpcMain.Model;
+using ZalvaVel.Epc.Infrastructure.Models;
 using ZalvaVel.Util;
 
 namespace ZalvaVel.Epc.EpcMain.Common
@@ -274,7 +275,7 @@ namespace ZalvaVel.Epc.EpcMain.Common
         /// <returns></returns>
         public static DALDARAImagePartModel[] GetImagePartVinList
             (string manufacturerId
-            , PartVinCondition condition
+            , HorPartVinCondition condition
             , string imgFlg
             , string facNum
             , string pattern
@@ -368,7 +369,7 @@ namespace ZalvaVel.Epc.EpcMain.Common
         /// <returns></returns>
         public static DALDARAReplacePartSvModel[] GetReplaceList
             (string manufacturerId
-            , PartNumCondition condition
+            , HorPartNumCondition condition
             , string facNum)
         {
             var queryc = new DALDARACusCondition();
@@ -440,7 +441,7 @@ namespace ZalvaVel.Epc.EpcMain.Common
         /// <returns></returns>
         public static DALDARAPriceFor4SSvModel[] Get4SPriceList
             (string manufacturerId
-            , PartNumCondition condition
+            , HorPartNumCondition condition
             , string facNum,string brandnumber="",string pattern="")
         {
             var queryc = new DALDARACusCondition();
@@ -478,7 +479,7 @@ namespace ZalvaVel.Epc.EpcMain.Common
         /// <returns>品牌价格列表</returns>
         public static DALDARABrandPriceSvModel[] GetBrandPriceList
             (string manufacturerId
-            , PartNumCondition condition)
+            , HorPartNumCondition condition)
         {
             var queryc = new DALDARACusCondition();
             queryc.version = ""; //版本号

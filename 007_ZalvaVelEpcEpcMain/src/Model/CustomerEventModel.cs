@@ -1,4 +1,3 @@
-using ZalvaVel.Models;
 
 namespace ZalvaVel.Epc.EpcMain.Model
 {

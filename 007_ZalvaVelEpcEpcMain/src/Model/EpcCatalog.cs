@@ -1,6 +1,5 @@
 using Microsoft.Practices.Prism.ViewModel;
 using System;
-using ZalvaVel.Models;
 using System.Collections.ObjectModel;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Commands;
@@ -36,6 +35,10 @@ namespace ZalvaVel.Epc.EpcMain.Model
         /// 品牌FilterCode
         /// </summary>
         public string FilterCode { get; set; }
+        /// <summary>
+        /// 品牌代码(品牌列表中使用)
+        /// </summary>
+        public string ConstCode { get; set; }
         /// <summary>
         /// 头部标题
         /// </summary>

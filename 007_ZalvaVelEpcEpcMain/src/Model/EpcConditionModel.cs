@@ -1,6 +1,5 @@
 using Microsoft.Practices.Prism.ViewModel;
 using ZalvaVel.SelviRio.WCFProxy.Models;
-using ZalvaVel.Models;
 using System.Collections.ObjectModel;
 
 namespace ZalvaVel.Epc.EpcMain.Model

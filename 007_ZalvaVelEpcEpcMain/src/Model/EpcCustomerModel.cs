@@ -1,4 +1,3 @@
-using ZalvaVel.Models;
 using Microsoft.Practices.Prism.ViewModel;
 
 namespace ZalvaVel.Epc.EpcMain.Model

@@ -1,9 +1,7 @@
 using Microsoft.Practices.Prism.ViewModel;
-using ZalvaVel.Models;
 using System.Windows.Input;
 using Microsoft.Practices.Prism.Commands;
 using ZalvaVel.Epc.EpcMain.Event;
-using ZalvaVel.Epc.EpcMain.Service;
 
 namespace ZalvaVel.Epc.EpcMain.Model
 {

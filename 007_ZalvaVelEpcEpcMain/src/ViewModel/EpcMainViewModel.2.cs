@@ -9,6 +9,7 @@ using ZalvaVel.Epc.Events.Models;
 using ZalvaVel.Epc.Infrastructure.Base;
 using Microsoft.Practices.Prism.ViewModel;
 using System;
+using ZalvaVel.Epc.Infrastructure.Utils;
 using System.Linq;
 using System.IO;
 using System.Collections.Generic;
@@ -451,12 +452,12 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
                     if (isReloadImg && string.IsNullOrWhiteSpace(imagename)) { return; }
                     if (isReloadImg)
                     {
-                        var data = CheckLandRoverImage(EpcBase.ManufacturerId, imagename, imagecode);
+                        var data = DataLoader.CheckLandRoverImage(EpcBase.ManufacturerId, GlobalConVinCode, (int)GetDoubleValue(imagecode), imagename);
                         if (data != null)
                         {
                             // Image is saved under Image\Location\<manufacturer id>\<image name>
                             // beneath the application folder, then read back from there below.
-                            ImageHelper.HttpDownloadFile(data.ImagePath, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Image\\Location", EpcBase.ManufacturerId, imagename));
+                            CommonBase.HttpDownloadFile(data.ImagePath, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Image\\Location", EpcBase.ManufacturerId, imagename));
                             this.LandRoverPoints = data.ImagePoints;
 
                             AccessoriesGraphicUC.VM.ImageWidth = (int)data.ImageWidth;
@@ -464,7 +465,7 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
                             //重新加载图片
                             CommonGlobal.Instance.UIDispatcher.Invoke(new Action(() =>
                             {
-                                AccessoriesGraphicUC.VM.DisplayImage = ImageHelper.ByteArrayToBitmapImage(1, EpcBase.ManufacturerId, imagename);
+                                AccessoriesGraphicUC.VM.DisplayImage = ImageExtendHelper.ByteArrayToBitmapImage(1, EpcBase.ManufacturerId, imagename);
                                 AccessoriesGraphicUC.VM.Reset(false);
                             }));
                         }

@@ -1,4 +1,3 @@
-using ZalvaVel.Common.DataAccess.Data.Enum;
 using ZalvaVel.Common.Views.Modules;
 using ZalvaVel.Common.Views.Base;
 using ZalvaVel.Common.Log;
@@ -6,8 +5,8 @@ using ZalvaVel.Epc.EpcMain.Common;
 using ZalvaVel.Epc.EpcMain.Model;
 using ZalvaVel.Epc.EpcMain.Utils;
 using ZalvaVel.Epc.EpcMain.Views;
-using ZalvaVel.Epc.Events.EpcMain;
 using ZalvaVel.Epc.Infrastructure.Base;
+using ZalvaVel.Epc.Infrastructure.Models;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
@@ -19,12 +18,9 @@ using System.ComponentModel.Composition;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using ZalvaVel.Common.Views.Resources;
 using System.Threading.Tasks;
 using ZalvaVel.WCFProxy.SelviRio;
 using ZalvaVel.SelviRio.WCFProxy.Models;
-using ZalvaVel.Common.Control.Plugin;
-using ZalvaVel.Plugin.MainResource;
 using ZalvaVel.PluginCore;
 
 namespace ZalvaVel.Epc.EpcMain.ViewModel
@@ -391,400 +387,76 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
         /// <returns></returns>
         public Task GetImagePart(ZalvaVel.Epc.EpcMain.Model.EPCImagePartCodeModel AModel, bool isShowMask = false, int pageindex = 0, int refreshType = 0)
         {
-            // All of this runs on a worker thread. The UI work below is sent to the dispatcher
-            // through BeginInvoke. The busy mask hide at the end is reached only when AModel is
-            // not null.
+            // The page's parts come from the catalogue server (getapcimagepartvinlistbycompress):
+            // every hotspot row goes to the unbound list, the part list is then rebuilt from it and
+            // the requested part is selected.
             return Task.Factory.StartNew(() =>
             {
-                #region 页
-                if (isShowMask)
+                if (AModel == null)
                 {
-                    BusyManager.GetInstance.ShowHandler("I-MP-1");
+                    return;
                 }
-                if (AModel != null)
+                this.CurImagePartCodeModel = AModel;
+                var condition = new HorPartVinCondition
                 {
-                    this.CurImagePartCodeModel = AModel;
-                    var partCatalogItem = DataLoader.GetPartcatalogById(AModel.PartCatalogId);
-
-                    // The image name is taken from the first image item built from the unbound
-                    // list. If there is no item, AModel.ImageName keeps the value it came with.
-                    Dictionary<int, List<DALDARAImageItem>> groupItems = ConvertDaldaraGraphicsToImageItems(UnBindingAccessoriesGraphicUC.VM.UnBindingAccessoriesGraphicList.ToList());
-                    if (groupItems != null && groupItems.Count > 0)
-            {
-                        List<DALDARAImageItem> m_Identifiers = groupItems.FirstOrDefault().Value;
-                        if (m_Identifiers != null && m_Identifiers.Count > 0)
+                    pvincode = GlobalConVinCode,
+                    pseries = AModel.CatalogCode,
+                    pmodels = AModel.ModelId,
+                    pmyear = AModel.Years,
+                    pmain = AModel.MainGpCode,
+                    psub = AModel.SubGpCode,
+                    pimageid = AModel.ImageCode,
+                    pbrandnumber = AModel.BrandId,
+                    pgrpid = AModel.GrpCode
+                };
+                var parts = DataLoader.GetImagePartVinList(SelectedManufacturer.ManuId, condition, AModel.ImgFlg, SelectedManufacturer.FacId,
+                    SelComPartCondModel == null ? "" : SelComPartCondModel.Code, AModel.ModelCondition, refreshType) ?? new DALDARAImagePartModel[0];
+                CommonGlobal.Instance.UIDispatcher.Invoke(new Action(() =>
                 {
-                            DALDARAImageItem m_Identifier = m_Identifiers[0];
-                            AModel.ImageName = m_Identifier.ImageSectionId.ToString();
-                        }
-                    }
-
-                    if (partCatalogItem != null)
-            {
-                        DaldaraGraphicsList = AccessoriesGraphicUC.VM.AccessoriesGraphicList;
-                        UnDaldaraGraphicsList = UnBindingAccessoriesGraphicUC.VM.UnBindingAccessoriesGraphicList;
-                        List<DALDARAImagePartModel> lstParts = new List<DALDARAImagePartModel>();
-                        List<DALDARAImagePartModel> unlstParts = new List<DALDARAImagePartModel>();
-                        int resultCnt = 0, unresultCnt = 0;
-
-                        // A search result loads parts by its own route. Page loading from the tree
-                        // uses the plain page route in the else branch.
-                        if (AModel.CurrentTreeType == EpcUIRequestSrcType.SearchResult)//vin-> PSA:已点击的不变绿色
-                        {
-                            if (AModel.CurSerchTypeModel != null)
-                            {
-                                // UrlType 3 loads Land Rover part details, UrlType 4 uses the Dsp
-                                // grouping, and any other value uses the component groups.
-                                if (partCatalogItem.UrlType == 3)
-                                {
-                                    GetLandRoverPartDetails(AModel.Epc_code, AModel.VinCode, 0, AModel.PartCatalogId, 0, pageindex, lstParts, out resultCnt);
-                                }
-                                else if (partCatalogItem.UrlType == 4)
-                                {
-                                    #region Dsp
-
-                                    if (!string.IsNullOrWhiteSpace(AModel.CurSerchTypeModel.KeyWord))
-                                    {
-                                        var allDspGroups = DataLoader.GetSearchResultComponentGroups(AModel.CurSerchTypeModel.epc_code, AModel.CurSerchTypeModel.vinNum, string.Empty, AModel.CurSerchTypeModel.flag);
-                                        if (allDspGroups != null)
-                                        {
-                                            List<ComponentGroup> tmpgroup = (from P in allDspGroups
-                                                                             select P).ToList();
-
-                                            resultCnt = tmpgroup.Count;
-                                            // The page number is 1-based. For example, with 20
-                                            // DspPageRecords, page 3 needs more than 40 groups. If
-                                            // the groups do not reach the page, the list is
-                                            // refreshed to empty and the whole task returns. That
-                                            // return skips the busy mask hide and the image
-                                            // switch.
-                                            if (tmpgroup.Count <= (pageindex - 1) * EpcGlobal.Instance.DspPageRecords)
-                                            {
-                                                #region 刷新界面
-                                                GroupItems = null;
-                                                if (UnBindingAccessoriesGraphicUC == null)
-                                                {
-                                                    EpcMainCommands.PartNumberLostFocus.Execute(null);
-                                                    PartCodeItemsControl.InvalidateVisual();
-                                                }
-                                                else
-                                                {
-                                                    EpcMainCommands.Filter.Execute(null);
-                                                    PartCodeItemsControl.InvalidateVisual();
-                                                    UnPartCodeItemsControl.InvalidateVisual();
-                                                }
-                                                #endregion
-                                                return;
-                                            }
-
-                                            // Page 2 with 20 records per page takes groups 21 to
-                                            // 40.
-                                            GroupItems = tmpgroup.Skip((pageindex - 1) * EpcGlobal.Instance.DspPageRecords).Take(EpcGlobal.Instance.DspPageRecords).ToList();
-                                        }
-                                    }
-                                    else
-                                    {
-                                    foreach (var group in AModel.CurSerchTypeModel.group_code)
-                                    {
-                                        // resultCnt is overwritten on each pass of the loop, so
-                                        // only the count from the last group is kept.
-                                        GetPartGroupParts(0, Convert.ToInt32(group), 0, pageindex, lstParts, out resultCnt);
-                                    }
-                                    }
-
-                                    #endregion
-                                }
-                                else
-                                {
-                                    if (AModel.CurSerchTypeModel.def == 0)
-                                    {
-                                        var allGroups = DataLoader.GetSearchResultComponentGroups(AModel.CurSerchTypeModel.epc_code, AModel.CurSerchTypeModel.vinNum, string.Empty, AModel.CurSerchTypeModel.flag);
-                                        if (allGroups != null)
-                                        {
-                                            List<ComponentGroup> tmpgroup = (from P in allGroups
-                                                                             select P).ToList();
-                                            resultCnt = tmpgroup.Count;
-                                            GroupItems = tmpgroup;
-                                        }
-                                    }
-                                    else
-                                    {
-                                    foreach (var group in AModel.CurSerchTypeModel.group_code)
-                                    {
-                                        GetPartGroupParts(AModel.PartCatalogId, Convert.ToInt32(group), 0, pageindex, lstParts, out resultCnt);
-                                    }
-                                }
-                            }
-                            }
-                        }
-                        else
-                        {
-                            if (partCatalogItem.UrlType == 3)
-                            {
-                                GetLandRoverPartDetails(AModel.Epc_code, AModel.VinCode, 0, AModel.PartCatalogId, 0, pageindex, lstParts, out resultCnt);
-                            }
-                            else if (partCatalogItem.UrlType == 4)
-                            {
-                                // hpsNumber is a member value, not a value taken from AModel.
-                                GetGroupDspPartDetails(ref lstParts, EpcGlobal.Instance.DspSelectedDate, AModel.PartCatalogId, AModel.DspDetail.dsp_cur_page, AModel.DspDetail.AreaId, AModel.DspDetail.DetailType, hpsNumber, AModel.DspDetail.PtsFlag.ToString(), out resultCnt);
-                            }
-                            else
-                            {
-                                GetPartGroupParts(AModel.PartCatalogId, 0, 0, pageindex, lstParts, out resultCnt);
-                            }
-                        }
-
-                        switchImagesByPage(AModel.PartCatalog, AModel.PartCatalogId, AModel.ImageName);
-                        // refreshType is forced to 1 here, so the refreshType == 2 branch
-                        // dispatched below does not run after a catalogue item loads.
-                        refreshType = 1;
-
-                        // unlstParts is never filled in this method, so the removal loop below
-                        // does nothing.
-                        if (lstParts != null && lstParts.Count > 0)
-                        {
-                        if (unlstParts != null && unlstParts.Count > 0)
-                        {
-                            foreach (var unlstpart in unlstParts)
-                            {
-                                lstParts.Remove(unlstpart);
-                            }
-                        }
-                        // GroupItems is replaced only when the dedup result is not null. An empty
-                        // part list keeps any GroupItems already set above.
-                        var tmpGroupItems = ZalvaVel.Epc.EpcMain.Utils.EpcBase.RemoveDuplicatedPartGroup(lstParts);
-                        if (tmpGroupItems != null)
-                        {
-                            GroupItems = tmpGroupItems;
-                        }
-                        }
-
-                        // The result count goes to the Dsp detail when there is one. Otherwise it
-                        // goes to the model.
-                        if (AModel.DspDetail != null)
-                        {
-                            AModel.DspDetail.CurPage = resultCnt;
-                        }
-                        else
-                        {
-                            AModel.CurPage = resultCnt;
-                        }
-
-                        #region MasterKeyControl
-                        // CanLockMasterkeyCodes is a comma-separated list. A match on RealCode
-                        // sets IsAllMatch and stops the loop. Each entry that does not match, and
-                        // each blank entry, clears the flags again, so the result depends on the
-                        // last entry checked when there is no match.
-                        if (!string.IsNullOrWhiteSpace(EpcGlobal.Instance.CanLockMasterkeyCodes))
-                        {
-                            var arr = EpcGlobal.Instance.CanLockMasterkeyCodes.Split(',');
-                            if (arr != null && arr.Length >= 1)
-                            {
-                                foreach (var arritem in arr)
-                                {
-                                    if (!string.IsNullOrWhiteSpace(arritem))
-                                    {
-                                        if (arritem == partCatalogItem.RealCode)
-                                        {
-                                            EpcGlobal.Instance.RecordResults.IsAllMatch = true;
-                                            // This dereferences CurSerchTypeModel, which is null
-                                            // for a path that did not come from a search.
-                                            EpcGlobal.Instance.RecordResults.PartGroupCode = AModel.CurSerchTypeModel.partcode;
-                                            break;
-                                        }
-                                        else
-                                        {
-                                            EpcGlobal.Instance.RecordResults.IsAllMatch = false;
-                                            EpcGlobal.Instance.RecordResults.PartGroupCode = string.Empty;
-                                        }
-                                    }
-                                    else
-                                    {
-                                        EpcGlobal.Instance.RecordResults.IsAllMatch = false;
-                                        EpcGlobal.Instance.RecordResults.PartGroupCode = string.Empty;
-                                    }
-                                }
-                            }
-                            else
-                            {
-                                EpcGlobal.Instance.RecordResults.IsAllMatch = false;
-                                EpcGlobal.Instance.RecordResults.PartGroupCode = string.Empty;
-                            }
-                        }
-                        else
-                        {
-                            EpcGlobal.Instance.RecordResults.IsAllMatch = false;
-                            EpcGlobal.Instance.RecordResults.PartGroupCode = string.Empty;
-                        }
-
-                        #endregion
-                    }
-                    else
+                    AccessoriesGraphicUC.VM.UnBindingAccessoriesGraphicList.Clear();
+                    foreach (var part in parts)
                     {
-                        //没有选择相后，如果选择的是叶子节点，图片和配件要相应的变化
-                        GroupItems = null;
-                        if (refreshType == 1)
-                        {
-                            if (AModel != null)
-                            {
-                                switchImagesByPage(AModel.PartCatalog, AModel.PartCatalogId, AModel.ImageName);
-                                refreshType = 1;
-                            }
-
-                        }
-                    }                    
-
-                    if (isShowMask)
-                    {
-                        ZalvaVel.Common.Views.Base.CommonGlobal.Instance.UIDispatcher.BeginInvoke(new Action(() =>
-                        {
-                            // Each block below closes the open windows of one kind and clears
-                            // their ids. If the window kind is still enabled, it is then reopened.
-                            // Opening is refused once 5 ids are held. Because the ids were just
-                            // cleared, that check only blocks when no windows were open before.
-                            if (refreshType == 2)
-                            {
-                                #region 标识回归
-                                //配件显示标识
-                                if (EpcGlobal.Instance.IsIdMark)
-                                {
-                                    if (EpcGlobal.Instance.OpenPartMarkWinId.Count > 0)
-                                    {
-                                        foreach (var it in EpcGlobal.Instance.OpenPartMarkWinId)
-                                        {
-                                            UnBindingAccessoriesGraphicItemsControl.VM.Close(it, EpcGlobal.Instance.EventAggregator);
-        }
-                                        EpcGlobal.Instance.OpenPartMarkWinId.Clear();
-                                        EpcGlobal.Instance.OpenPartMarkWinStateBool = false;
-                                        EpcGlobal.Instance.OpenPartMarkWinPerantBool = false;
-                                    }
-                                    if (EpcGlobal.Instance.OpenPartMarkWinState)
-                                    {
-                                        if (EpcGlobal.Instance.OpenPartMarkWinId.Count >= 5)
-                                        {
-                                            ModuleHelper.ShowMessage("I-MP-04", string.Format(DictCache.GetLocalText("I-MP-04", true), 5), ModuleHelper.MessageImagePath, MessageBoxButton.OK);
-                                            // This return leaves the dispatched lambda, not the
-                                            // task, so the window kinds checked after this one are
-                                            // skipped.
-                                            return;
-                                        }
-
-                                        ViewMarks(1);
-                                    }
-                                }
-                                if (EpcGlobal.Instance.IsPnc)
-                                {
-                                    if (EpcGlobal.Instance.OpenPartNumberWinId.Count > 0)
-                                    {
-                                        foreach (var it in EpcGlobal.Instance.OpenPartNumberWinId)
-                                        {
-                                            UnBindingAccessoriesGraphicItemsControl.VM.Close(it, EpcGlobal.Instance.EventAggregator);
-                                        }
-                                        EpcGlobal.Instance.OpenPartNumberWinId.Clear();
-                                        EpcGlobal.Instance.OpenPartNuWinStateBool = false;
-                                        EpcGlobal.Instance.OpenPartNuWinPerantBool = false;
-                                    }
-                                    if (EpcGlobal.Instance.OpenPartNuWinState)
-                                    {
-                                        if (EpcGlobal.Instance.OpenPartNumberWinId.Count >= 5)
-                                        {
-                                            ModuleHelper.ShowMessage("I-MP-05", string.Format(DictCache.GetLocalText("I-MP-05", true), 5), ModuleHelper.MessageImagePath, MessageBoxButton.OK);
-                                            return;
-                                        }
-                                        ViewPncPartnoNotes();
-                                    }
-                                }
-                                if (EpcGlobal.Instance.IsHis)
-                                {
-                                    if (EpcGlobal.Instance.OpenPartHisWinId.Count > 0)
-                                    {
-                                        foreach (var it in EpcGlobal.Instance.OpenPartHisWinId)
-                                        {
-                                            UnBindingAccessoriesGraphicItemsControl.VM.Close(it, EpcGlobal.Instance.EventAggregator);
-                                        }
-                                        EpcGlobal.Instance.OpenPartHisWinId.Clear();
-                                        EpcGlobal.Instance.OpenPartHisWinStateBool = false;
-                                        EpcGlobal.Instance.OpenPartHisWinPerantBool = false;
-                                    }
-                                    if (EpcGlobal.Instance.OpenPartHisWinState)
-                                    {
-                                        if (EpcGlobal.Instance.OpenPartHisWinId.Count >= 5)
-                                        {
-                                            ModuleHelper.ShowMessage("I-MP-06", string.Format(DictCache.GetLocalText("I-MP-06", true), 5), ModuleHelper.MessageImagePath, MessageBoxButton.OK);
-                                            return;
-                                        }
-                                        ViewOrderHistory();
-                                    }
-                                }
-                                if (EpcGlobal.Instance.IsThird)
-                                {
-                                    if (EpcGlobal.Instance.OpenPartThirdWinId.Count > 0)
-                                    {
-                                        foreach (var it in EpcGlobal.Instance.OpenPartThirdWinId)
-                                        {
-                                            UnBindingAccessoriesGraphicItemsControl.VM.Close(it, EpcGlobal.Instance.EventAggregator);
-                                        }
-                                        EpcGlobal.Instance.OpenPartThirdWinId.Clear();
-                                        EpcGlobal.Instance.OpenPartThirdWinStateBool = false;
-                                        EpcGlobal.Instance.OpenPartThirdWinPerantBool = false;
-                                    }
-                                    if (EpcGlobal.Instance.OpenPartThirdWinState)
-                                    {
-
-                                        if (EpcGlobal.Instance.OpenPartThirdWinId.Count >= 5)
-                                        {
-                                            // Unlike the messages above, the limit is appended
-                                            // after the text here instead of being formatted into
-                                            // it.
-                                            ModuleHelper.ShowMessage("I-MP-07", ZalvaVel.Common.Views.Resources.DictCache.GetLocalText("I-MP-07", true) + "5", ModuleHelper.MessageImagePath, MessageBoxButton.OK);
-                                            return;
-                                        }
-
-                                        ViewRelatedPart();
-                                    }
-
-                                }
-
-                                if (EpcGlobal.Instance.IsPVI)
-                                {
-                                    if (EpcGlobal.Instance.OpenPVIWinId.Count > 0)
-                                    {
-                                        foreach (var it in EpcGlobal.Instance.OpenPVIWinId)
-                                        {
-                                            UnBindingAccessoriesGraphicItemsControl.VM.Close(it, EpcGlobal.Instance.EventAggregator);
-                                        }
-                                        EpcGlobal.Instance.OpenPVIWinId.Clear();
-                                        EpcGlobal.Instance.OpenPVIWinStateBool = false;
-                                        EpcGlobal.Instance.OpenPVIWinPerantBool = false;
-                                    }
-                                    if (EpcGlobal.Instance.OpenPVIWinState)
-                                    {
-
-                                        if (EpcGlobal.Instance.OpenPVIWinId.Count >= 5)
-                                        {
-                                            ModuleHelper.ShowMessage("I-MP-08", ZalvaVel.Common.Views.Resources.DictCache.GetLocalText("I-MP-08", true) + "5", ModuleHelper.MessageImagePath, MessageBoxButton.OK);
-                                            return;
-                                        }
-
-                                        ViewServiceInformation();
-                                    }
-
-                                }
-                                #endregion
-                            }
-                        }));
+                        AccessoriesGraphicUC.VM.UnBindingAccessoriesGraphicList.Add(ToAccessoriesGraphicModel(part));
                     }
-
-                    if (isShowMask)
-                    {
-                        BusyManager.GetInstance.HideHandler("I-MP-1");
-                    }
-                }
-                #endregion
-                // This runs even when AModel is null, and the body of LoadSeriesimagecomboxList is
-                // empty.
-                LoadSeriesimagecomboxList();
+                    GetPartLockList();
+                    AccessoriesGraphicUC.VM.SelectedPart = (SelPartCode(AModel, null) ?? SelPartPot(AModel, null)) as AccessoriesGraphicModel;
+                }));
             });
+        }
+
+        /// <summary>
+        /// 零件图配件行
+        /// </summary>
+        private static AccessoriesGraphicModel ToAccessoriesGraphicModel(DALDARAImagePartModel part)
+        {
+            long detailId;
+            long.TryParse(part.detailid, out detailId);
+            return new AccessoriesGraphicModel
+            {
+                PartDetailId = detailId,
+                PartCode = part.part_number,
+                Part_Name_CN = part.part_name_cn,
+                Pots_Number = part.pots_number,
+                Pots_X1 = part.pots_X1,
+                Pots_X2 = part.pots_X2,
+                Pots_Y1 = part.pots_Y1,
+                Pots_Y2 = part.pots_Y2,
+                PartAmount = part.part_qty,
+                Remark = part.part_memo,
+                Image_Code = part.image_number,
+                Page_Number = part.page_number,
+                Catalog_Code = part.series_number,
+                MainGroup = part.main_number,
+                SubGroup = part.sub_number,
+                First_Year = part.model_beginyear,
+                Last_Year = part.model_endyear,
+                PurchasePrice = part.part_purprice,
+                SalePrice = part.part_salprice,
+                Part_Photo = part.part_photo,
+                Exattr2 = part.Exattr2,
+                pnc_flag = part.pnc_flag,
+                flag = part.flag
+            };
         }
 
         /// <summary>
@@ -798,8 +470,7 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
             {
                 return;
             }
-            // The bound list is cleared here, and lstPart is built below but never assigned back
-            // to it.
+            // The bound list is cleared here and refilled with lstPart below.
             AccessoriesGraphicUC.VM.AccessoriesGraphicList.Clear();
             var lstPart = new List<AccessoriesGraphicModel>();
             // Duplicates are removed with PartCodeCompare(0) before each row's state is set. The
@@ -817,10 +488,10 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
                 lstDistinct[i].ItemVisible = PartCheckLock && !isEnable ? Visibility.Collapsed : Visibility.Visible;
                 lstPart.Add(lstDistinct[i]);
             }
-            // Invoke blocks until the UI thread has recalculated the sizes of both lists.
+            // Invoke blocks until the UI thread has refilled the part list and recalculated its size.
             CommonGlobal.Instance.UIDispatcher.Invoke(new Action(() =>
             {
-                UnBindingAccessoriesGraphicUC.VM.SizeChange();
+                lstPart.ForEach(AccessoriesGraphicUC.VM.AccessoriesGraphicList.Add);
                 AccessoriesGraphicUC.VM.SizeChange();
             }));
         }

@@ -73,7 +73,7 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
                     }
                     else
                     {
-                        AppReStart();
+                        CommonBase.RestartSoftSys();
                     }
                 }
                 // The popup belongs to the UI thread, so it is closed through the dispatcher;

@@ -214,12 +214,10 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
                 }));
 
             }
-            // The last navigation entry hides its arrow so the trail ends without a pointer; this
-            // indexes before the count check, so an empty NavigatorList throws here rather than
-            // being skipped.
-            NavigatorList[NavigatorList.Count - 1].ArrowVisible = Visibility.Collapsed;
+            // The last navigation entry hides its arrow so the trail ends without a pointer.
             if (NavigatorList.Count > 0)
             {
+                NavigatorList[NavigatorList.Count - 1].ArrowVisible = Visibility.Collapsed;
                 NavVisible = Visibility.Visible;
             }
         }

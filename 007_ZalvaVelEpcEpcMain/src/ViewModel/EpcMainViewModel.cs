@@ -16,37 +16,22 @@ using ZalvaVel.Common.Views.Modules;
 using ZalvaVel.Epc.EpcMain.Utils;
 using ZalvaVel.Epc.Models.Models;
 using System.Windows.Input;
-using ZalvaVel.Epc.EpcMain.Service;
-using ZalvaVel.Util.Languages;
 using System.ComponentModel.Composition;
-using ZalvaVel.Common.Views.BasicData;
 using ZalvaVel.Util;
 using ZalvaVel.Common.Views.Base;
 using ZalvaVel.Common.Views.Views;
-using ZalvaVel.Epc.EpcMain.Common.VinException;
 using ZalvaVel.Epc.Models;
-using ZalvaVel.Epc.EpcMain.Common.WcfService;
 using System.Windows;
 using System.Reflection;
-using ZalvaVel.Common.Views.Modules.AudioPlayer;
-using ZalvaVel.Epc.EpcMain.Common.VinRule;
-using ZalvaVel.Epc.entity;
-using ZalvaVel.Epc.EpcMain.Common.CarInfoService;
 using System.Windows.Controls;
-using ZalvaVel.Epc.EpcMain.Options;
 using ZalvaVel.Epc.Events;
-using ZalvaVel.Epc.EpcMain.Common.FilterVin;
 using System.Threading;
 using System.IO.Ports;
 using System.Windows.Controls.Primitives;
-using ZalvaVel.Epc.EpcMain.Views.Vins;
 using ZalvaVel.Epc.Events.Models;
-using ZalvaVel.Util.Encrypt;
 using System.Windows.Media;
 using System.Windows.Threading;
 using ZalvaVel.SelviRio.WCFProxy.Models;
-using static ZalvaVel.Epc.EpcMain.Model.DaldaraModel.PartCodeAllDaldaraModel;
-using static ZalvaVel.Epc.EpcMain.Views.Vins.VinAnalyzeEpcView;
 
 namespace ZalvaVel.Epc.EpcMain.ViewModel
 {
@@ -127,7 +112,7 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
             #endregion
             // The version is read once at construction; later changes to the running assembly are
             // not reflected until a new instance is created.
-            EpcGlobal.Instance.Version = CommonUtil.GetAppCurrentVersion("");
+            EpcGlobal.Instance.Version = ZalvaVel.Infrastructure.Utils.ZalvaVelBase.GetAppCurrentVersion();
             //VIN码拼音订阅事件
             VinPYEvent.Instance.Subscribe(GetVin6FilterList);
             LandRoverPoints = new List<LandRoverImagePoint>();
@@ -465,15 +450,12 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
             }
             set
             {
-                // The property-changed notification goes out before the field is updated, so a
-                // handler that reads SelectedNavgation during the notification still sees the
-                // previous node. Everything below runs only when a different, non-null node is
-                // picked. Picking the same node again, or clearing the selection, skips the panel
-                // resets.
+                // Everything below runs only when a different, non-null node is picked. Picking the
+                // same node again, or clearing the selection, skips the panel resets.
                 if (_SelectedNavigation != value)
                 {
-                    RaisePropertyChanged("SelectedNavgation");
                     _SelectedNavigation = value;
+                    RaisePropertyChanged("SelectedNavgation");
                     if (_SelectedNavigation != null)
                     {
                         //车辆目录UC

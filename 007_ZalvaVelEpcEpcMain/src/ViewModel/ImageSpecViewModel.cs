@@ -7,6 +7,7 @@ using ZalvaVel.Epc.Models.Models;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using System;
+using ZalvaVel.Epc.Infrastructure.Utils;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -256,7 +257,7 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
                     Spec = ImageList[CurSpecIndex].part_spec;
                     // An entry with no image name keeps the previous image on screen.
                     if (!string.IsNullOrWhiteSpace(ImageList[CurSpecIndex].image_name))
-                        CommonGlobal.Instance.UIDispatcher.Invoke(new Action(() => DisplayImage = ImageHelper.ByteArrayToBitmapImage(3, "0", ImageList[CurSpecIndex].image_name)));
+                        CommonGlobal.Instance.UIDispatcher.Invoke(new Action(() => DisplayImage = ImageExtendHelper.ByteArrayToBitmapImage(3, "0", ImageList[CurSpecIndex].image_name)));
                     if (CurSpecIndex > 0) PreVisible = Visibility.Visible;
                     if (CurSpecIndex < (SpecCount - 1)) NextVisible = Visibility.Visible;
                     // Page text is 1-based: the second of 4 specs shows "2/4".

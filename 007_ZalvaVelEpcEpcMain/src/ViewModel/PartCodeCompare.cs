@@ -45,7 +45,8 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
         {
             if (obj == null)
                 return 0;
-            return obj.PartDetailId.ToString().GetHashCode();
+            // Scrapped-part rows are equal by part code and position, so they hash by those too.
+            return EpcGlobal.Instance.IsDaldaraQueryFromScrap ? string.Format("{0}{1}", obj.PartCode, obj.Pots_Number).GetHashCode() : obj.PartDetailId.ToString().GetHashCode();
         }
     } 
 }

@@ -1,4 +1,5 @@
 using System;
+using ZalvaVel.Epc.Infrastructure.Utils;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -556,7 +557,7 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
                                 // The image is built inside the dispatcher call because a
                                 // BitmapImage belongs to the thread that creates it and the list
                                 // is bound to the UI.
-                                var img = ImageHelper.ByteArrayToBitmapImage(3, "", t);
+                                var img = ImageExtendHelper.ByteArrayToBitmapImage(3, "", t);
                                 if (img != null)
                                     ImageList.Add(new LogicalImageModel() { DisplayImage = img });
                             }));

@@ -5,6 +5,7 @@ using ZalvaVel.Common.Views.Base;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using System;
+using ZalvaVel.Epc.Infrastructure.Utils;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
@@ -93,7 +94,7 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
         {
             if (this.Type == 0)
             {
-                var img = ImageHelper.ByteArrayToBitmapImage(3, EpcMainVM.SelectedManufacturer.FacId, this.PathList[CurIndex]);
+                var img = ImageExtendHelper.ByteArrayToBitmapImage(3, EpcMainVM.SelectedManufacturer.FacId, this.PathList[CurIndex]);
                 // A failed load keeps the previous image on screen.
                 if (img != null)
                 {

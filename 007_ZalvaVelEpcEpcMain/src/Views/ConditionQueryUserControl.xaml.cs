@@ -1,4 +1,3 @@
-using ZalvaVel.Common.Log.ErrorManager;
 using ZalvaVel.Common.Views.Base;
 using ZalvaVel.Common.Views.Utils;
 using ZalvaVel.Controls;

@@ -1,4 +1,4 @@
-using ZalvaVel.Epc.EpcMain.ViewModel;
+using ZalvaVel.Epc.Infrastructure.ViewModel;
 using System.Windows.Controls;
 
 namespace ZalvaVel.Epc.EpcMain.Views
@@ -8,7 +8,7 @@ namespace ZalvaVel.Epc.EpcMain.Views
     /// </summary>
     public partial class PartDetailExattrWindow : UserControl
     {
-        public PartDetailExattrWindow(PartDetailExattrViewModel pdevm)
+        public PartDetailExattrWindow(HorPartDetailExattrViewModel pdevm)
         {
             InitializeComponent();
             // The view model is passed in, not created here, so the caller decides what data the

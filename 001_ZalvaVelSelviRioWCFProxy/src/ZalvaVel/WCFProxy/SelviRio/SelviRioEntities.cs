@@ -45,10 +45,14 @@ namespace ZalvaVel.WCFProxy.SelviRio
     }
 
     /// <summary>
-    /// 车系排序
+    /// 车系排序(导航筛选顺序; 字段同 CytaRex 服务的 HorSeriesOrderModel)
     /// </summary>
     public class BaseSeriesOrderModel
     {
+        public string CanClick { get; set; }
+        public string FilterCode { get; set; }
+        public string FilterName { get; set; }
+        public int FilterSeq { get; set; }
     }
 
     /// <summary>
