@@ -363,7 +363,7 @@ namespace ZalvaVel.Epc.PurchaseCart.ViewModel
         }
         public override void Export()
         {
-            if (PreviewPartSource.Cast<PreviewPurchasePartModel>().Count(P => P.IsChecked) == 0)
+            if (((ObservableCollection<PreviewPurchasePartModel>)PreviewPartSource).Count(P => P.IsChecked) == 0)
             {
                 TopMessage.Warn("未选择要导出的数据");
                 return;
@@ -535,6 +535,7 @@ namespace ZalvaVel.Epc.PurchaseCart.ViewModel
                         // A blank first status acts as the no-filter choice. The insert is done on
                         // the UI thread because the list is bound to the view.
                         this.StatusItems.Insert(0, "");
+                        this.RaisePropertyChanged("StatusItems");
                     }));
                 }
             });

@@ -587,6 +587,7 @@ namespace ZalvaVel.Epc.SaleCart.ViewModel
 							// A blank first entry lets the status filter mean "any status"; it is
 							// inserted on the UI thread because the list is bound to the view.
 							this.StatusItems.Insert(0, "");
+							this.RaisePropertyChanged("StatusItems");
 						}));
 				}
 			}));

@@ -66,14 +66,14 @@ namespace ZalvaVel.PublishPrice.View
         /// <param name="str"></param>
         public void OpenPublishPriceModel(string str)
         {
-            // Hands off to a worker and then marshals back to the UI dispatcher. CreateModules
+            // Hands off to a worker and then marshals back to the UI dispatcher. CreateView
             // therefore runs on the UI thread after this handler has returned, whichever thread
             // published the event.
             System.Threading.Tasks.Task.Factory.StartNew(() =>
             {
                 Application.Current.Dispatcher.Invoke(new Action(() =>
                 {
-                    VM.CreateModules();
+                    VM.CreateView();
                 }));
             });
         }

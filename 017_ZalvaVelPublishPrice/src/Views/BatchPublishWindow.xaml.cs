@@ -15,6 +15,7 @@ using System.Windows.Input;
 
 namespace ZalvaVel.PublishPrice.Views
 {
+    using TopInfo = ZalvaVel.Epc.Models.TopInfo;
     /// <summary>
     /// BatchPublishWindow.xaml 的交互逻辑
     /// </summary>
