@@ -115,7 +115,7 @@ namespace ZalvaVel.Tests
             {
                 vm.RecommendCode = "AB12C";
                 vm.RecommendCode = "AB12CD";
-                WaitFor(() => vm.DisscountBusinessNo != null);
+                WaitFor(() => vm.DiscountMoney != decimal.Zero);
 
                 Assert.Equal(20m, vm.DiscountMoney);
                 Assert.Equal(280m, vm.TotalMoney);
