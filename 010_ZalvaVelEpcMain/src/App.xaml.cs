@@ -75,6 +75,8 @@ namespace ZalvaVel.Epc.Main
 
         protected override void OnStartup(StartupEventArgs e)
         {
+            // log4net reads its settings from the program's config file.
+            log4net.Config.XmlConfigurator.Configure();
             // Runs before the single-instance check, so a second copy that then exits still
             // deletes the listed files.
             ClearOldFiles();

@@ -168,6 +168,7 @@ namespace ZalvaVel.Epc.Main
             {
                 topInfo.TopInit();
                 TopMessage.SetSender(topInfo);
+                tbTopInfo.DataContext = topInfo;
             }
         }
 
@@ -1024,7 +1025,7 @@ namespace ZalvaVel.Epc.Main
                 try
                 {
                     LocalSettingRoot temp = new LocalSettingRoot();
-                    LocalSettingRoot root = XmlHelper.ParseFromFile<LocalSettingRoot>(filePath);
+                    LocalSettingRoot root = XmlSerializerHelper.DeSerializeObject<LocalSettingRoot>(filePath);
                     List<SettingsModel> allData = new List<SettingsModel>();
                     // If the file parses but SubLocalSetting is null, this throws. The exception
                     // is logged and the file stays in place, so the upload is retried on the next

@@ -64,7 +64,7 @@ namespace ZalvaVel.Epc.Main.Utils
                 {
 
 
-                    mask.Publish(CommonControlState.Visible);
+                    mask.Publish(MaskCmdType.NORMAL);
                 }));
                 try
                 {
@@ -99,7 +99,7 @@ namespace ZalvaVel.Epc.Main.Utils
                 {
 
 
-                    mask.Publish(CommonControlState.NonVisible);
+                    mask.Publish(MaskCmdType.CLOSE);
                 }));
             });
             return viewpdf;

@@ -17,6 +17,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
+using QuoteGrpModel = ZalvaVel.Epc.Models.Models.QuoteGrpModel;
 
 namespace ZalvaVel.Epc.Main.ViewModel
 {

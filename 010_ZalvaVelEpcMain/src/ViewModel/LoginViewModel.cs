@@ -2188,7 +2188,7 @@ namespace ZalvaVel.Epc.Main.ViewModel
                     return;
                 }
 
-                var tp = BaseWcfDataLoader.Instance.ThirdLoginUrl(type);
+                dynamic tp = BaseWcfDataLoader.Instance.ThirdLoginUrl(type);
 
                 if(tp != null)
                 {
@@ -2216,7 +2216,7 @@ namespace ZalvaVel.Epc.Main.ViewModel
 
         public void LoginSuccess(int type,string code)
         {
-            var lm = BaseWcfDataLoader.Instance.ThirdLoginAuthInfo(type, code);
+            dynamic lm = BaseWcfDataLoader.Instance.ThirdLoginAuthInfo(type, code);
 
             if(lm != null)
             {

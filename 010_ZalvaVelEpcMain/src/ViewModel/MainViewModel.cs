@@ -17,6 +17,7 @@ using ZalvaVel.Epc.Models.TopInfo;
 using ZalvaVel.Epc.Models.Utils;
 using ZalvaVel.Infrastructure;
 using ZalvaVel.Infrastructure.Utils;
+using ZalvaVel.Util;
 using Hardcodet.Wpf.TaskbarNotification;
 using LicenseBase;
 using Microsoft.Practices.Prism.Commands;
@@ -89,7 +90,7 @@ namespace ZalvaVel.Epc.Main.ViewModel
             DaldaraManufacturerList = new ObservableCollection<EPCManufacturerModel>();
             HorManufacturerList = new ObservableCollection<HorizontalEpcMenuModel>();
             ListManu = new List<AllManuModel>();
-            AdList = new ObservableCollection<AdModel>();
+            AdList = new ObservableCollection<AdvModel>();
             // Four background threads start here and run until MsgThreadDispose is called.
             MessageFlashStart();
         }
@@ -673,9 +674,9 @@ namespace ZalvaVel.Epc.Main.ViewModel
         }
         #endregion
 
-        private ObservableCollection<AdModel> adList = new ObservableCollection<AdModel>();
+        private ObservableCollection<AdvModel> adList = new ObservableCollection<AdvModel>();
 
-        public ObservableCollection<AdModel> AdList
+        public ObservableCollection<AdvModel> AdList
         {
             get { return adList; }
             set { adList = value; }
@@ -1781,14 +1782,14 @@ namespace ZalvaVel.Epc.Main.ViewModel
                     catch { }
                     // The content is unwrapped in three JSON layers: a TIM message, then its
                     // msg_content as a system message, then its MessageContent as the
-                    // login-destination payload. Only the BagLoginDestination type continues.
+                    // login-destination payload. Only the BagLogin type continues.
                     var timmsg = Newtonsoft.Json.JsonConvert.DeserializeObject<TIMMessage_Model>(content);
                     if (timmsg != null)
                     {
                         var desmsg = Newtonsoft.Json.JsonConvert.DeserializeObject<SystemMessageModel>(timmsg.msg_content);
                         if (desmsg != null)
                         {
-                            if (desmsg.MessageType == SystemMessageTypeEnum.BagLoginDestination)
+                            if (desmsg.MessageType == SystemMessageTypeEnum.BagLogin)
                             {
                                 var bagLoginMd = Newtonsoft.Json.JsonConvert.DeserializeObject<BagloginDestinationMessage>(desmsg.MessageContent);
                                 if (bagLoginMd != null)

@@ -39,7 +39,7 @@ namespace ZalvaVel.Epc.Main.ViewModel
             set
             {
                 payPrice = value;
-                RaisePropertyChanged("payPrice");
+                RaisePropertyChanged("PayPrice");
                 TotalMoney = PayPrice - DiscountMoney;
             }
         }

@@ -7,7 +7,7 @@ using ZalvaVel.Common.Views.Base;
 using System.Windows;
 using ZalvaVel.Epc.Main.Views;
 using ZalvaVel.Common.Views.Views;
-using ZalvaVel.Infrastructure.Global;
+using ZalvaVel.Infrastructure;
 
 namespace ZalvaVel.Epc.Main.ViewModel
 {

@@ -6,7 +6,7 @@ using ZalvaVel.Epc.Main.Modules;
 using ZalvaVel.Epc.Main.Views;
 using ZalvaVel.Common.Views.Base;
 using ZalvaVel.Common.Views.Views;
-using ZalvaVel.Infrastructure.Global;
+using ZalvaVel.Infrastructure;
 using ZalvaVel.Infrastructure.Utils;
 using ZalvaVel.Util;
 using Microsoft.Practices.Prism.Commands;

@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 using System.Collections.ObjectModel;
 using System.Windows;
 using ZalvaVel.Epc.Models;
-using ZalvaVel.Infrastructure.Global;
+using ZalvaVel.Infrastructure;
 
 namespace ZalvaVel.Epc.Main.ViewModel
 {

@@ -137,7 +137,7 @@ namespace ZalvaVel.Epc.Main.Views
 
                     FileVersionInfo info = System.Diagnostics.FileVersionInfo.GetVersionInfo(Application.ResourceAssembly.Location);
 
-                    accountVM.ProductVersion = CommonUtil.GetAppCurrentVersion("");
+                    accountVM.ProductVersion = Infrastructure.Utils.ZalvaVelBase.GetAppCurrentVersion();
                     accountVM.CopyRight = info.LegalCopyright;
                     accountVM.GetDimensionalCode();
                 }
@@ -360,7 +360,7 @@ namespace ZalvaVel.Epc.Main.Views
                     string str = string.Format("\"ProductCode\":\"{0}\",\"CompanyId\":\"{1}\",\"AreaCode\":\"{2}\",\"CompanyName\":\"{3}\",\"CompanyContact\":\"{4}\",\"CompanyPhone\":\"{5}\",\"Address\":\"{6}\",\"MainScope\":\"{7}\",\"ServiceAddress\":\"{8}\"",
                             CommonBase.GlobalProjectCode, CommonGlobal.Instance.CompnayId, CommonGlobal.Instance.AreaCode, CommonGlobal.Instance.CompanyName, Infrastructure.Global.Instance.LoginName, CommonGlobal.Instance.UserPhone, "", "", "");
                     str = "{" + str + "}";
-                    string newstr = DesHelper.Encrypt(str, Infrastructure.Utils.ZalvaVelBase.DESDateValue, "12345678");
+                    string newstr = Common.Views.Utils.DesUtils.DESEncrypt(str, Infrastructure.Utils.ZalvaVelBase.DESDateValue, "12345678");
                     string zipInfo = ZipHelper.StrZip(newstr); 
 
                     Application.Current.Dispatcher.Invoke(() =>

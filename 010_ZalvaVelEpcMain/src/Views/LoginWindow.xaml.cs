@@ -34,6 +34,8 @@ namespace ZalvaVel.Epc.Main.Views
             MainVM.PwdBox1 = regUc.pwd1;
             MainVM.PwdBox2 = regUc.pwd2;
             MainVM.AreaUC = regUc.areaUc;
+            regUc.pwd1.PasswordChanged += pwd1_PasswordChanged;
+            regUc.pwd2.PasswordChanged += pwd2_PasswordChanged;
             MainVM.CloseCmd = new Microsoft.Practices.Prism.Commands.DelegateCommand(CloseWindow);
 
             MainVM.GetLoginAd();
@@ -87,7 +89,7 @@ namespace ZalvaVel.Epc.Main.Views
             MainVM.GetStoreName();
 
             CommonGlobal.Instance.IsComPart = Configuration.IsComPart;
-            CommonGlobal.Instance.Version = CommonUtil.GetAppCurrentVersion();
+            CommonGlobal.Instance.Version = ZalvaVelBase.GetAppCurrentVersion();
         }
 
         /// <summary>

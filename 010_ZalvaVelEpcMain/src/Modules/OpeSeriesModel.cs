@@ -1,0 +1,9 @@
+namespace ZalvaVel.Epc.Main.Modules
+{
+    /// <summary>
+    /// 经营车系
+    /// </summary>
+    public class OpeSeriesModel
+    {
+    }
+}
