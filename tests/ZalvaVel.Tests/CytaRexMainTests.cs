@@ -83,6 +83,27 @@ namespace ZalvaVel.Tests
         }
 
         [Fact]
+        public void Catalogue_dialog_reads_series_next_condition_and_catalogues_of_several_series()
+        {
+            using (var server = Start())
+            {
+                var series = DataLoader.GetHorBrandSeriesList("A001", "F01");
+                var years = DataLoader.GetCustomeModel(new HorCustomeFilterCodition { pfiltercode = "10003", pfac_number = "F01", pbrand_number = "B01", pseries_number = "G5", pModelCondition = "10004:1.8T", pauthorcode = "A12" });
+                var catalogues = DataLoader.GetCatalog("A001", "F01", "|S5A|,|S5B|");
+
+                Assert.Equal(new[] { "G5", "G3" }, series.Select(s => s.grpid));
+                Assert.Contains("\"fac_number\":\"F01\"", Para(server, "gethorbrandserieslistcompress"));
+                Assert.Equal("S5A,S5B", years.Single().Series_Numbers);
+                // Manu holds the two-character suffixes of the 80000 authorities that contain the catalogue's code.
+                var para = Para(server, "gethorcustomefilterlistcompress");
+                Assert.Contains("\"filtercode\":\"10003\" , \"fac_number\":\"F01\" , \"brand_number\":\"B01\" , \"series_number\":\"G5\" , \"ModelCondition\":\"10004:1.8T\" , \"Manu\":\"|AB|,|CD|\"", para);
+                Assert.Equal("A12", (string)TestServer.Body(server, "gethorcustomefilterlistcompress")["authId"]);
+                Assert.Equal(new[] { "2010", "2014" }, catalogues.Select(c => c.model_beginyear));
+                Assert.Contains("\"series\":\"|S5A|,|S5B|\"", Para(server, "gethorcatalogcompress"));
+            }
+        }
+
+        [Fact]
         public void Brands_are_read_for_the_brand_picker()
         {
             using (var server = Start())

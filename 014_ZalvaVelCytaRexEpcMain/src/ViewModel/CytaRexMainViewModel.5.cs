@@ -14,6 +14,7 @@ using ZalvaVel.Common.Views.Modules;
 using ZalvaVel.CytaRex.EpcMain.Common;
 using ZalvaVel.CytaRex.EpcMain.Model;
 using ZalvaVel.CytaRex.EpcMain.Utils;
+using ZalvaVel.CytaRex.EpcMain.Views;
 using ZalvaVel.Epc.Events;
 using ZalvaVel.Epc.Events.Models;
 using ZalvaVel.Epc.Infrastructure.Models;
@@ -81,6 +82,7 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
             CommonPartClassList = new ObservableCollection<PartClassGpModel>();
             ImageGpList = new ObservableCollection<HorImageModel>();
 
+            OpenCatalogCmd = new DelegateCommand(OpenCatalog);
             ConditionQueryCmd = new DelegateCommand(ConitionQueryResult);
             AdCloseCmd = new DelegateCommand(AdClose);
             AdShowCmd = new DelegateCommand(AdShow);
@@ -217,6 +219,41 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
         {
             GlobalManufacturerId = manufacturerId;
             EpcBase.SequenceList = new EPCXmlHelper().GetSequenceData(GlobalFacId, manufacturerId);
+        }
+
+        /// <summary>
+        /// 目录查询：确定后导航取自对话框 (车系号、车型已由对话框写入)，按所选厂家重新查询配件
+        /// </summary>
+        private void OpenCatalog()
+        {
+            var win = new CatalogQueryWindow(this, GlobalManufacturerId);
+            win.ShowInTaskbar = false;
+            win.Owner = Application.Current.MainWindow;
+            var vm = (CatalogQueryViewModel)win.DataContext;
+            // The dialog loads the navigation order of each maker it shows; a cancel keeps this one's.
+            var sequence = EpcBase.SequenceList;
+            if (win.ShowDialog() != true)
+            {
+                EpcBase.SequenceList = sequence;
+                return;
+            }
+            Func<TypeEnum, string> code = type => vm.NavigatorList.Where(P => P.FilterCode == type.GetHashCode().ToString()).Select(P => P.Code).FirstOrDefault();
+            FacLogo = vm.Fac.FacLogo;
+            FacName = vm.Fac.FacName;
+            FacNum = vm.Fac.FacNum;
+            NavigatorList.Clear();
+            vm.NavigatorList.ToList().ForEach(NavigatorList.Add);
+            CloseVisible = Visibility.Visible;
+            GlobalBrandId = code(TypeEnum.BrandType) ?? vm.Fac.BrandNum;
+            GlobalGrpId = code(TypeEnum.SeriesType) ?? string.Empty;
+            GlobalYears = code(TypeEnum.YearType) ?? string.Empty;
+            GlobalVinCode = string.Empty;
+            Task.Factory.StartNew(() =>
+            {
+                SetBrand(vm.Fac.FacName, vm.Fac.FacNum, vm.Fac.BrandNum, vm.Fac.FacLogo);
+                LoadAllInfoByManufacturerId(vm.Fac.FacNum);
+                ReloadParts();
+            });
         }
 
         #endregion
