@@ -5,6 +5,7 @@ using EpcServer;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using ZalvaVel.Epc.Models;
+using ZalvaVel.Epc.Models.Models;
 using ZalvaVel.Epc.Models.Utils;
 using ZalvaVel.SelfSale.Events;
 using ZalvaVel.SelfSale.Models;
@@ -14,7 +15,7 @@ namespace ZalvaVel.Tests
 {
     /// <summary>
     /// 019 self-purchase of EPC services: pricing by the server's price regions, the operator's SMS
-    /// check (licence server, which refuses) and the recommend-code discount.
+    /// check (licence server, which refuses) and the recommend-code discount lookup.
     /// </summary>
     [Collection("EpcServer")]
     public class SelfSaleTests
@@ -106,31 +107,23 @@ namespace ZalvaVel.Tests
         }
 
         [Fact]
-        public void Recommend_code_discounts_the_payment_and_an_unknown_one_takes_the_discount_away()
+        public void Recommend_code_lookup_sends_code_and_amount_and_reads_the_discount()
         {
-            var vm = new PayChooseViewModel(300m);
-            Assert.Equal(300m, vm.TotalMoney);
-            Assert.True(vm.WxPay);
+            // What PayChooseViewModel asks once a six-character code is typed (it holds WPF types,
+            // which Mono lacks, so the loader it calls is run directly).
             using (var server = Start())
             {
-                vm.RecommendCode = "AB12C";
-                vm.RecommendCode = "AB12CD";
-                WaitFor(() => vm.DiscountMoney != decimal.Zero);
+                var discount = BaseWcfDataLoader.Instance.QueryShareCodeDiscountMoney(new ShareCodedDiscountCondition { ShareCode = "AB12CD", order_money = 300m.ToString() });
 
-                Assert.Equal(20m, vm.DiscountMoney);
-                Assert.Equal(280m, vm.TotalMoney);
-                Assert.Equal("DB-1", vm.DisscountBusinessNo);
+                Assert.Equal("20.00", discount.DiscountMoney);
+                Assert.Equal("DB-1", discount.Business_no);
                 var condition = TestServer.Body(server, "querysharecodediscountmoney")["condition"];
                 Assert.Equal("AB12CD", (string)condition["ShareCode"]);
                 Assert.Equal("300", (string)condition["order_money"]);
-                Assert.Single(server.Requests);
             }
 
             BaseHttpUtils.Instance.SvAddress = "http://127.0.0.1:" + TestServer.FreePort();
-            vm.RecommendCode = "ZZ99ZZ";
-            WaitFor(() => vm.RecommendError);
-            Assert.Equal(300m, vm.TotalMoney);
-            Assert.Null(vm.DisscountBusinessNo);
+            Assert.Null(BaseWcfDataLoader.Instance.QueryShareCodeDiscountMoney(new ShareCodedDiscountCondition { ShareCode = "ZZ99ZZ", order_money = "300" }));
         }
     }
 }

@@ -5,6 +5,7 @@ using ZalvaVel.Common.Views.Views;
 using ZalvaVel.Epc.Main.Events;
 using ZalvaVel.Epc.Main.Utils;
 using ZalvaVel.Epc.Main.ViewModel;
+using ZalvaVel.SelfSale.ViewModel;
 using ZalvaVel.Epc.Models;
 using ZalvaVel.Epc.Models.TopInfo;
 using ZalvaVel.Epc.Models.Models;

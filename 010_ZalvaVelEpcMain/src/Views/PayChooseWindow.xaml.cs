@@ -1,4 +1,4 @@
-using ZalvaVel.Epc.Main.ViewModel;
+using ZalvaVel.SelfSale.ViewModel;
 using System.Windows;
 
 namespace ZalvaVel.Epc.Main.Views

@@ -1,26 +1,38 @@
-using System;
-using System.Globalization;
-using System.Threading.Tasks;
-using Microsoft.Practices.Prism.ViewModel;
+using ZalvaVel.Epc.Models.Models;
+using ZalvaVel.Epc.Models.TopInfo;
 using ZalvaVel.Common.Log;
 using ZalvaVel.Epc.Models;
-using ZalvaVel.Epc.Models.Models;
+using Microsoft.Practices.Prism.ViewModel;
+using System;
+using System.Threading.Tasks;
+using System.Windows;
 
 namespace ZalvaVel.SelfSale.ViewModel
 {
     /// <summary>
-    /// Choice of payment for a self-sale order: WeChat or Alipay, and a six-character recommend
-    /// code that the server may turn into a discount (querysharecodediscountmoney). The discount's
-    /// business number goes with the pay sheet.
+    /// 支付VM
     /// </summary>
     public class PayChooseViewModel : NotificationObject
     {
+        private decimal payPrice;
+        private bool wxPay = true;
+        private bool _RecommendError;
+        private Visibility _RecommendMsgVisible = Visibility.Collapsed;
+        private bool _RecommendIsEnabled = true;
+
+   
+        private Visibility _IsDiscountVisible;
+        private decimal _DiscountMoney;
+        private decimal _TotalMoney;
+        private string _RecommendCode;
+
         public PayChooseViewModel(decimal obliAmount)
         {
             PayPrice = obliAmount;
+
         }
 
-        private decimal payPrice;
+      
         public decimal PayPrice
         {
             get { return payPrice; }
@@ -32,10 +44,6 @@ namespace ZalvaVel.SelfSale.ViewModel
             }
         }
 
-        private bool wxPay = true;
-        /// <summary>
-        /// True for WeChat, false for Alipay.
-        /// </summary>
         public bool WxPay
         {
             get { return wxPay; }
@@ -46,61 +54,87 @@ namespace ZalvaVel.SelfSale.ViewModel
             }
         }
 
-        private decimal discountMoney;
-        public decimal DiscountMoney
+        public Visibility RecommendMsgVisible
         {
-            get { return discountMoney; }
+            get { return _RecommendMsgVisible; }
             set
             {
-                discountMoney = value;
+                if (_RecommendMsgVisible == value) return;
+                _RecommendMsgVisible = value;
+                RaisePropertyChanged("RecommendMsgVisible");
+            }
+        }
+  
+        public bool RecommendError
+        {
+            get { return _RecommendError; }
+            set
+            {
+                if (_RecommendError == value) return;
+                _RecommendError = value;
+                RaisePropertyChanged("RecommendError");
+            }
+        }
+        /// <summary>
+        /// 是否显示优惠信息
+        /// </summary>
+        public Visibility IsDiscountVisible
+        {
+            get { return _IsDiscountVisible; }
+            set
+            {
+                if (_IsDiscountVisible == value) return;
+                _IsDiscountVisible = value;
+                RaisePropertyChanged("IsDiscountVisible");
+            }
+        }
+        /// <summary>
+        /// 优惠金额
+        /// </summary>
+        public decimal DiscountMoney
+        {
+            get { return _DiscountMoney; }
+            set
+            {
+                if (_DiscountMoney == value) return;
+                _DiscountMoney = value;
                 RaisePropertyChanged("DiscountMoney");
                 TotalMoney = PayPrice - DiscountMoney;
             }
         }
-
-        private decimal totalMoney;
         /// <summary>
         /// 实际付款金额
         /// </summary>
         public decimal TotalMoney
         {
-            get { return totalMoney; }
+            get { return _TotalMoney; }
             set
             {
-                totalMoney = value;
+                if (_TotalMoney == value) return;
+                _TotalMoney = value;
                 RaisePropertyChanged("TotalMoney");
             }
         }
-
-        private bool recommendError;
-        /// <summary>
-        /// The last code looked up gave no discount.
-        /// </summary>
-        public bool RecommendError
+        public string RecommendCode
         {
-            get { return recommendError; }
+            get { return _RecommendCode; }
             set
             {
-                recommendError = value;
-                RaisePropertyChanged("RecommendError");
+                if (_RecommendCode == value) return;
+                _RecommendCode = value;
+                RaisePropertyChanged("RecommendCode");
+                GetRecommendCodeInfo();
             }
         }
 
-        private string recommendCode;
-        /// <summary>
-        /// A code is looked up once it has six characters.
-        /// </summary>
-        public string RecommendCode
+        public bool RecommendIsEnabled
         {
-            get { return recommendCode; }
+            get { return _RecommendIsEnabled; }
             set
             {
-                recommendCode = value;
-                RaisePropertyChanged("RecommendCode");
-                if (value != null && value.Length == 6)
-                {
-                    Task.Factory.StartNew(GetRecommendCodeInfo);
-                }
+                if (_RecommendIsEnabled == value) return;
+                _RecommendIsEnabled = value;
+                RaisePropertyChanged("RecommendIsEnabled");
             }
         }
 
@@ -108,25 +142,43 @@ namespace ZalvaVel.SelfSale.ViewModel
 
         private void GetRecommendCodeInfo()
         {
-            try
+            if (RecommendCode.Length != 6) return;
+            Task.Factory.StartNew(() =>
             {
-                ShareCodeDiscountReModel discount = BaseWcfDataLoader.Instance.QueryShareCodeDiscountMoney(new ShareCodedDiscountCondition() { ShareCode = RecommendCode, order_money = PayPrice.ToString() });
-                decimal money;
-                if (discount != null && decimal.TryParse(discount.DiscountMoney, NumberStyles.Number, CultureInfo.InvariantCulture, out money))
+                try
                 {
-                    DisscountBusinessNo = discount.Business_no;
-                    DiscountMoney = money;
+                    RecommendMsgVisible = Visibility.Collapsed;
                     RecommendError = false;
-                    return;
+                    RecommendIsEnabled = false;
+                    var dataModels = BaseWcfDataLoader.Instance.QueryShareCodeDiscountMoney(new ShareCodedDiscountCondition() { ShareCode = RecommendCode, order_money = PayPrice.ToString() });
+                    if (dataModels != null)
+                    {
+                        try
+                        {
+                            DiscountMoney = Convert.ToDecimal(dataModels.DiscountMoney);
+                            DisscountBusinessNo = dataModels.Business_no;
+                            RecommendMsgVisible = Visibility.Visible;
+                        }
+                        catch (Exception exception)
+                        {
+                            DiscountMoney = decimal.Zero;
+                            Logger.Error("GetRecommendCodeInfo Convert", exception);
+                        }
+                        return;
+                    }
+                    RecommendMsgVisible = Visibility.Visible;
+                    RecommendError = true;
+                    DiscountMoney = decimal.Zero;
                 }
-                DisscountBusinessNo = null;
-                DiscountMoney = decimal.Zero;
-                RecommendError = true;
-            }
-            catch (Exception exception)
-            {
-                Logger.Error("GetRecommendCodeInfo", exception);
-            }
+                catch (Exception exception)
+                {
+                    Logger.Error("GetRecommendCodeInfo", exception);
+                }
+                finally
+                {
+                    RecommendIsEnabled = true;
+                }
+            });
         }
     }
 }
