@@ -89,6 +89,7 @@ namespace Microsoft.Practices.Prism.MefExtensions
             if (Shell != null)
             {
                 RegionManager.SetRegionManager(Shell, Container.GetExportedValue<IRegionManager>());
+                RegionManager.UpdateRegions();
                 InitializeShell();
             }
             InitializeModules();

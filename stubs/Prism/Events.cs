@@ -34,10 +34,12 @@ namespace Microsoft.Practices.Prism.Events
                     dispatch = payload => ThreadPool.QueueUserWorkItem(_ => action(payload));
                     break;
                 case ThreadOption.UIThread:
+                    // Queued on the UI context even from the UI thread, as Prism's dispatcher
+                    // does; with no UI context it runs at once.
                     dispatch = payload =>
                     {
                         var context = SynchronizationContext;
-                        if (context == null || context == SynchronizationContext.Current)
+                        if (context == null)
                             action(payload);
                         else
                             context.Post(_ => action(payload), null);
@@ -52,11 +54,12 @@ namespace Microsoft.Practices.Prism.Events
             return token;
         }
 
+        /// <summary>The latest subscriber runs first, as Prism walks its list from the end.</summary>
         protected void InternalPublish(object payload)
         {
             List<Action<object>> targets;
             lock (subscriptions)
-                targets = subscriptions.Select(s => s.Value).ToList();
+                targets = subscriptions.Select(s => s.Value).Reverse().ToList();
             foreach (var target in targets)
                 target(payload);
         }

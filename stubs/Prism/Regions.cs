@@ -193,22 +193,51 @@ namespace Microsoft.Practices.Prism.Regions
 
         public static IRegionManager GetRegionManager(DependencyObject target) => (IRegionManager)target.GetValue(RegionManagerProperty);
 
+        private static readonly List<KeyValuePair<WeakReference, string>> pendingHosts = new List<KeyValuePair<WeakReference, string>>();
+
         /// <summary>
-        /// A host named in XAML gets its region through the adapter mapped to its type, in the
-        /// application's region manager; a host made again replaces the region of that name.
+        /// A host named in XAML gets its region, through the adapter mapped to its type, once a
+        /// region manager is found on it or an ancestor of its logical tree: when it is loaded, or
+        /// when UpdateRegions runs (the bootstrapper calls it once the shell has its manager), as in
+        /// Prism. A host made again replaces the region of that name.
         /// </summary>
         private static void OnRegionNameChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var name = e.NewValue as string;
             if (string.IsNullOrEmpty(name) || System.ComponentModel.DesignerProperties.GetIsInDesignMode(d))
                 return;
-            var locator = ServiceLocator.Current;
-            var adapter = locator.GetInstance<RegionAdapterMappings>().GetMapping(d.GetType());
-            var manager = locator.GetInstance<IRegionManager>();
-            var region = adapter.Initialize(d, name);
-            if (manager.Regions.ContainsRegionWithName(name))
-                manager.Regions.Remove(name);
-            manager.Regions.Add(region);
+            pendingHosts.Add(new KeyValuePair<WeakReference, string>(new WeakReference(d), name));
+            var element = d as FrameworkElement;
+            if (element != null)
+                element.Loaded += (s, a) => UpdateRegions();
+        }
+
+        /// <summary>Creates the regions of the hosts that now find a region manager.</summary>
+        public static void UpdateRegions()
+        {
+            foreach (var host in pendingHosts.ToList())
+            {
+                var d = host.Key.Target as DependencyObject;
+                var manager = d == null ? null : FindRegionManager(d);
+                // The host is taken off the list first: adding the region reads the regions again.
+                if ((d != null && manager == null) || !pendingHosts.Remove(host) || d == null)
+                    continue;
+                var region = ServiceLocator.Current.GetInstance<RegionAdapterMappings>().GetMapping(d.GetType()).Initialize(d, host.Value);
+                if (manager.Regions.ContainsRegionWithName(host.Value))
+                    manager.Regions.Remove(host.Value);
+                manager.Regions.Add(region);
+            }
+        }
+
+        private static IRegionManager FindRegionManager(DependencyObject d)
+        {
+            for (; d != null; d = LogicalTreeHelper.GetParent(d))
+            {
+                var manager = GetRegionManager(d);
+                if (manager != null)
+                    return manager;
+            }
+            return null;
         }
 
         private class RegionCollection : IRegionCollection
@@ -221,8 +250,14 @@ namespace Microsoft.Practices.Prism.Regions
                 this.owner = owner;
             }
 
-            public IRegion this[string regionName] =>
-                items.FirstOrDefault(r => r.Name == regionName) ?? throw new KeyNotFoundException("No region named " + regionName + ".");
+            public IRegion this[string regionName]
+            {
+                get
+                {
+                    UpdateRegions();
+                    return items.FirstOrDefault(r => r.Name == regionName) ?? throw new KeyNotFoundException("No region named " + regionName + ".");
+                }
+            }
 
             public void Add(IRegion region)
             {
@@ -234,9 +269,17 @@ namespace Microsoft.Practices.Prism.Regions
 
             public bool Remove(string regionName) => items.RemoveAll(r => r.Name == regionName) > 0;
 
-            public bool ContainsRegionWithName(string regionName) => items.Any(r => r.Name == regionName);
+            public bool ContainsRegionWithName(string regionName)
+            {
+                UpdateRegions();
+                return items.Any(r => r.Name == regionName);
+            }
 
-            public IEnumerator<IRegion> GetEnumerator() => items.ToList().GetEnumerator();
+            public IEnumerator<IRegion> GetEnumerator()
+            {
+                UpdateRegions();
+                return items.ToList().GetEnumerator();
+            }
 
             IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
         }

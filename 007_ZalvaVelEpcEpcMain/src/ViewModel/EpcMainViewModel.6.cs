@@ -71,22 +71,28 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
         }
 
         /// <summary>
-        /// 主界面选择厂商或输入VIN(EpcNavEvent): 选中该厂商(ManuId为橱窗代码), 有VIN时解码
+        /// 主界面选择厂商或输入VIN(EpcNavEvent): 选中该厂商(ManuId为橱窗代码), 有VIN时解码.
+        /// The event's other subscriber, MenuUserControl.StartEpc, clears the screen and loads the
+        /// manufacturer list; the choice is queued after the publish, so it comes after that
+        /// whichever of the two runs first.
         /// </summary>
         public void GetAllManufacturer(ManufacturerNavModel model)
         {
-            var manufacturer = ManufacturerList.FirstOrDefault(P => P.FacId == model.ManuId);
-            if (manufacturer == null)
+            CommonGlobal.Instance.UIDispatcher.BeginInvoke(new Action(() =>
             {
-                return;
-            }
-            SelectedManufacturer = manufacturer;
-            LoadManufacturer();
-            if (!string.IsNullOrWhiteSpace(model.VinCode))
-            {
-                VINCode = model.VinCode;
-                AnalyzeEpcVinCode();
-            }
+                var manufacturer = ManufacturerList.FirstOrDefault(P => P.FacId == model.ManuId);
+                if (manufacturer == null)
+                {
+                    return;
+                }
+                SelectedManufacturer = manufacturer;
+                LoadManufacturer();
+                if (!string.IsNullOrWhiteSpace(model.VinCode))
+                {
+                    VINCode = model.VinCode;
+                    AnalyzeEpcVinCode();
+                }
+            }));
         }
 
         /// <summary>
