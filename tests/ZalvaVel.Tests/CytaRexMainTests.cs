@@ -49,6 +49,20 @@ namespace ZalvaVel.Tests
         }
 
         [Fact]
+        public void A_home_page_query_opens_the_catalogue_of_its_manufacturer()
+        {
+            using (var server = Start())
+            {
+                // The query carries only the manufacturer (and the VIN); a manufacturer without a catalogue finds none.
+                var catalogue = DataLoader.GetCytaRexByManufacturer("A002");
+
+                Assert.Equal(8, catalogue.ID);
+                Assert.Equal("刹车片", catalogue.EpcName);
+                Assert.Null(DataLoader.GetCytaRexByManufacturer("F01"));
+            }
+        }
+
+        [Fact]
         public void Subsystems_and_part_groups_are_read_for_the_catalogue_id()
         {
             using (var server = Start())

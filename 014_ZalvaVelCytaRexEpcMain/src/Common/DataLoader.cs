@@ -647,6 +647,17 @@ namespace ZalvaVel.CytaRex.EpcMain.Common
         }
 
         /// <summary>
+        /// The catalogue of a manufacturer, for the home page's query that carries only the
+        /// manufacturer and the VIN: the menu's entry whose author code is that manufacturer id
+        /// (null when there is none).
+        /// </summary>
+        public static BaseCytaRexModel GetCytaRexByManufacturer(string manufacturerId)
+        {
+            var list = GetBaseAllCytaRexList();
+            return list == null ? null : Array.Find(list, P => P.EpcAuthor == manufacturerId);
+        }
+
+        /// <summary>
         /// 判断车盟用户/非车盟用户是否为权限管理员
         /// </summary>
         public static ReturnStateModel AllianceUseIsShopAdmin()

@@ -111,6 +111,19 @@ namespace ZalvaVel.CytaRex.EpcMain.View
                 NavFlg = model.NavFlg,
             };
 
+            // The home page's VIN query carries only the manufacturer and the VIN: its catalogue
+            // is the menu's entry for that manufacturer.
+            if (string.IsNullOrWhiteSpace(menu.AuthCode) && !string.IsNullOrWhiteSpace(menu.ManufactualId))
+            {
+                var catalogue = DataLoader.GetCytaRexByManufacturer(menu.ManufactualId);
+                if (catalogue != null)
+                {
+                    menu.ID = catalogue.ID;
+                    menu.AuthCode = catalogue.EpcAuthor;
+                    menu.EpcName = catalogue.EpcName;
+                }
+            }
+
             OpenCytaRex(menu);
         }
 
@@ -135,11 +148,12 @@ namespace ZalvaVel.CytaRex.EpcMain.View
                 {
                     if (model != null)
                     {
-                        // On failure the mask is closed here, because no navigation will follow to
-                        // close it.
+                        // On failure the mask and the loading border are closed here, because no
+                        // catalogue load will follow to close them.
                         if (!CheckAuth(model.AuthCode))
                         {
                             MaskVisible.CloseMask();
+                            this.MainVM.MainBorderVisible = Visibility.Collapsed;
                             return;
                         }
 

@@ -79,6 +79,10 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
 
             // 配件库存检索结果事件
             EpcStockResultEvents.Instance.Subscribe(GetEpcStockResult);
+
+            // 配件组选择、结构图跳转
+            PartGpSelEvent.Instance.Subscribe(SelectPartGroup);
+            CytaRexAccessoriesEvent.Instance.Subscribe(JumpToImage);
         }
 
         /// <summary>

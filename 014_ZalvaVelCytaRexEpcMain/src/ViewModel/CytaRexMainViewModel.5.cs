@@ -489,6 +489,18 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
         }
 
         /// <summary>
+        /// PartGpSelEvent: a ticked part-group tile selects its group, as the group list does (the
+        /// selection loads the group's parts and drawings, and closes the tile's mask).
+        /// </summary>
+        private void SelectPartGroup(CytaRexPartGpEventModel model)
+        {
+            CommonGlobal.Instance.UIDispatcher.Invoke(new Action(() =>
+            {
+                SelPartClassGp = new PartClassGpModel { SysSubId = model.SysSubId, PartGpId = model.PartGroupId, PartGpName = model.PartGroupName };
+            }));
+        }
+
+        /// <summary>
         /// Parts of the chosen group for the current vehicle (getpartbaseinfolistbypart); partCode
         /// narrows to one part number, facType (0: all) to original (1) or brand (4) parts.
         /// </summary>
@@ -853,6 +865,32 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
         private void SetImageTabVisible(bool isVisible)
         {
             LeftImageVisible = isVisible && ImageGpList.Count > 0 ? Visibility.Visible : Visibility.Collapsed;
+        }
+
+        /// <summary>
+        /// CytaRexAccessoriesEvent: a drawing's jump row opens the drawing it names in the viewer,
+        /// with its part selected.
+        /// </summary>
+        private void JumpToImage(EPCAccPartCodeModel model)
+        {
+            var image = new HorImageModel
+            {
+                fac_number = string.IsNullOrWhiteSpace(model.ManufactuerId) ? GlobalManufacturerId : model.ManufactuerId,
+                series_number = model.SeriesNum,
+                main_number = model.MainId,
+                sub_number = model.SubId,
+                image_number = model.ImageNum,
+                page_number = model.PageNum,
+                image_dispcode = model.DispCode,
+                image_id = model.ImageId,
+                image_name = model.ImageName,
+                image_description = model.ImageDesc
+            };
+            CommonGlobal.Instance.UIDispatcher.Invoke(new Action(() =>
+            {
+                TabPart.SelectedIndex = 1;
+                AccUc.MainVM.InitialPara(this, 0, model.PartId, image.fac_number, new List<HorImageModel> { image });
+            }));
         }
 
         #endregion
