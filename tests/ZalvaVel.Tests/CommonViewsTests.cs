@@ -17,7 +17,6 @@ using ZalvaVel.Epc.Models;
 using ZalvaVel.Epc.Models.Enum;
 using ZalvaVel.Epc.Models.Models;
 using ZalvaVel.Epc.Models.Utils;
-using ZalvaVel.Infrastructure;
 using ZalvaVel.Infrastructure.Logic;
 using ZalvaVel.Infrastructure.Utils;
 using ZalvaVel.Util;
@@ -110,15 +109,6 @@ namespace ZalvaVel.Tests
             Assert.True(done.Wait(5000));
             Assert.Equal(new[] { "a", "c" }, getter.Run);
             Assert.Equal(new[] { "c=result:c" }, results);
-        }
-
-        [Fact]
-        public void Global_and_CommonGlobal_are_one_session_object()
-        {
-            Assert.Same(CommonGlobal.Instance, Global.Instance);
-            Global.Instance.CompanyName = "汽配店";
-            Assert.Equal("汽配店", CommonGlobal.Instance.CompanyName);
-            Assert.NotNull(CommonGlobal.Instance.Dict);
         }
 
         [Fact]

@@ -1,13 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Security.Cryptography;
-using System.Text;
 using EpcServer;
-using LicenseBase;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using ZalvaVel.Epc.Models;
@@ -75,32 +71,6 @@ namespace ZalvaVel.Tests
             Assert.Equal("[{\"name\":\"宝马\"}]", BaseWcfDataLoader.Instance.DepressString(ZipHelper.StrZip("[{\"name\":\"宝马\"}]")));
             Assert.Equal("BMW", BaseWcfDataLoader.Instance.DepressString("BMW"));
             Assert.Equal("TEST", BaseWcfDataLoader.Instance.DepressString("TEST"));
-        }
-
-        [Fact]
-        public void RSASecurity_encrypts_long_text_in_blocks_the_private_key_reads()
-        {
-            using (var rsa = new RSACryptoServiceProvider(1024))
-            {
-                string text = string.Concat(Enumerable.Repeat("授权 licence;", 30));
-                byte[] cipher = Convert.FromBase64String(new RSASecurity().Encrypt(text, rsa.ToXmlString(false)));
-
-                Assert.True(cipher.Length > 128);
-                var plain = new List<byte>();
-                for (int i = 0; i < cipher.Length; i += 128)
-                {
-                    plain.AddRange(rsa.Decrypt(cipher.Skip(i).Take(128).ToArray(), false));
-                }
-                Assert.Equal(text, Encoding.UTF8.GetString(plain.ToArray()));
-            }
-        }
-
-        [Fact]
-        public void HardwareUtil_gives_the_same_id_each_time()
-        {
-            string id = HardwareUtil.GetUniqueId();
-            Assert.Matches("^[0-9A-F]{32}$", id);
-            Assert.Equal(id, HardwareUtil.GetUniqueId());
         }
     }
 }

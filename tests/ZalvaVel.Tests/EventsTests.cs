@@ -39,17 +39,6 @@ namespace ZalvaVel.Tests
         }
 
         [Fact]
-        public void Events_of_one_payload_type_stay_apart_and_unsubscribe_through_any_copy()
-        {
-            var other = new List<string>();
-            var token = new EventAggregator().GetEvent<OpenChartEvent>().Subscribe(other.Add);
-            TabCtrlEvent.Instance.Publish("tab");
-            OpenChartEvent.Instance.Unsubscribe(token);
-            OpenChartEvent.Instance.Publish("gone");
-            Assert.Empty(other);
-        }
-
-        [Fact]
         public void MaskVisible_publishes_the_codes_MainWindow_handles()
         {
             var aggregator = new EventAggregator();

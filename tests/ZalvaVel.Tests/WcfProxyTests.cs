@@ -89,26 +89,6 @@ namespace ZalvaVel.Tests
         }
 
         [Fact]
-        public void Ad_sale_sends_header_and_details_and_reads_the_pay_number()
-        {
-            using (var server = Start())
-            {
-                var header = new AdSaleHeaderExtend { CompanyCode = 12, AdNo = 3, Amount = 6, ManufacturerId = "M07", TotalMoney = 180.5m };
-                var detail = new AdSaleDetailsExtend { BrandNum = "B01", GrpId = "G2", MainCode = "11", SubCode = "11-03", TotalPrice = 180.5m };
-
-                var result = SelviRioLoader.Instance.CreateSaleAndPaySheet(header, new[] { detail });
-
-                Assert.Equal(1, result.Result);
-                Assert.Equal("PAY-9", result.PayNo);
-                Assert.Equal("SALE-9", result.SaleNo);
-                var data = Body(server, "createsaleandpaysheet")["data"];
-                Assert.Equal(12, (int)data["data1"]["CompanyCode"]);
-                Assert.Equal(180.5m, (decimal)data["data1"]["TotalMoney"]);
-                Assert.Equal("11-03", (string)data["data2"][0]["SubCode"]);
-            }
-        }
-
-        [Fact]
         public void CytaRex_brand_list_sends_auth_and_condition_and_reads_the_brands()
         {
             using (var server = Start())

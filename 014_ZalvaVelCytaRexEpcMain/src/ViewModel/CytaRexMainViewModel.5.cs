@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
+using System.Windows.Media.Imaging;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using ZalvaVel.Common.Log;
@@ -21,6 +22,7 @@ using ZalvaVel.Epc.Infrastructure.Models;
 using ZalvaVel.Epc.Infrastructure.Utils;
 using ZalvaVel.Epc.Infrastructure.Views;
 using ZalvaVel.Epc.Models.Models;
+using ZalvaVel.Epc.Models.TopInfo;
 using ZalvaVel.Util;
 
 namespace ZalvaVel.CytaRex.EpcMain.ViewModel
@@ -86,6 +88,7 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
             ConditionQueryCmd = new DelegateCommand(ConitionQueryResult);
             AdCloseCmd = new DelegateCommand(AdClose);
             AdShowCmd = new DelegateCommand(AdShow);
+            AdMakeCmd = new DelegateCommand(AdMake);
             EpcVinCmd = new DelegateCommand(QueryVin);
             QueryBrandPartCmd = new DelegateCommand(QueryBrandPartList);
             SetAllBrandCmd = new DelegateCommand(SetAllBrand);
@@ -254,6 +257,23 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
                 LoadAllInfoByManufacturerId(vm.Fac.FacNum);
                 ReloadParts();
             });
+        }
+
+        /// <summary>
+        /// 购买广告位 (009): for the current manufacturer, with its logo when that is an address.
+        /// </summary>
+        private void AdMake()
+        {
+            if (string.IsNullOrWhiteSpace(GlobalManufacturerId))
+            {
+                TopMessage.Warn("请选择品牌");
+                return;
+            }
+            Uri logo;
+            var win = new AdMakeWindow(GlobalManufacturerId, Uri.TryCreate(FacLogo, UriKind.Absolute, out logo) ? new BitmapImage(logo) : null);
+            win.ShowInTaskbar = false;
+            win.Owner = Application.Current.MainWindow;
+            win.ShowDialog();
         }
 
         #endregion

@@ -1674,6 +1674,11 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
         public ICommand AdShowCmd { get; set; }
 
         /// <summary>
+        /// 购买广告位命令
+        /// </summary>
+        public ICommand AdMakeCmd { get; set; }
+
+        /// <summary>
         /// VIN码查询
         /// </summary>
         public ICommand EpcVinCmd { get; set; }

@@ -156,6 +156,12 @@ namespace ZalvaVel.PublishPrice.Models
                 RaisePropertyChanged("Price");
             }
         }
+
+        /// <summary>
+        /// The template's price could not be read: the row is not published until its price is
+        /// edited.
+        /// </summary>
+        public bool PriceError { get; set; }
         
         /// <summary>
         /// 备注

@@ -95,7 +95,7 @@ namespace ZalvaVel.PublishPrice.ViewModel
                         continue;
                     }
                     decimal price;
-                    decimal.TryParse(cells[6], out price);
+                    string priceResult = ReadPrice(cells[6], out price);
                     var brandType = CommonGlobal.Instance.BrandTypeList?.FirstOrDefault(P => P.DictName == cells[4]);
                     BatchDataList.Add(new BatchPublishDataModel
                     {
@@ -108,6 +108,9 @@ namespace ZalvaVel.PublishPrice.ViewModel
                         BrandTypeCode = brandType?.DictCode,
                         BrandName = cells[5],
                         Price = price,
+                        PriceError = priceResult != null,
+                        ProResult = priceResult,
+                        ProResultToolTip = priceResult,
                         Remark = cells[7]
                     });
                 }
@@ -117,6 +120,15 @@ namespace ZalvaVel.PublishPrice.ViewModel
                 Logger.Error("Import", ex);
                 TopMessage.Error("读取文件失败");
             }
+        }
+
+        /// <summary>
+        /// 价格: a price that can't be read is not taken as 0; the row gets this result text
+        /// instead (null when the price is read), and its OE code is left out of publishing.
+        /// </summary>
+        public static string ReadPrice(string text, out decimal price)
+        {
+            return decimal.TryParse(text, out price) ? null : "价格错误";
         }
 
         /// <summary>
@@ -180,6 +192,10 @@ namespace ZalvaVel.PublishPrice.ViewModel
             else if (rows.Any(P => string.IsNullOrEmpty(P.BrandTypeCode)))
             {
                 result = "品质不存在";
+            }
+            else if (rows.Any(P => P.PriceError))
+            {
+                result = "价格错误";
             }
             else
             {

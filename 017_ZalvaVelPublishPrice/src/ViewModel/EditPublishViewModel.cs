@@ -50,6 +50,7 @@ namespace ZalvaVel.PublishPrice.ViewModel
             data.Spec = Spec;
             data.BrandName = BrandName;
             data.Price = Price;
+            data.PriceError = false;
             data.Remark = Remark;
             if (SelBrandType != null)
             {
