@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
+using System.Windows.Media.Imaging;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using ZalvaVel.Common.Log;
@@ -21,6 +22,7 @@ using ZalvaVel.Epc.Infrastructure.Models;
 using ZalvaVel.Epc.Infrastructure.Utils;
 using ZalvaVel.Epc.Infrastructure.Views;
 using ZalvaVel.Epc.Models.Models;
+using ZalvaVel.Epc.Models.TopInfo;
 using ZalvaVel.Util;
 
 namespace ZalvaVel.CytaRex.EpcMain.ViewModel
@@ -86,6 +88,7 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
             ConditionQueryCmd = new DelegateCommand(ConitionQueryResult);
             AdCloseCmd = new DelegateCommand(AdClose);
             AdShowCmd = new DelegateCommand(AdShow);
+            AdMakeCmd = new DelegateCommand(AdMake);
             EpcVinCmd = new DelegateCommand(QueryVin);
             QueryBrandPartCmd = new DelegateCommand(QueryBrandPartList);
             SetAllBrandCmd = new DelegateCommand(SetAllBrand);
@@ -254,6 +257,23 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
                 LoadAllInfoByManufacturerId(vm.Fac.FacNum);
                 ReloadParts();
             });
+        }
+
+        /// <summary>
+        /// 购买广告位 (009): for the current manufacturer, with its logo when that is an address.
+        /// </summary>
+        private void AdMake()
+        {
+            if (string.IsNullOrWhiteSpace(GlobalManufacturerId))
+            {
+                TopMessage.Warn("请选择品牌");
+                return;
+            }
+            Uri logo;
+            var win = new AdMakeWindow(GlobalManufacturerId, Uri.TryCreate(FacLogo, UriKind.Absolute, out logo) ? new BitmapImage(logo) : null);
+            win.ShowInTaskbar = false;
+            win.Owner = Application.Current.MainWindow;
+            win.ShowDialog();
         }
 
         #endregion
@@ -485,6 +505,18 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
                 {
                     CommonPartClassList.Add(new PartClassGpModel { SysSubId = item.SysSubId, PartGpId = item.PartGpId, PartGpName = item.PartGpName });
                 }
+            }));
+        }
+
+        /// <summary>
+        /// PartGpSelEvent: a ticked part-group tile selects its group, as the group list does (the
+        /// selection loads the group's parts and drawings, and closes the tile's mask).
+        /// </summary>
+        private void SelectPartGroup(CytaRexPartGpEventModel model)
+        {
+            CommonGlobal.Instance.UIDispatcher.Invoke(new Action(() =>
+            {
+                SelPartClassGp = new PartClassGpModel { SysSubId = model.SysSubId, PartGpId = model.PartGroupId, PartGpName = model.PartGroupName };
             }));
         }
 
@@ -853,6 +885,32 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
         private void SetImageTabVisible(bool isVisible)
         {
             LeftImageVisible = isVisible && ImageGpList.Count > 0 ? Visibility.Visible : Visibility.Collapsed;
+        }
+
+        /// <summary>
+        /// CytaRexAccessoriesEvent: a drawing's jump row opens the drawing it names in the viewer,
+        /// with its part selected.
+        /// </summary>
+        private void JumpToImage(EPCAccPartCodeModel model)
+        {
+            var image = new HorImageModel
+            {
+                fac_number = string.IsNullOrWhiteSpace(model.ManufactuerId) ? GlobalManufacturerId : model.ManufactuerId,
+                series_number = model.SeriesNum,
+                main_number = model.MainId,
+                sub_number = model.SubId,
+                image_number = model.ImageNum,
+                page_number = model.PageNum,
+                image_dispcode = model.DispCode,
+                image_id = model.ImageId,
+                image_name = model.ImageName,
+                image_description = model.ImageDesc
+            };
+            CommonGlobal.Instance.UIDispatcher.Invoke(new Action(() =>
+            {
+                TabPart.SelectedIndex = 1;
+                AccUc.MainVM.InitialPara(this, 0, model.PartId, image.fac_number, new List<HorImageModel> { image });
+            }));
         }
 
         #endregion
