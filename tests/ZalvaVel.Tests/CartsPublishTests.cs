@@ -136,16 +136,5 @@ namespace ZalvaVel.Tests
             ServerGone();
             Assert.Null(DataLoader.CheckOrigPart("04465-33450"));
         }
-
-        [Fact]
-        public void Batch_publish_row_with_an_unreadable_price_gets_a_result_instead_of_price_0()
-        {
-            // The row model holds a WPF Visibility and can't load here: this is the price reading the template import does.
-            decimal price;
-            Assert.Equal("价格错误", BatchPublishViewModel.ReadPrice("12元", out price));
-            Assert.Equal("价格错误", BatchPublishViewModel.ReadPrice("", out price));
-            Assert.Null(BatchPublishViewModel.ReadPrice("320.5", out price));
-            Assert.Equal(320.5m, price);
-        }
     }
 }

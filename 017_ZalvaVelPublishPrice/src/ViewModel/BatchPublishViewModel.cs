@@ -94,8 +94,9 @@ namespace ZalvaVel.PublishPrice.ViewModel
                     {
                         continue;
                     }
+                    // A price that can't be read is not taken as 0: the row is marked and left out.
                     decimal price;
-                    string priceResult = ReadPrice(cells[6], out price);
+                    string priceResult = decimal.TryParse(cells[6], out price) ? null : "价格错误";
                     var brandType = CommonGlobal.Instance.BrandTypeList?.FirstOrDefault(P => P.DictName == cells[4]);
                     BatchDataList.Add(new BatchPublishDataModel
                     {
@@ -120,15 +121,6 @@ namespace ZalvaVel.PublishPrice.ViewModel
                 Logger.Error("Import", ex);
                 TopMessage.Error("读取文件失败");
             }
-        }
-
-        /// <summary>
-        /// 价格: a price that can't be read is not taken as 0; the row gets this result text
-        /// instead (null when the price is read), and its OE code is left out of publishing.
-        /// </summary>
-        public static string ReadPrice(string text, out decimal price)
-        {
-            return decimal.TryParse(text, out price) ? null : "价格错误";
         }
 
         /// <summary>
