@@ -56,7 +56,25 @@ namespace ZalvaVel.Epc.Models
         /// <returns></returns>
         public int AddPartsSaleQuotation(PartsSaleQuotation model)
         {
-            // Always returns 0 and sends nothing to the service.
+            try
+            {
+                var d = new Dictionary<string, object>();
+                d.Add("data", new { model.Amount, model.BrandPartId, model.ClientName, model.CreateUser, model.ModelName, model.Price, model.SupplierId, model.VinCode });
+                var re = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("addsalequotation", d);
+                if (re != null && re.Status == "1" && re.Content != null)
+                {
+                    // Content is the number of quotation rows written.
+                    return Convert.ToInt32(re.Content.ToString());
+                }
+                else
+                {
+                    if (re != null && re.Status != "1") { TopMessage.Error(re.Message); }
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("AddPartsSaleQuotation", ex);
+            }
             return 0;
         }
         /// <summary>

@@ -65,6 +65,27 @@ namespace ZalvaVel.Epc.Models
 
         public PartsSaleQuotationExtend[] GetPartsSaleQuotationList(string chainId)
         {
+            try
+            {
+                Dictionary<string, object> dataParam = new Dictionary<string, object>();
+                dataParam.Add("data", new { chainId });
+
+                ReturnStateModel result = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("querysalequotation", dataParam);
+
+                if (result != null && result.Status == "1" && result.Content != null)
+                {
+                    return JsonHelper.ConvertTo<PartsSaleQuotationExtend[]>(result.Content.ToString());
+                }
+                else if (result != null && result.Status != "1")
+                {
+                    TopMessage.Error(result.Message);
+                }
+            }
+            catch (Exception ex)
+            {
+                ZalvaVel.Common.Log.Logger.Error("GetPartsSaleQuotationList", ex);
+            }
+
             return null;
         }
 
@@ -156,8 +177,31 @@ namespace ZalvaVel.Epc.Models
             return false;
         }
 
+        /// <summary>
+        /// Returns the number of quotation rows the service deleted, or 0 when the call fails.
+        /// </summary>
         public int DeletePartsSaleQuotation(int id)
         {
+            try
+            {
+                Dictionary<string, object> dataParam = new Dictionary<string, object>();
+                dataParam.Add("saleQuotationId", id);
+
+                ReturnStateModel result = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("deletesalequotation", dataParam);
+
+                if (result != null && result.Status == "1" && result.Content != null)
+                {
+                    return Convert.ToInt32(result.Content.ToString());
+                }
+                else if (result != null && result.Status != "1")
+                {
+                    TopMessage.Error(result.Message);
+                }
+            }
+            catch (Exception ex)
+            {
+                ZalvaVel.Common.Log.Logger.Error("DeletePartsSaleQuotation", ex);
+            }
 
             return 0;
         }

@@ -168,6 +168,48 @@ namespace ZalvaVel.Tests
             }
         }
 
+        [Fact]
+        public void Sale_quotation_rows_are_added_listed_for_the_chain_and_deleted()
+        {
+            var quotation = new ZalvaVel.Epc.Models.Models.PartsSaleQuotation { Amount = 2, BrandPartId = "BP1", ClientName = "王先生", CreateUser = "U1", ModelName = "3系", Price = 150, SupplierId = "S1", VinCode = "WBA8E9C50GK000001" };
+            using (var server = Start())
+            {
+                Assert.Equal(1, DataLoader.AddPartsSaleQuotation(quotation));
+                var data = TestServer.Body(server, "addsalequotation")["data"];
+                Assert.Equal("BP1", (string)data["BrandPartId"]);
+                Assert.Equal("王先生", (string)data["ClientName"]);
+                Assert.Equal(150m, (decimal)data["Price"]);
+
+                var row = Assert.Single(DataLoader.GetPartsSaleQuotationList("C1"));
+                Assert.Equal(31, row.QuoId);
+                Assert.Equal("机油滤清器", row.PartName);
+                Assert.Equal("C1", (string)TestServer.Body(server, "querysalequotation")["data"]["chainId"]);
+
+                Assert.Equal(1, DataLoader.DeletePartsSaleQuotation(31));
+                Assert.Equal(31, (int)TestServer.Body(server, "deletesalequotation")["saleQuotationId"]);
+            }
+
+            // Without a reply nothing counts as written, and the sale button reports it.
+            BaseUrlGone();
+            Assert.Equal(0, DataLoader.AddPartsSaleQuotation(quotation));
+        }
+
+        [Fact]
+        public void Stock_details_are_read_a_page_at_a_time_for_the_part_numbers()
+        {
+            using (var server = Start())
+            {
+                var stock = Assert.Single(DataLoader.GetStockDetails("11427953129,11427953130", 2, 1000));
+                Assert.Equal("一号库", stock.WarehouseName);
+                Assert.Equal(5, stock.StockAmount);
+                Assert.Equal(160m, stock.SalePrice);
+                var data = TestServer.Body(server, "querystockdetails")["data"];
+                Assert.Equal("11427953129,11427953130", (string)data["partId"]);
+                Assert.Equal(2, (int)data["pageIndex"]);
+                Assert.Equal(1000, (int)data["pageSize"]);
+            }
+        }
+
         private static void BaseUrlGone()
         {
             ZalvaVel.Epc.Models.Utils.BaseHttpUtils.Instance.SvAddress = "http://127.0.0.1:" + TestServer.FreePort();

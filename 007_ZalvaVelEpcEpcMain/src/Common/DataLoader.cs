@@ -11,6 +11,7 @@ using ZalvaVel.Common.Views.Base;
 using ZalvaVel.Epc.Events;
 using ZalvaVel.Epc.Models;
 using ZalvaVel.Epc.Models.Models;
+using ZalvaVel.Epc.Models.Utils;
 using ZalvaVel.Epc.EpcMain.Model;
 using ZalvaVel.Epc.Infrastructure.Models;
 using ZalvaVel.Util;
@@ -653,9 +654,31 @@ namespace ZalvaVel.Epc.EpcMain.Common
 
         #region
 
+        /// <summary>
+        /// 配件库存明细(partId: 逗号分隔的配件号)
+        /// </summary>
         public static List<CommonPartsDetails> GetStockDetails(string partId, int pageIndex, int pageSize)
         {
-            // This always returns null whatever the arguments are.
+            try
+            {
+                Dictionary<string, object> dataParam = new Dictionary<string, object>();
+                dataParam.Add("data", new { partId, pageIndex, pageSize });
+
+                ReturnStateModel result = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("querystockdetails", dataParam);
+
+                if (result != null && result.Status == "1" && result.Content != null)
+                {
+                    return JsonHelper.ConvertTo<List<CommonPartsDetails>>(result.Content.ToString());
+                }
+                else if (result != null && result.Status != "1")
+                {
+                    ZalvaVel.Epc.Models.TopInfo.TopMessage.Error(result.Message);
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("GetStockDetails", ex);
+            }
             return null;
         }
 
