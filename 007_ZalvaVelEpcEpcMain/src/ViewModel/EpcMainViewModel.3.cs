@@ -387,9 +387,10 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
         /// <returns></returns>
         public Task GetImagePart(ZalvaVel.Epc.EpcMain.Model.EPCImagePartCodeModel AModel, bool isShowMask = false, int pageindex = 0, int refreshType = 0)
         {
-            // The page's parts come from the catalogue server (getapcimagepartvinlistbycompress):
-            // every hotspot row goes to the unbound list, the part list is then rebuilt from it and
-            // the requested part is selected.
+            // The page's parts come from the catalogue server (getapcimagepartvinlistbycompress),
+            // for a Land Rover online VIN from the Land Rover part details of the picture's
+            // component: every hotspot row goes to the unbound list, the part list is then rebuilt
+            // from it and the requested part is selected.
             return Task.Factory.StartNew(() =>
             {
                 if (AModel == null)
@@ -409,8 +410,19 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
                     pbrandnumber = AModel.BrandId,
                     pgrpid = AModel.GrpCode
                 };
-                var parts = DataLoader.GetImagePartVinList(SelectedManufacturer.ManuId, condition, AModel.ImgFlg, SelectedManufacturer.FacId,
-                    SelComPartCondModel == null ? "" : SelComPartCondModel.Code, AModel.ModelCondition, refreshType) ?? new DALDARAImagePartModel[0];
+                DALDARAImagePartModel[] parts;
+                if (IsLandRoverOnLineVin())
+                {
+                    var lstParts = new List<DALDARAImagePartModel>();
+                    int resultCnt;
+                    GetLandRoverPartDetails(EpcBase.ManufacturerId, GlobalConVinCode, AModel.ParentComponentId, (int)GetDoubleValue(AModel.ImageCode), 0, pageindex, lstParts, out resultCnt);
+                    parts = lstParts.ToArray();
+                }
+                else
+                {
+                    parts = DataLoader.GetImagePartVinList(SelectedManufacturer.ManuId, condition, AModel.ImgFlg, SelectedManufacturer.FacId,
+                        SelComPartCondModel == null ? "" : SelComPartCondModel.Code, AModel.ModelCondition, refreshType) ?? new DALDARAImagePartModel[0];
+                }
                 CommonGlobal.Instance.UIDispatcher.Invoke(new Action(() =>
                 {
                     AccessoriesGraphicUC.VM.UnBindingAccessoriesGraphicList.Clear();
