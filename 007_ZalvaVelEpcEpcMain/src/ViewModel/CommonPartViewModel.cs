@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
@@ -5,6 +7,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Practices.Prism.ViewModel;
 using ZalvaVel.Epc.EpcMain.Common;
+using ZalvaVel.Epc.EpcMain.Event;
 using ZalvaVel.Epc.EpcMain.Model;
 using ZalvaVel.Epc.EpcMain.Model.DaldaraModel;
 using ZalvaVel.Epc.EpcMain.Utils;
@@ -22,6 +25,11 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
         private DALDARAUnionPartModel selSys;
         private DefaultPartModel selSubClass;
         private DALDARAPartDetailsExtendModel selPartModel;
+        private List<DALDARASpecExtendModel> specCache = new List<DALDARASpecExtendModel>();
+        private List<DALDARAOriReplaceExtendModel> oriReplaceCache = new List<DALDARAOriReplaceExtendModel>();
+        private List<DALDARAOriPriceExtendModel> oriPriceCache = new List<DALDARAOriPriceExtendModel>();
+        private List<DALDARABrandReplaceExtendModel> brandReplaceCache = new List<DALDARABrandReplaceExtendModel>();
+        private List<DALDARABrandPriceExtendModel> brandPriceCache = new List<DALDARABrandPriceExtendModel>();
 
         public CommonPartViewModel()
         {
@@ -34,6 +42,17 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
             BrandReplaceList = new ObservableCollection<DALDARABrandReplaceExtendModel>();
             BrandPriceList = new ObservableCollection<DALDARABrandPriceExtendModel>();
             PartKitList = new ObservableCollection<DALDARAPartKitExtendModel>();
+            SpecBrandList = new ObservableCollection<SpecBrandModel>();
+            OriReplaceBrandList = new ObservableCollection<OriReplaceBrandModel>();
+            OriPriceBrandList = new ObservableCollection<OriPriceBrandModel>();
+            BrandReplaceBrandList = new ObservableCollection<BrandReplaceBrandModel>();
+            BrandPriceBrandList = new ObservableCollection<BrandPriceBrandModel>();
+            // 品牌过滤
+            DALDARASpecBrandFilterEvent.Instance.Subscribe(GetSpecBrandFilter);
+            DALDARAOriReplaceBrandFilterEvent.Instance.Subscribe(GetOriReplaceBrandFilter);
+            DALDARAOriPriceBrandFilterEvent.Instance.Subscribe(GetOriPriceBrandFilter);
+            DALDARABrandReplaceBrandFilterEvent.Instance.Subscribe(GetBrandReplaceBrandFilter);
+            DALDARABrandPriceBrandFilterEvent.Instance.Subscribe(GetBrandPriceBrandFilter);
         }
 
         public EpcMainViewModel EpcMainVM { get; set; }
@@ -68,6 +87,15 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
         public ObservableCollection<DALDARABrandReplaceExtendModel> BrandReplaceList { get; set; }
         public ObservableCollection<DALDARABrandPriceExtendModel> BrandPriceList { get; set; }
         public ObservableCollection<DALDARAPartKitExtendModel> PartKitList { get; set; }
+
+        /// <summary>
+        /// 各列表的品牌过滤项
+        /// </summary>
+        public ObservableCollection<SpecBrandModel> SpecBrandList { get; set; }
+        public ObservableCollection<OriReplaceBrandModel> OriReplaceBrandList { get; set; }
+        public ObservableCollection<OriPriceBrandModel> OriPriceBrandList { get; set; }
+        public ObservableCollection<BrandReplaceBrandModel> BrandReplaceBrandList { get; set; }
+        public ObservableCollection<BrandPriceBrandModel> BrandPriceBrandList { get; set; }
 
         public DALDARAUnionPartModel SelSys
         {
@@ -164,19 +192,29 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
                 switch (tab)
                 {
                     case 0:
-                        EpcBase.Fill(SpecList, EpcBase.ConvertList<DALDARASpecExtendModel>(DataLoader.GetOriCarExtendModelList(model.fac_number, model.part_number, model.facType, model.brandNum)));
+                        specCache = EpcBase.ConvertList<DALDARASpecExtendModel>(DataLoader.GetOriCarExtendModelList(model.fac_number, model.part_number, model.facType, model.brandNum));
+                        EpcBase.Fill(SpecList, specCache);
+                        EpcBase.Fill(SpecBrandList, Brands(specCache, P => P.label_number, P => P.label_cn, (code, name) => new SpecBrandModel { Code = code, Name = name }));
                         break;
                     case 1:
-                        EpcBase.Fill(OriReplaceList, EpcBase.ConvertList<DALDARAOriReplaceExtendModel>(DataLoader.GetOriRepPartList(model.fac_number, model.part_number, model.facType, model.brandNum)));
+                        oriReplaceCache = EpcBase.ConvertList<DALDARAOriReplaceExtendModel>(DataLoader.GetOriRepPartList(model.fac_number, model.part_number, model.facType, model.brandNum));
+                        EpcBase.Fill(OriReplaceList, oriReplaceCache);
+                        EpcBase.Fill(OriReplaceBrandList, Brands(oriReplaceCache, P => P.label_number, P => P.label_cn, (code, name) => new OriReplaceBrandModel { Code = code, Name = name }));
                         break;
                     case 2:
-                        EpcBase.Fill(OriPriceList, EpcBase.ConvertList<DALDARAOriPriceExtendModel>(DataLoader.GetOri4SPriceList(model.fac_number, model.part_number, model.facType, model.brandNum)));
+                        oriPriceCache = EpcBase.ConvertList<DALDARAOriPriceExtendModel>(DataLoader.GetOri4SPriceList(model.fac_number, model.part_number, model.facType, model.brandNum));
+                        EpcBase.Fill(OriPriceList, oriPriceCache);
+                        EpcBase.Fill(OriPriceBrandList, Brands(oriPriceCache, P => P.label_number, P => P.label_cn, (code, name) => new OriPriceBrandModel { Code = code, Name = name }));
                         break;
                     case 3:
-                        EpcBase.Fill(BrandReplaceList, EpcBase.ConvertList<DALDARABrandReplaceExtendModel>(DataLoader.GetBrandRepPartList(model.fac_number, model.part_number, model.facType, model.brandNum)));
+                        brandReplaceCache = EpcBase.ConvertList<DALDARABrandReplaceExtendModel>(DataLoader.GetBrandRepPartList(model.fac_number, model.part_number, model.facType, model.brandNum));
+                        EpcBase.Fill(BrandReplaceList, brandReplaceCache);
+                        EpcBase.Fill(BrandReplaceBrandList, Brands(brandReplaceCache, P => P.label_number, P => P.label_cn, (code, name) => new BrandReplaceBrandModel { Code = code, Name = name }));
                         break;
                     case 4:
-                        EpcBase.Fill(BrandPriceList, EpcBase.ConvertList<DALDARABrandPriceExtendModel>(DataLoader.GetBrand4SPriceList(model.fac_number, model.part_number, model.facType, model.brandNum)));
+                        brandPriceCache = EpcBase.ConvertList<DALDARABrandPriceExtendModel>(DataLoader.GetBrand4SPriceList(model.fac_number, model.part_number, model.facType, model.brandNum));
+                        EpcBase.Fill(BrandPriceList, brandPriceCache);
+                        EpcBase.Fill(BrandPriceBrandList, Brands(brandPriceCache, P => P.label_number, P => P.label_cn, (code, name) => new BrandPriceBrandModel { Code = code, Name = name }));
                         break;
                     case 5:
                         EpcBase.Fill(PartKitList, EpcBase.ConvertList<DALDARAPartKitExtendModel>(DataLoader.GetPartKitList(model.fac_number, model.part_number, model.facType, model.brandNum)));
@@ -184,5 +222,56 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
                 }
             });
         }
+
+        #region 品牌过滤
+
+        public void GetSpecBrandFilter(string code)
+        {
+            Filter(SpecList, specCache, SpecBrandList.Where(P => P.IsChecked).Select(P => P.Code), P => P.label_number, (P, no) => P.No = no);
+        }
+
+        public void GetOriReplaceBrandFilter(string code)
+        {
+            Filter(OriReplaceList, oriReplaceCache, OriReplaceBrandList.Where(P => P.IsChecked).Select(P => P.Code), P => P.label_number, (P, no) => P.No = no);
+        }
+
+        public void GetOriPriceBrandFilter(string code)
+        {
+            Filter(OriPriceList, oriPriceCache, OriPriceBrandList.Where(P => P.IsChecked).Select(P => P.Code), P => P.label_number, (P, no) => P.No = no);
+        }
+
+        public void GetBrandReplaceBrandFilter(string code)
+        {
+            Filter(BrandReplaceList, brandReplaceCache, BrandReplaceBrandList.Where(P => P.IsChecked).Select(P => P.Code), P => P.label_number, (P, no) => P.No = no);
+        }
+
+        public void GetBrandPriceBrandFilter(string code)
+        {
+            Filter(BrandPriceList, brandPriceCache, BrandPriceBrandList.Where(P => P.IsChecked).Select(P => P.Code), P => P.label_number, (P, no) => P.No = no);
+        }
+
+        /// <summary>
+        /// 品牌过滤项: 各行不为空的品牌(label_number)各一项, 名称取该品牌第一行的label_cn, 未勾选
+        /// </summary>
+        private static List<TBrand> Brands<T, TBrand>(List<T> rows, Func<T, string> code, Func<T, string> name, Func<string, string, TBrand> brand)
+        {
+            return rows.Where(P => !string.IsNullOrWhiteSpace(code(P))).GroupBy(code).Select(g => brand(g.Key, name(g.First()))).ToList();
+        }
+
+        /// <summary>
+        /// 只显示勾选品牌的行, 序号从1重排
+        /// </summary>
+        private static void Filter<T>(ObservableCollection<T> details, List<T> cache, IEnumerable<string> codes, Func<T, string> label, Action<T, int> setNo)
+        {
+            var checkedCodes = codes.ToList();
+            var rows = cache.Where(P => checkedCodes.Contains(label(P))).ToList();
+            for (int i = 0; i < rows.Count; i++)
+            {
+                setNo(rows[i], i + 1);
+            }
+            EpcBase.Fill(details, rows);
+        }
+
+        #endregion
     }
 }

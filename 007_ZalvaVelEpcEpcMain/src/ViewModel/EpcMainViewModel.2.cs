@@ -501,6 +501,17 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
             #endregion
         }
         /// <summary>
+        /// 主子组图片选择: 路虎在线VIN的图缓存只留所选的图
+        /// </summary>
+        private void SelectImage(EPCMainSubItemModel model)
+        {
+            if (model != null && IsLandRoverOnLineVin())
+            {
+                GetLandRoverImageCache(model.Code, model.Name, model.Code, model.Name, model.ImageName, model.Name, QueryCondition.MainCode, model.SubCode, model.SeriesCode);
+            }
+        }
+
+        /// <summary>
         /// The cache is cleared first, so it always holds exactly this one image and ImageNo is 1.
         /// </summary>
         private void GetLandRoverImageCache(string imageCode, string description, string imageId, string imageMemo, string imageName, string pageName, string mainNum, string subNum, string seriesNum)

@@ -120,6 +120,8 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
             // This subscription is made last, after LandRoverPoints is created, so its handler can
             // use that list.
             EPCAccessoriesComEvent.Instance.Subscribe(AddEpcImagePartConditionCom);
+            //主子组图片选择
+            ServiceLocator.Current.GetInstance<IEventAggregator>().GetEvent<EPCImageSelEvent>().Subscribe(SelectImage);
         }
         /// <summary>
         /// 判断本地是否存在大图【landrover车】
