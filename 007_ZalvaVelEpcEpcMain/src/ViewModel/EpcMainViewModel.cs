@@ -122,6 +122,8 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
             EPCAccessoriesComEvent.Instance.Subscribe(AddEpcImagePartConditionCom);
             //主子组图片选择
             ServiceLocator.Current.GetInstance<IEventAggregator>().GetEvent<EPCImageSelEvent>().Subscribe(SelectImage);
+            // OE询价是浏览器页面: 浏览器组件不存在时(下载后重新启动程序才可用)不可用
+            OeInquiryEnabled = !CommonGlobal.Instance.IsNotExistsCef;
         }
         /// <summary>
         /// 判断本地是否存在大图【landrover车】
