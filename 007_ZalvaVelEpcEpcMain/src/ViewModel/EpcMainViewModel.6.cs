@@ -22,6 +22,7 @@ using ZalvaVel.Epc.Infrastructure.Base;
 using ZalvaVel.Epc.Infrastructure.Utils;
 using ZalvaVel.Epc.Infrastructure.Vin;
 using ZalvaVel.Epc.Models;
+using ZalvaVel.Epc.Models.Models;
 using ZalvaVel.Epc.Models.TopInfo;
 using ZalvaVel.SelviRio.WCFProxy.Models;
 using ZalvaVel.WCFProxy.SelviRio;
@@ -558,23 +559,67 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
                         TopMessage.Error("VIN码解析失败");
                         return;
                     }
-                    if (brandListTask != null)
-                    {
-                        brandListTask.Wait();
-                    }
-                    VinAllList = vinList.ToList();
-                    CommonGlobal.Instance.UIDispatcher.Invoke(new Action(() =>
-                    {
-                        NavigatorList.Clear();
-                        SortNavigatorList.Clear();
-                        GetVinDetailContent();
-                        DetailsVisibility = Visibility.Visible;
-                    }));
-                    SetQueryConditionByVin(vinList, "1");
+                    ShowVinList(vinList);
                 }
                 finally
                 {
                     isEpcVinable = true;
+                }
+            });
+        }
+
+        /// <summary>
+        /// 按VIN解码结果填充导航并进入主组
+        /// </summary>
+        private void ShowVinList(List<VinCodeContent> vinList)
+        {
+            if (brandListTask != null)
+            {
+                brandListTask.Wait();
+            }
+            VinAllList = vinList.ToList();
+            CommonGlobal.Instance.UIDispatcher.Invoke(new Action(() =>
+            {
+                NavigatorList.Clear();
+                SortNavigatorList.Clear();
+                GetVinDetailContent();
+                DetailsVisibility = Visibility.Visible;
+            }));
+            SetQueryConditionByVin(vinList, "1");
+        }
+
+        /// <summary>
+        /// 铭牌识别: 识别所选的铭牌图片, 在铭牌窗口确认后按铭牌解码的结果进入主组
+        /// </summary>
+        public void OcrNamePlate()
+        {
+            var manufacturer = SelectedManufacturer;
+            var vin = VINCode;
+            var dialog = new Microsoft.Win32.OpenFileDialog { Filter = "图片|*.jpg;*.jpeg;*.png;*.bmp" };
+            if (string.IsNullOrWhiteSpace(vin) || manufacturer == null || dialog.ShowDialog() != true)
+            {
+                return;
+            }
+            var image = Convert.ToBase64String(System.IO.File.ReadAllBytes(dialog.FileName));
+            Task.Factory.StartNew(() =>
+            {
+                var md = VinHelper.OcrNamePlate(new VehicleNameplateRequestModel { ManufacturerId = manufacturer.ManuId, Vin = vin, VinImage = image });
+                if (md == null)
+                {
+                    return;
+                }
+                List<VinCodeContent> vinList = null;
+                CommonGlobal.Instance.UIDispatcher.Invoke(new Action(() =>
+                {
+                    var win = new OcrNamePlateWindow(manufacturer.ManuId, vin, manufacturer.AuthCode, md) { Owner = Application.Current.MainWindow };
+                    if (win.ShowDialog() == true)
+                    {
+                        vinList = ((OcrNamePlateViewModel)win.DataContext).VinList;
+                    }
+                }));
+                if (vinList != null)
+                {
+                    ShowVinList(vinList);
                 }
             });
         }

@@ -77,6 +77,7 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
             // query does not need a null check.
             LastQueryToImageCondition = new EPCImagePartCodeModel();
             EpcVinCmd = new DelegateCommand(AnalyzeEpcVinCode);
+            OcrNamePlateCmd = new DelegateCommand(OcrNamePlate);
             ShowVersionCmd = new DelegateCommand(ShowVersion);
             CarInfoCmd = new DelegateCommand(ShowCarInfo);
             CarSettingCmd = new DelegateCommand(CarSettingQuery);
@@ -760,6 +761,10 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
             }
         }
         public ICommand EpcVinCmd { get; set; }
+        /// <summary>
+        /// 铭牌识别
+        /// </summary>
+        public ICommand OcrNamePlateCmd { get; set; }
         /// <summary>
         /// EPC版本信息
         /// </summary>
