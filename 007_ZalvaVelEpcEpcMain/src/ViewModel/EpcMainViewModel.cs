@@ -77,6 +77,7 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
             // query does not need a null check.
             LastQueryToImageCondition = new EPCImagePartCodeModel();
             EpcVinCmd = new DelegateCommand(AnalyzeEpcVinCode);
+            OcrNamePlateCmd = new DelegateCommand(OcrNamePlate);
             ShowVersionCmd = new DelegateCommand(ShowVersion);
             CarInfoCmd = new DelegateCommand(ShowCarInfo);
             CarSettingCmd = new DelegateCommand(CarSettingQuery);
@@ -120,6 +121,10 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
             // This subscription is made last, after LandRoverPoints is created, so its handler can
             // use that list.
             EPCAccessoriesComEvent.Instance.Subscribe(AddEpcImagePartConditionCom);
+            //主子组图片选择
+            ServiceLocator.Current.GetInstance<IEventAggregator>().GetEvent<EPCImageSelEvent>().Subscribe(SelectImage);
+            // OE询价是浏览器页面: 浏览器组件不存在时(下载后重新启动程序才可用)不可用
+            OeInquiryEnabled = !CommonGlobal.Instance.IsNotExistsCef;
         }
         /// <summary>
         /// 判断本地是否存在大图【landrover车】
@@ -756,6 +761,10 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
             }
         }
         public ICommand EpcVinCmd { get; set; }
+        /// <summary>
+        /// 铭牌识别
+        /// </summary>
+        public ICommand OcrNamePlateCmd { get; set; }
         /// <summary>
         /// EPC版本信息
         /// </summary>
