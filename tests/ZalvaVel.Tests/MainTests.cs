@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using EpcServer;
+using Newtonsoft.Json.Linq;
 using Xunit;
 using ZalvaVel.Epc.Main.Utils;
 using ZalvaVel.Epc.Main.ViewModel;
+using ZalvaVel.Epc.Models;
 using ZalvaVel.Epc.Models.Utils;
 using ZalvaVel.Infrastructure;
 using ZalvaVel.Infrastructure.Modules;
@@ -96,6 +98,23 @@ namespace ZalvaVel.Tests
                 {
                     RegistryKeyHelper.SetKeys(new[] { "StoreId", "AreaCode", "EpcSingleAddress" }.ToDictionary(k => k, k => saved.ContainsKey(k) ? saved[k] : ""), "ZalvaVelEpcClient");
                 }
+            }
+        }
+
+        [Fact]
+        public void Account_panel_reads_the_erp_binding_as_a_JObject_and_a_shop_without_one_as_none()
+        {
+            // As AccountViewModel.GetThirdAccessInfo reads it (the view model holds WPF types):
+            // without a binding the loader answers a boxed false, which is no JObject.
+            using (TestServer.Start("token-10"))
+            {
+                dynamic set = BaseWcfDataLoader.Instance.GetThirdAccessInfo() as JObject;
+                Assert.Equal("key-7", (string)set.ApiKey);
+                Assert.Equal("secret-7", (string)set.ApiSecret);
+            }
+            using (Start())
+            {
+                Assert.Null(BaseWcfDataLoader.Instance.GetThirdAccessInfo() as JObject);
             }
         }
 

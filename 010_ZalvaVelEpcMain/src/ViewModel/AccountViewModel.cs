@@ -1248,7 +1248,7 @@ namespace ZalvaVel.Epc.Main.ViewModel
         {
             Task.Factory.StartNew(() =>
             {
-                dynamic set = BaseWcfDataLoader.Instance.GetThirdAccessInfo();
+                dynamic set = BaseWcfDataLoader.Instance.GetThirdAccessInfo() as Newtonsoft.Json.Linq.JObject;
                 if (set != null)
                 {
                     ApiKey = (string)set.ApiKey;
