@@ -575,9 +575,10 @@ namespace ZalvaVel.Epc.Main
             bool isScale = false;
             var width = SystemParameters.WorkArea.Width;
             var height = SystemParameters.WorkArea.Height;
-            // Scaling defaults to on when the work area is under 1440x850, so the 1600x900 layout
-            // is stretched down to fit. The saved IsSupporScale value overrides this default. If
-            // that value does not parse, TryParse sets isScale to false.
+            // Scaling defaults to on when the work area is under 1440x850, so the layout of the set
+            // window size (1600x900 unless set) is stretched down to fit. The saved IsSupporScale
+            // value overrides this default. If that value does not parse, TryParse sets isScale to
+            // false.
             if (width < 1440 || height < 850)
             {
                 isScale = true;
@@ -593,10 +594,11 @@ namespace ZalvaVel.Epc.Main
         {
             if (isScale)
             {
-                // gdEpcContent is moved between gdFrame (native size) and gdMain (a fixed 1600x900
-                // grid inside a Fill Viewbox). An element can have only one visual parent, so it
-                // must be removed from its current host before it is added to the other. The Count
-                // check keeps a repeated call with the same flag from adding it twice.
+                // gdEpcContent is moved between gdFrame (native size) and gdMain (a grid of the set
+                // window size, MainWindowWidth x MainWindowHeight, inside a Fill Viewbox). An
+                // element can have only one visual parent, so it must be removed from its current
+                // host before it is added to the other. The Count check keeps a repeated call with
+                // the same flag from adding it twice.
                 if (gdFrame.Children.Count > 0)
                 {
                     gdFrame.Children.Clear();

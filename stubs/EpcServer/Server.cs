@@ -2,7 +2,8 @@
 // POST {SvAddress}/api/v1/{fn}) and the licence server ({LicServAddress}/LicenseServer.svc/{fn}).
 // Catalogue calls are answered from <data folder>/{fn}.json, or with 404 when there is no such
 // file; the pay-state calls answer "unpaid" unless setpaystate has set a state; every licence call
-// is refused (403). Each request is recorded (path, token, body) for the tests to check.
+// is refused (403). Each request is recorded (path, token, body) for the tests to check. Run as a
+// program (EpcServer.exe <data folder> <port>) it serves on 127.0.0.1:<port> until it is stopped.
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -34,6 +35,15 @@ namespace EpcServer
         private readonly string dataFolder;
         private readonly Dictionary<string, string> payStates = new Dictionary<string, string>();
         private readonly List<EpcRequest> requests = new List<EpcRequest>();
+
+        public static void Main(string[] args)
+        {
+            using (var server = new Server(args[0], int.Parse(args[1])))
+            {
+                Console.WriteLine(server.Address);
+                Thread.Sleep(Timeout.Infinite);
+            }
+        }
 
         public Server(string dataFolder, int port)
         {

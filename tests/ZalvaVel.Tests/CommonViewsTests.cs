@@ -136,7 +136,7 @@ namespace ZalvaVel.Tests
                 Assert.Equal("weixin://wxpay/bizpayurl?pr=p300", vm.PayQRcodeUrl);
                 var order = JObject.Parse((string)Body(server, "createpurchaseorderfosun")["param"]);
                 Assert.Equal("S100", (string)order["saleNo"]);
-                Assert.Equal(PaymentTypeEnum.PIC00020001.ToString(), (string)order["paymentType"]);
+                Assert.Equal(PaymentTypeEnum.微支付.ToString(), (string)order["paymentType"]);
             }
         }
 

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using EpcServer;
@@ -17,10 +20,10 @@ using ZalvaVel.Util;
 namespace ZalvaVel.Tests
 {
     /// <summary>
-    /// 010 main program: the start-up version check, finding a password and the registration
-    /// calls, against the stand-in server (which refuses every licence call). The login window's
-    /// view model holds WPF types, and the licence windows fill their lists through the WPF
-    /// dispatcher, so neither can run here.
+    /// 010 main program: the start-up version check, finding a password, the registration calls
+    /// and photo, and the account panel's ERP binding, against the stand-in server (which refuses
+    /// every licence call). The login, account and main view models hold WPF types, and the
+    /// licence windows fill their lists through the WPF dispatcher, so none of them can run here.
     /// </summary>
     [Collection("EpcServer")]
     public class MainTests
@@ -115,6 +118,39 @@ namespace ZalvaVel.Tests
             using (Start())
             {
                 Assert.Null(BaseWcfDataLoader.Instance.GetThirdAccessInfo() as JObject);
+            }
+        }
+
+        [Fact]
+        public void A_chosen_photo_is_turned_landscape_and_shrunk_into_the_file_registration_reads()
+        {
+            // As the registration's photo chooser does for the ID card photo (GetImageList reads
+            // carid.jpg beside the exe): a 1000x2000 photo is turned and drawn 800x400 on 800x600.
+            string source = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "carid.jpg");
+            try
+            {
+                using (var photo = new Bitmap(1000, 2000))
+                {
+                    using (var g = Graphics.FromImage(photo))
+                    {
+                        g.Clear(Color.Red);
+                    }
+                    photo.Save(source, ImageFormat.Png);
+                }
+                Assert.True(ImageExHelper.GetPicThumbnail(source, file, 800, 600, 80));
+                using (var saved = new Bitmap(file))
+                {
+                    Assert.Equal(ImageFormat.Jpeg.Guid, saved.RawFormat.Guid);
+                    Assert.Equal(new Size(800, 600), saved.Size);
+                    Assert.True(saved.GetPixel(400, 300).R > 200 && saved.GetPixel(400, 300).G < 80);
+                    Assert.True(saved.GetPixel(400, 40).G > 200);
+                }
+            }
+            finally
+            {
+                File.Delete(source);
+                File.Delete(file);
             }
         }
 

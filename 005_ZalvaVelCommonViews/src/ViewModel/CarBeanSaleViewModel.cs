@@ -644,7 +644,7 @@ namespace ZalvaVel.Common.Views.ViewModel
             {
                 GoodsCode = CurCarBean.ComboId,
                 Remark = CurCarBean.ComboName,//备注
-                PaymentType = WxPay ? PaymentTypeEnum.PIC00020001.ToString() : PaymentTypeEnum.PIC00020002.ToString()
+                PaymentType = WxPay ? PaymentTypeEnum.WXZFDSM.ToString() : PaymentTypeEnum.ZFBZFDSM.ToString()
             };
             CarBeanBuyResult CarBeanBuyResultModel = BaseWcfDataLoader.Instance.CreateCarBeanComboOrderByVelviVio(condition);
             if (CarBeanBuyResultModel == null)

@@ -129,7 +129,7 @@ namespace ZalvaVel.Common.Views.ViewModel
             {
                 // The returned object is dynamic, so a missing PayNo or PayQRcodeUrl member fails
                 // only at run time.
-                dynamic res = BaseWcfDataLoader.Instance.CreatePurchaseOrderVelviVio(SaleNo, WxPay ? PaymentTypeEnum.PIC00020001.ToString() : PaymentTypeEnum.PIC00020002.ToString(), "");
+                dynamic res = BaseWcfDataLoader.Instance.CreatePurchaseOrderVelviVio(SaleNo, WxPay ? PaymentTypeEnum.微支付.ToString() : PaymentTypeEnum.支付宝.ToString(), "");
 
                 if (res != null)
                 {

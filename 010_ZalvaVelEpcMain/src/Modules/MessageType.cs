@@ -1,7 +1,8 @@
 namespace ZalvaVel.Epc.Main.Modules
 {
     /// <summary>
-    /// 消息类型, as ProMsg numbers the senders. A system message (9) is handled as a login request.
+    /// 消息类型, as ProMsg numbers the senders (9 is iepc_system_msg, a pop message). No sender
+    /// numbers the login request; it has a value of its own.
     /// </summary>
     public enum MessageType
     {
@@ -15,7 +16,7 @@ namespace ZalvaVel.Epc.Main.Modules
         TransMessageOrderUnReadAmount = 7,
         ChatMessage = 8,
         PopMessage = 9,
-        TypeBagLoginRequest = 9,
         RepairOrderMessage = 10,
+        TypeBagLoginRequest = 11,
     }
 }

@@ -4,6 +4,8 @@ using ZalvaVel.Epc.Models;
 using ZalvaVel.Util;
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
 using System.IO;
 using System.IO.Compression;
 using System.Text;
@@ -37,6 +39,97 @@ namespace ZalvaVel.Epc.Main.Utils
         private static string vFolderIconPath = Path.Combine(CreatePath, LocationIconPath);
 
         private static string vFolderRealPath = Path.Combine(CreatePath, LocationRealPath);
+
+        /// <summary>
+        /// 生成缩略图
+        /// </summary>
+        /// <param name="sFile">源图路径（绝对路径）</param>
+        /// <param name="dFile">缩略图存放路径（绝对路径）</param>
+        /// <param name="dWidth">缩略图宽度</param>
+        /// <param name="dHeight">缩略图高度</param>
+        /// <param name="flag">压缩质量，数字越少压缩越严重，取值范围：1-100</param>
+        /// <returns></returns>
+        public static bool GetPicThumbnail(string sFile, string dFile, int dWidth, int dHeight, int flag)
+        {
+            System.Drawing.Image iSource = System.Drawing.Image.FromFile(sFile);
+            ImageFormat tFormat = iSource.RawFormat;
+            if (iSource.Width < iSource.Height)
+            {
+                iSource.RotateFlip(RotateFlipType.Rotate90FlipNone);
+            }
+
+            int sW = 0, sH = 0;
+            //按比例缩放          
+            int sWF = dWidth;
+            int sHF = dHeight;
+
+            double scaleW = Math.Max(iSource.Width, iSource.Height) * 1.0f / (sWF * 1.0f);
+
+            if (scaleW > 1)
+            {
+                sW = sWF;
+                sH = (int)(Math.Min(iSource.Width, iSource.Height) / scaleW);
+            }
+            else
+            {
+                sW = iSource.Width;
+                sH = iSource.Height;
+            }
+
+
+            Bitmap ob = new Bitmap(sWF, sHF);
+            Graphics g = Graphics.FromImage(ob);
+
+            g.Clear(System.Drawing.Color.WhiteSmoke);
+
+            g.CompositingQuality = CompositingQuality.HighQuality;
+            g.SmoothingMode = SmoothingMode.HighQuality;
+            g.InterpolationMode = InterpolationMode.HighQualityBicubic;
+
+            g.DrawImage(iSource, new System.Drawing.Rectangle((sWF - sW) / 2, (sHF - sH) / 2, sW, sH), 0, 0, Math.Max(iSource.Width, iSource.Height), Math.Min(iSource.Width, iSource.Height), System.Drawing.GraphicsUnit.Pixel);
+
+            g.Dispose();
+
+
+            //以下代码为保存图片时，设置压缩质量
+
+            EncoderParameters ep = new EncoderParameters();
+            long[] qy = new long[1];
+            qy[0] = flag;//设置压缩的比例1-100
+            EncoderParameter eParam = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, qy);
+            ep.Param[0] = eParam;
+            try
+            {
+                ImageCodecInfo[] arrayICI = ImageCodecInfo.GetImageEncoders();
+                ImageCodecInfo jpegICIinfo = null;
+                for (int x = 0; x < arrayICI.Length; x++)
+                {
+                    if (arrayICI[x].FormatDescription.Equals("JPEG"))
+                    {
+                        jpegICIinfo = arrayICI[x];
+                        break;
+                    }
+                }
+                if (jpegICIinfo != null)
+                {
+                    ob.Save(dFile, jpegICIinfo, ep);//dFile是压缩后的新路径
+                }
+                else
+                {
+                    ob.Save(dFile, tFormat);
+                }
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+            finally
+            {
+                iSource.Dispose();
+                ob.Dispose();
+            }
+        }
 
         /// <summary>
         /// 读取图片文件内容，返回BitmapImage

@@ -19,6 +19,11 @@ namespace ZalvaVel.Epc.Models.Enum
         /// 消费车豆
         /// </summary>
         PIC00020003,
+        // 车豆购买 (CarBeanSaleViewModel) 与套餐购买 (PurchasePackagePayChooiseViewModel) 的支付方式
+        WXZFDSM,
+        ZFBZFDSM,
+        微支付,
+        支付宝,
 
     }
 }
