@@ -1,11 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using EpcServer;
+using Newtonsoft.Json.Linq;
 using Xunit;
 using ZalvaVel.Epc.Main.Utils;
 using ZalvaVel.Epc.Main.ViewModel;
+using ZalvaVel.Epc.Models;
 using ZalvaVel.Epc.Models.Utils;
 using ZalvaVel.Infrastructure;
 using ZalvaVel.Infrastructure.Modules;
@@ -15,10 +20,10 @@ using ZalvaVel.Util;
 namespace ZalvaVel.Tests
 {
     /// <summary>
-    /// 010 main program: the start-up version check, finding a password and the registration
-    /// calls, against the stand-in server (which refuses every licence call). The login window's
-    /// view model holds WPF types, and the licence windows fill their lists through the WPF
-    /// dispatcher, so neither can run here.
+    /// 010 main program: the start-up version check, finding a password, the registration calls
+    /// and photo, and the account panel's ERP binding, against the stand-in server (which refuses
+    /// every licence call). The login, account and main view models hold WPF types, and the
+    /// licence windows fill their lists through the WPF dispatcher, so none of them can run here.
     /// </summary>
     [Collection("EpcServer")]
     public class MainTests
@@ -96,6 +101,56 @@ namespace ZalvaVel.Tests
                 {
                     RegistryKeyHelper.SetKeys(new[] { "StoreId", "AreaCode", "EpcSingleAddress" }.ToDictionary(k => k, k => saved.ContainsKey(k) ? saved[k] : ""), "ZalvaVelEpcClient");
                 }
+            }
+        }
+
+        [Fact]
+        public void Account_panel_reads_the_erp_binding_as_a_JObject_and_a_shop_without_one_as_none()
+        {
+            // As AccountViewModel.GetThirdAccessInfo reads it (the view model holds WPF types):
+            // without a binding the loader answers a boxed false, which is no JObject.
+            using (TestServer.Start("token-10"))
+            {
+                dynamic set = BaseWcfDataLoader.Instance.GetThirdAccessInfo() as JObject;
+                Assert.Equal("key-7", (string)set.ApiKey);
+                Assert.Equal("secret-7", (string)set.ApiSecret);
+            }
+            using (Start())
+            {
+                Assert.Null(BaseWcfDataLoader.Instance.GetThirdAccessInfo() as JObject);
+            }
+        }
+
+        [Fact]
+        public void A_chosen_photo_is_turned_landscape_and_shrunk_into_the_file_registration_reads()
+        {
+            // As the registration's photo chooser does for the ID card photo (GetImageList reads
+            // carid.jpg beside the exe): a 1000x2000 photo is turned and drawn 800x400 on 800x600.
+            string source = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "carid.jpg");
+            try
+            {
+                using (var photo = new Bitmap(1000, 2000))
+                {
+                    using (var g = Graphics.FromImage(photo))
+                    {
+                        g.Clear(Color.Red);
+                    }
+                    photo.Save(source, ImageFormat.Png);
+                }
+                Assert.True(ImageExHelper.GetPicThumbnail(source, file, 800, 600, 80));
+                using (var saved = new Bitmap(file))
+                {
+                    Assert.Equal(ImageFormat.Jpeg.Guid, saved.RawFormat.Guid);
+                    Assert.Equal(new Size(800, 600), saved.Size);
+                    Assert.True(saved.GetPixel(400, 300).R > 200 && saved.GetPixel(400, 300).G < 80);
+                    Assert.True(saved.GetPixel(400, 40).G > 200);
+                }
+            }
+            finally
+            {
+                File.Delete(source);
+                File.Delete(file);
             }
         }
 
