@@ -1,7 +1,7 @@
 // Stand-in for the two servers the client talks to: the catalogue server ("EPC single server",
 // POST {SvAddress}/api/v1/{fn}) and the licence server ({LicServAddress}/LicenseServer.svc/{fn}).
 // Catalogue calls are answered from <data folder>/{fn}.json, or with 404 when there is no such
-// file; the pay-state calls answer "unpaid" unless setpaystate has set a state; every licence call
+// file; the pay-state calls answer "unpaid" unless a test has set one (SetPayState); every licence call
 // is refused (403). Each request is recorded (path, token, body) for the tests to check. Run as a
 // program (EpcServer.exe <data folder> <port>) it serves on 127.0.0.1:<port> until it is stopped.
 using Newtonsoft.Json;
@@ -121,8 +121,8 @@ namespace EpcServer
         }
 
         /// <summary>
-        /// getpaystate/querypayorderstatus read the state of a pay number (unpaid until setpaystate
-        /// sets one); other functions give null.
+        /// getpaystate/querypayorderstatus read the state of a pay number (unpaid until a test sets
+        /// one); other functions give null.
         /// </summary>
         private string PayState(string fn, string body)
         {
@@ -131,9 +131,6 @@ namespace EpcServer
             {
                 switch (fn.ToLowerInvariant())
                 {
-                    case "setpaystate":
-                        payStates[(string)args["payNo"]] = (string)args["state"];
-                        return Ok(1);
                     case "getpaystate":
                         return Ok(State((string)args["payNo"], UnpaidState));
                     case "querypayorderstatus":
@@ -143,6 +140,13 @@ namespace EpcServer
                 }
             }
             return null;
+        }
+
+        /// <summary>Only a test sets a pay number's state; no call over the network can.</summary>
+        public void SetPayState(string payNo, string state)
+        {
+            lock (payStates)
+                payStates[payNo] = state;
         }
 
         private string State(string payNo, string unpaid)

@@ -133,12 +133,12 @@ namespace ZalvaVel.Tests
         [Fact]
         public void Pay_order_status_reads_unpaid_until_the_server_has_it_paid()
         {
-            using (Start())
+            using (var server = Start())
             {
                 var condition = new CarBeanPayStatusCondition { PayNo = "P301" };
                 Assert.Equal(((int)CarBeansPayStatusEnum.未支付).ToString(), BaseWcfDataLoader.Instance.QueryPayOrderStatus(condition).Status);
 
-                BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("setpaystate", new Dictionary<string, object> { { "payNo", "P301" }, { "state", "0" } });
+                server.SetPayState("P301", "0");
                 Assert.Equal(((int)CarBeansPayStatusEnum.支付完成).ToString(), BaseWcfDataLoader.Instance.QueryPayOrderStatus(condition).Status);
             }
         }

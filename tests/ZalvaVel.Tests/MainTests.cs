@@ -105,16 +105,11 @@ namespace ZalvaVel.Tests
         }
 
         [Fact]
-        public void Account_panel_reads_the_erp_binding_as_a_JObject_and_a_shop_without_one_as_none()
+        public void Account_panel_reads_a_shop_without_an_erp_binding_as_none()
         {
             // As AccountViewModel.GetThirdAccessInfo reads it (the view model holds WPF types):
-            // without a binding the loader answers a boxed false, which is no JObject.
-            using (TestServer.Start("token-10"))
-            {
-                dynamic set = BaseWcfDataLoader.Instance.GetThirdAccessInfo() as JObject;
-                Assert.Equal("key-7", (string)set.ApiKey);
-                Assert.Equal("secret-7", (string)set.ApiSecret);
-            }
+            // without a binding the loader answers a boxed false, which is no JObject. A shop with
+            // one is read in CommonViewsTests.
             using (Start())
             {
                 Assert.Null(BaseWcfDataLoader.Instance.GetThirdAccessInfo() as JObject);
