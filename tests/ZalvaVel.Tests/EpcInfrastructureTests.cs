@@ -93,6 +93,22 @@ namespace ZalvaVel.Tests
         }
 
         [Fact]
+        public void Real_photo_paths_of_a_part_are_read_for_the_manufacturer()
+        {
+            using (var server = Start())
+            {
+                string paths = DataLoader.GetQCJAPCRealImage("10", "8E0615301");
+
+                Assert.Equal(new[] { "real/8E0615301/1.jpg", "real/8E0615301/2.jpg" }, paths.Split(','));
+                var body = Body(server, "getqcjapcrealimage");
+                Assert.Equal("10", (string)body["manufacturerId"]);
+                var para = JObject.Parse("{" + (string)body["data"]["para"] + "}");
+                Assert.Equal("8E0615301", (string)para["part_number"]);
+                Assert.Equal("10", (string)para["fac_number"]);
+            }
+        }
+
+        [Fact]
         public void Car_bean_rules_are_read_for_the_popup_from_the_rule_service()
         {
             using (var server = Start())

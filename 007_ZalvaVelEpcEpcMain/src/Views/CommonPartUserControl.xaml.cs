@@ -73,9 +73,9 @@ namespace ZalvaVel.Epc.EpcMain.Views
             Button btn = sender as Button;
             if (btn != null)
             {
-                // Tag chooses the detail popup. Even values 0, 2, 4 and 8 open the original-part
-                // view; 1, 3, 5, 6, 7 and 9 open the brand popup, each bound to its own row model
-                // type. A button with no Tag throws here.
+                // Tag chooses the detail popup. 0 opens the part's drawing, 2, 4 and 8 the original
+                // part's real photo; 1, 3, 5, 6, 7 and 9 open the brand popup, each bound to its own
+                // row model type. A button with no Tag throws here.
                 switch (btn.Tag.ToString())
                 {
                     case "0":
@@ -98,7 +98,7 @@ namespace ZalvaVel.Epc.EpcMain.Views
                         var vModel3 = (e.OriginalSource as Button).DataContext as DALDARAOriReplaceExtendModel;
                         if (vModel3 == null)
                             return;
-                        ShowRealImageWindow(vModel3.part_number, vModel3.fac_number);
+                        ShowRealImageWindow(btn, vModel3.part_number, vModel3.fac_number);
                         break;
                     case "3":
                         //主品牌部件详情
@@ -114,7 +114,7 @@ namespace ZalvaVel.Epc.EpcMain.Views
                         var vModel5 = (e.OriginalSource as Button).DataContext as DALDARAOriPriceExtendModel;
                         if (vModel5 == null)
                             return;
-                        ShowRealImageWindow(vModel5.part_number, vModel5.fac_number);
+                        ShowRealImageWindow(btn, vModel5.part_number, vModel5.fac_number);
                         break;
                     case "5":
                         //主品牌价格详情
@@ -139,7 +139,7 @@ namespace ZalvaVel.Epc.EpcMain.Views
                         var vModel9 = (e.OriginalSource as Button).DataContext as DALDARAPartKitExtendModel;
                         if (vModel9 == null)
                             return;
-                        ShowRealImageWindow(vModel9.part_number, vModel9.fac_number);
+                        ShowRealImageWindow(btn, vModel9.part_number, vModel9.fac_number);
                         break;
                     case "9":
                         var vModel10 = (e.OriginalSource as Button).DataContext as DALDARAPartKitExtendModel;
@@ -183,9 +183,9 @@ namespace ZalvaVel.Epc.EpcMain.Views
             ServiceLocator.Current.GetInstance<IEventAggregator>().GetEvent<EPCAccessoriesEvent>().Publish(AModel);
         }
 
-        void ShowRealImageWindow(string partId, string facNum)
+        void ShowRealImageWindow(Button btn, string partId, string facNum)
         {
-
+            realImgUC.OpenPop(btn, facNum, partId);
         }
 
         void ShowBrandImageWindow(Button btn, string facNum, string brandId, string facType, string partId)
