@@ -15,17 +15,10 @@ namespace CefSharp
 
     public static class Cef
     {
-        public static bool IsInitialized { get; private set; }
-
-        public static bool Initialize(CefSettings cefSettings, bool shutdownOnProcessExit, bool performDependencyCheck)
-        {
-            IsInitialized = true;
-            return true;
-        }
+        public static bool Initialize(CefSettings cefSettings, bool shutdownOnProcessExit, bool performDependencyCheck) => true;
 
         public static void Shutdown()
         {
-            IsInitialized = false;
         }
     }
 

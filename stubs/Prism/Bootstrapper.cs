@@ -155,8 +155,6 @@ namespace Microsoft.Practices.Prism.MefExtensions
             throw new ActivationException("Nothing is exported as " + (key ?? serviceType.Name) + ".", null);
         }
 
-        public IEnumerable<object> GetAllInstances(Type serviceType) => container.GetExports(serviceType, null, null).Select(e => e.Value).ToList();
-
         public TService GetInstance<TService>() => (TService)GetInstance(typeof(TService), null);
 
         public TService GetInstance<TService>(string key) => (TService)GetInstance(typeof(TService), key);

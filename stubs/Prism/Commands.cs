@@ -1,6 +1,5 @@
 // Stand-in for Prism 4.1's Microsoft.Practices.Prism.Commands (DelegateCommand, DelegateCommand<T>).
 using System;
-using System.Threading;
 using System.Windows.Input;
 
 namespace Microsoft.Practices.Prism.Commands
@@ -9,7 +8,6 @@ namespace Microsoft.Practices.Prism.Commands
     {
         private readonly Action<object> executeMethod;
         private readonly Func<object, bool> canExecuteMethod;
-        private readonly SynchronizationContext context = SynchronizationContext.Current;
 
         protected DelegateCommandBase(Action<object> executeMethod, Func<object, bool> canExecuteMethod)
         {
@@ -19,26 +17,12 @@ namespace Microsoft.Practices.Prism.Commands
             this.canExecuteMethod = canExecuteMethod;
         }
 
-        public event EventHandler CanExecuteChanged;
-
-        /// <summary>Raised on the thread the command was made on, as bound controls expect.</summary>
-        public void RaiseCanExecuteChanged()
-        {
-            var handler = CanExecuteChanged;
-            if (handler == null) return;
-            if (context != null && context != SynchronizationContext.Current)
-                context.Post(_ => handler(this, EventArgs.Empty), null);
-            else
-                handler(this, EventArgs.Empty);
-        }
+        /// <summary>No caller re-queries CanExecute here, so the event is never raised.</summary>
+        public event EventHandler CanExecuteChanged { add { } remove { } }
 
         bool ICommand.CanExecute(object parameter) => canExecuteMethod(parameter);
 
         void ICommand.Execute(object parameter) => executeMethod(parameter);
-
-        protected bool CanExecute(object parameter) => canExecuteMethod(parameter);
-
-        protected void Execute(object parameter) => executeMethod(parameter);
     }
 
     public class DelegateCommand : DelegateCommandBase
@@ -54,10 +38,6 @@ namespace Microsoft.Practices.Prism.Commands
             if (executeMethod == null || canExecuteMethod == null)
                 throw new ArgumentNullException(nameof(executeMethod));
         }
-
-        public void Execute() => Execute(null);
-
-        public bool CanExecute() => CanExecute(null);
     }
 
     public class DelegateCommand<T> : DelegateCommandBase
@@ -75,9 +55,5 @@ namespace Microsoft.Practices.Prism.Commands
         }
 
         private static T Cast(object parameter) => parameter == null ? default(T) : (T)parameter;
-
-        public void Execute(T parameter) => base.Execute(parameter);
-
-        public bool CanExecute(T parameter) => base.CanExecute(parameter);
     }
 }

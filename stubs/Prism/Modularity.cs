@@ -22,19 +22,12 @@ namespace Microsoft.Practices.Prism.Modularity
 namespace Microsoft.Practices.Prism.MefExtensions.Modularity
 {
     /// <summary>Exports a module class as an IModule; the bootstrapper initializes every one.</summary>
-    [MetadataAttribute]
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
     public class ModuleExportAttribute : ExportAttribute
     {
         public ModuleExportAttribute(Type moduleType)
             : base(typeof(Microsoft.Practices.Prism.Modularity.IModule))
         {
-            ModuleType = moduleType;
-            ModuleName = moduleType.Name;
         }
-
-        public string ModuleName { get; private set; }
-
-        public Type ModuleType { get; private set; }
     }
 }

@@ -295,13 +295,7 @@ namespace Microsoft.Practices.Prism.Regions
     {
         public IRegion Region { get; set; }
 
-        public bool IsAttached { get; private set; }
-
-        public void Attach()
-        {
-            IsAttached = true;
-            OnAttach();
-        }
+        public void Attach() => OnAttach();
 
         protected abstract void OnAttach();
     }

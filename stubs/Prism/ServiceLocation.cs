@@ -1,7 +1,6 @@
 // Stand-in for CommonServiceLocator 1.x (Microsoft.Practices.ServiceLocation), whose served
 // version (2.x) lives under another namespace.
 using System;
-using System.Collections.Generic;
 
 namespace Microsoft.Practices.ServiceLocation
 {
@@ -9,7 +8,6 @@ namespace Microsoft.Practices.ServiceLocation
     {
         object GetInstance(Type serviceType);
         object GetInstance(Type serviceType, string key);
-        IEnumerable<object> GetAllInstances(Type serviceType);
         TService GetInstance<TService>();
         TService GetInstance<TService>(string key);
     }

@@ -7,12 +7,8 @@ namespace ZalvaVel.Epc.Models.Models
     public class HorBrandPriceSvModel
     {
         private string brandField;
-        private string brandpart_numberField;
-        private string connect_QQField;
-        private string connect_phoneField;
         private string part_memoField;
         private string purchase_priceField;
-        private string sale_companyField;
         private string sale_priceField;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
@@ -22,36 +18,6 @@ namespace ZalvaVel.Epc.Models.Models
             }
             set {
                 this.brandField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string brandpart_number {
-            get {
-                return this.brandpart_numberField;
-            }
-            set {
-                this.brandpart_numberField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string connect_QQ {
-            get {
-                return this.connect_QQField;
-            }
-            set {
-                this.connect_QQField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string connect_phone {
-            get {
-                return this.connect_phoneField;
-            }
-            set {
-                this.connect_phoneField = value;
             }
         }
         
@@ -72,16 +38,6 @@ namespace ZalvaVel.Epc.Models.Models
             }
             set {
                 this.purchase_priceField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string sale_company {
-            get {
-                return this.sale_companyField;
-            }
-            set {
-                this.sale_companyField = value;
             }
         }
         

@@ -9,7 +9,6 @@ namespace ZalvaVel.Epc.Models.Models
         private string facbrandField;
         private string part_memoField;
         private string purchase_priceField;
-        private string replace_numberField;
         private string sale_priceField;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
@@ -39,16 +38,6 @@ namespace ZalvaVel.Epc.Models.Models
             }
             set {
                 this.purchase_priceField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string replace_number {
-            get {
-                return this.replace_numberField;
-            }
-            set {
-                this.replace_numberField = value;
             }
         }
         
