@@ -49,12 +49,13 @@ namespace ZalvaVel.SelviRio.WCFProxy
 			TContract chunnel = ProxyFactory.CreateChannel<TContract>();
 			try
 			{
-				// Every exception from the call is caught below, and none of them reaches the
-				// caller.
+				// Every exception from the call is caught below, and none of them is thrown to the
+				// caller; it is handed back through refex.
 				resument = func(chunnel);
 			}
 			catch (Exception ex)
 			{
+				refex = ex;
 				// Log first, so the fault is recorded even if a subscriber throws.
 				Common.Log.Logger.Error(ex.Message, ex);
 				RaiseException(ex);//将异常信息抛到公共事件，日志
