@@ -17,6 +17,7 @@ namespace ZalvaVel.Common
         private DataTable ListToDataTable(IList list)
         {
             DataTable result = new DataTable();
+            List<DataColumn> placeholders = new List<DataColumn>();
             int count = list.Count;
             // An empty list gives a table with no columns and no rows, so the export writes no
             // data cells.
@@ -33,7 +34,7 @@ namespace ZalvaVel.Common
                     // An excluded property still gets a placeholder column so the row values stay
                     // aligned by position. The placeholder is dropped before returning.
                     if(exp!=null && exp.Export==false)
-                        result.Columns.Add("ExtensionData", item.PropertyType);
+                        placeholders.Add(result.Columns.Add("ExtensionData" + placeholders.Count, typeof(object)));
                     else if (item.PropertyType == typeof(Nullable<DateTime>))
                     {
                         // DataColumn does not accept Nullable<T>, so DateTime? is stored as
@@ -42,7 +43,7 @@ namespace ZalvaVel.Common
                     }
                     else
                     {
-                        result.Columns.Add(item.Name, item.PropertyType);
+                        result.Columns.Add(item.Name, Nullable.GetUnderlyingType(item.PropertyType) ?? item.PropertyType);
                     }
                 }
 
@@ -60,6 +61,8 @@ namespace ZalvaVel.Common
                 }
             }
 
+            foreach (DataColumn col in placeholders)
+                result.Columns.Remove(col);
             if (result.Columns.Contains("ExtensionData"))
                 result.Columns.Remove("ExtensionData");
             return result;
@@ -210,12 +213,12 @@ namespace ZalvaVel.Common
 
                             if (row != null)
                             {
-                                if (cloumntypelist[j] == format.number)
+                                if (cloumntypelist[j] == format.number && !(resultdata.Rows[rempos][j] is DBNull))
                                 {
                                     row.CreateCell(j).SetCellValue(Convert.ToInt32(resultdata.Rows[rempos][j]));
                                     row.GetCell(j).CellStyle = cellstyle_num;
                                 }
-                                else if (cloumntypelist[j] == format.money)
+                                else if (cloumntypelist[j] == format.money && !(resultdata.Rows[rempos][j] is DBNull))
                                 {
                                     row.CreateCell(j).SetCellValue(Convert.ToDouble(resultdata.Rows[rempos][j]));
                                     row.GetCell(j).CellStyle = cellstyle_money;
@@ -312,10 +315,10 @@ namespace ZalvaVel.Common
                     {
                         foreach (var item in mergeList)
                         {
-                            // The value always goes to column 1 of FirstRow, and the row is
-                            // recreated. Because this runs after lstHead, anything written on that
-                            // row before is lost.
-                            sheet.CreateRow(item.FirstRow).CreateCell(1).SetCellValue(item.Value);
+                            // The value goes to the first column of the merge on FirstRow, and the
+                            // row is recreated. Because this runs after lstHead, anything written
+                            // on that row before is lost.
+                            sheet.CreateRow(item.FirstRow).CreateCell(item.FirstCol).SetCellValue(item.Value);
                             sheet.AddMergedRegion(new CellRangeAddress(item.FirstRow, item.LastRow, item.FirstCol, item.LastCol));
                         }
                     }
