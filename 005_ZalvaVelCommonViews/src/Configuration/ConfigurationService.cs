@@ -140,7 +140,7 @@ namespace ZalvaVel.Common.Views.Configuration
 
             if (element == null)
             {
-                XmlNode node = xDoc.SelectSingleNode("configuration/" + section);
+                XmlNode node = xDoc.SelectSingleNode(section.Contains("/configuration/") ? section : "configuration/" + section);
                 XmlElement ele = xDoc.CreateElement("add");
                 ele.SetAttribute("key", key);
                 ele.SetAttribute("value", value);
