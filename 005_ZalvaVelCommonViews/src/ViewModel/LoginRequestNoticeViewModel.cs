@@ -149,11 +149,21 @@ namespace ZalvaVel.Common.Views.ViewModel
         /// <param name="b"></param>
         private void ConfirmStatus(bool b)
         {
+            if (isStatusConfirmed)
+            {
+                return;
+            }
+            isStatusConfirmed = true;
             if (ConfirmStatusAction != null)
             {
                 ConfirmStatusAction(b);
             }
         }
+
+        /// <summary>
+        /// 确认状态回调是否已触发
+        /// </summary>
+        private bool isStatusConfirmed;
 
         /// <summary>
         /// 魔方登录是否确认
@@ -222,8 +232,7 @@ namespace ZalvaVel.Common.Views.ViewModel
         private void QueryBagLoginStatus()
         {
             // Each tick starts a new server poll. If the server is slower than one second, polls
-            // can overlap, and an abandonment found by several of them invokes the callback more
-            // than once.
+            // can overlap, but the callback is invoked at most once.
             System.Threading.Tasks.Task.Factory.StartNew(() =>
             {
                 var reBaglogin = BaseWcfDataLoader.Instance.QueryBagLoginStatus(BagLoginKey);
@@ -232,10 +241,12 @@ namespace ZalvaVel.Common.Views.ViewModel
                     //魔方放弃该次登录
                     if (reBaglogin.IsAbandon)
                     {
-                        // The callback runs on the worker thread here, not the dispatcher, so the
-                        // receiver must marshal any UI work itself.
-                        waitTime.Stop();
-                        ConfirmStatus(false);
+                        // The callback is marshalled to the dispatcher thread.
+                        waitTime.Dispatcher.BeginInvoke(new Action(() =>
+                        {
+                            waitTime.Stop();
+                            ConfirmStatus(false);
+                        }));
                     }
                 }
             });
