@@ -345,12 +345,11 @@ namespace ZalvaVel.Common.Views.ViewModel
                 TopMessage.Error("请选择报价区域");
                 return false;
             }
-            // Parameter.ClientSettingValue.ClientSettingEnquiry must be loaded, otherwise building
-            // this condition throws.
+            // A client without stored enquiry settings sends them empty.
             var para = new EnquiryQuoteSettingCondition()
             {
-                enquiry_expiry_date = Parameter.ClientSettingValue.ClientSettingEnquiry.expiry_date_code,
-                enquiry_area = Parameter.ClientSettingValue.ClientSettingEnquiry.enquiry_area_code,
+                enquiry_expiry_date = Parameter.ClientSettingValue?.ClientSettingEnquiry?.expiry_date_code,
+                enquiry_area = Parameter.ClientSettingValue?.ClientSettingEnquiry?.enquiry_area_code,
                 quote_expiry_date = SelQuoteExpiryDate.ExpiryDateCode,
                 quote_area = this.QuoteAreaList.Where(P => P.IsChecked).Select(P => P.Id).ToList(),
                 quote_brand = this.QuoteBrandList.Where(P => P.IsChecked).Select(P => new Epc.Models.Models.QuoteBrandModel() { epc_brand_code = P.BrandCode, epc_brand_name = P.ShortName }).ToList(),
