@@ -336,7 +336,7 @@ namespace ZalvaVel.Common.Views.ViewModel
         /// </summary>
         private Bitmap ImageSourceToBitmap(ImageSource bitmapImage)
         {
-            BitmapSource bitmapSource = (BitmapSource)bitmapImage;
+            BitmapSource bitmapSource = new FormatConvertedBitmap((BitmapSource)bitmapImage, PixelFormats.Pbgra32, null, 0);
 
             Bitmap bitmap = new Bitmap(
               bitmapSource.PixelWidth,
