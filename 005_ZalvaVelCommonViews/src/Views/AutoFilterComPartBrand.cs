@@ -17,8 +17,8 @@ namespace ZalvaVel.Common.Views.Views
     public class AutoFilterComPartBrand : AutoCompleteAllTextBox
     {
         /// <summary>
-        /// A quality change is passed to the provider, but the brand list reloads only when the
-        /// cache is next refilled.
+        /// A quality change is passed to the provider, which clears its cache so the brand list
+        /// reloads on the next query.
         /// </summary>
         public static readonly DependencyProperty BrandPartQualityProperty = DependencyProperty.Register("BrandPartQuality", typeof(string),
             typeof(AutoFilterComPartBrand), new PropertyMetadata(new PropertyChangedCallback((d, e) =>
@@ -99,6 +99,7 @@ namespace ZalvaVel.Common.Views.Views
         public void SetQualityBrand(string qualityBrand)
         {
             this.QualityBrand = qualityBrand;
+            ClearCacheContext();
         }
 
         /// <summary>
@@ -133,7 +134,8 @@ namespace ZalvaVel.Common.Views.Views
                 lock (_Lock)
                 {
                     //缓存数据为空的场合
-                    if (_CacheContext == null || _CacheContext.Count == 0 || string.IsNullOrWhiteSpace(filter))
+                    if (_CacheContext == null || _CacheContext.Count == 0 || string.IsNullOrWhiteSpace(filter)
+                        || (BrandType != (int)PartBusinessType.Quote && !filter.ToUpper().Contains(filterString.ToUpper())))
                     {
                         this.SetCacheContext(filter);
                     }
