@@ -37,14 +37,18 @@ namespace ZalvaVel.Common.Views.Views
             get { return (int)GetValue(TypeFlgProperty); }
             set 
             {
-                // The provider is updated only through this CLR setter; a value set by binding or
-                // style goes through SetValue alone and leaves the provider unchanged.
+                // The provider is also updated by the property changed callback, so a value set by
+                // binding or style reaches it as well.
                 SetValue(TypeFlgProperty, value);
 
                 ((PartNameSuggestionProvider)this.Provider).TypeFlg = value;
             }
         }
-        public static readonly DependencyProperty TypeFlgProperty = DependencyProperty.Register("TypeFlg", typeof(int), typeof(AutoFilterPartNew), new PropertyMetadata(0));
+        public static readonly DependencyProperty TypeFlgProperty = DependencyProperty.Register("TypeFlg", typeof(int), typeof(AutoFilterPartNew), new PropertyMetadata(0, (d, e) =>
+        {
+            var provider = ((AutoFilterPartNew)d).Provider as PartNameSuggestionProvider;
+            if (provider != null) provider.TypeFlg = (int)e.NewValue;
+        }));
     }
 
     /// <summary>
