@@ -16,7 +16,7 @@ namespace ZalvaVel.Common.Views.Views
     public class AutoFilterPartFuncName : AutoCompleteTextBox
     {
         public static readonly DependencyProperty ManufacturerIdProperty = DependencyProperty.Register("ManufacturerId", typeof(string),
-            typeof(AutoFilterPartFuncName), new PropertyMetadata(""));
+            typeof(AutoFilterPartFuncName), new PropertyMetadata("", (d, e) => ((d as AutoFilterPartFuncName).Provider as PartFuncNameSuggestionProvider).ManuId = (string)e.NewValue));
         /// <summary>
         /// 厂商
         /// </summary>
@@ -28,15 +28,15 @@ namespace ZalvaVel.Common.Views.Views
             }
             set
             {
-                // WPF bindings set the value through SetValue, not through this setter, so only
-                // code that assigns the property passes it to the provider.
+                // WPF bindings set the value through SetValue, not through this setter; the
+                // property changed callback passes it to the provider.
                 SetValue(ManufacturerIdProperty, value);
                 (Provider as PartFuncNameSuggestionProvider).ManuId = ManufacturerId;
             }
         }
 
         public static readonly DependencyProperty SeriesNumberProperty = DependencyProperty.Register("SeriesNumber", typeof(string),
-            typeof(AutoFilterPartFuncName), new PropertyMetadata(""));
+            typeof(AutoFilterPartFuncName), new PropertyMetadata("", (d, e) => ((d as AutoFilterPartFuncName).Provider as PartFuncNameSuggestionProvider).SeriesNum = (string)e.NewValue));
         /// <summary>
         /// 车系
         /// </summary>
