@@ -25,8 +25,8 @@ namespace ZalvaVel.Common.Views.Views
             get { return (int)GetValue(TypeFlgProperty); }
             set
             {
-                // The provider is updated only through this CLR setter; a value set by binding or
-                // style goes through SetValue alone and leaves the provider unchanged.
+                // The provider is also updated by the property changed callback, so a value set
+                // by binding or style reaches it as well.
                 SetValue(TypeFlgProperty, value);
 
                 ((PartSpecSuggestionProvider)this.Provider).TypeFlg = value;
@@ -35,6 +35,11 @@ namespace ZalvaVel.Common.Views.Views
         /// <summary>
         /// Defaults to 0, while the provider's own TypeFlg starts at its default value.
         /// </summary>
-        public static readonly DependencyProperty TypeFlgProperty = DependencyProperty.Register("TypeFlg", typeof(int), typeof(AutoFilterSpecNew), new PropertyMetadata(0));
+        public static readonly DependencyProperty TypeFlgProperty = DependencyProperty.Register("TypeFlg", typeof(int), typeof(AutoFilterSpecNew), new PropertyMetadata(0, OnTypeFlgChanged));
+
+        private static void OnTypeFlgChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ((PartSpecSuggestionProvider)((AutoFilterSpecNew)d).Provider).TypeFlg = (int)e.NewValue;
+        }
     }
 }
