@@ -86,8 +86,7 @@ namespace ZalvaVel.Common.Views.Views
     {
         private string filterString = "";
         /// <summary>
-        /// The first filterNumber characters of a new filter decide whether the cached list can
-        /// still be used.
+        /// A filter shorter than filterNumber characters clears the cached list.
         /// </summary>
         private int filterNumber = 1;
         /// <summary>
@@ -129,9 +128,9 @@ namespace ZalvaVel.Common.Views.Views
                     //判断是否为一样的字符，如果不一样则清除
                     if (filter.Length >= filterNumber)
                     {
-                        // Example: after "ab" the cache stays for "abc", but "xb" differs in its
-                        // first character and loads a new list.
-                        if (!string.IsNullOrEmpty(filterString) && filter.Substring(0, filterNumber) != filterString.Substring(0, filterNumber))
+                        // Example: after "ab" the cache stays for "abc", but "a" or "xb" does not
+                        // extend it and loads a new list.
+                        if (!string.IsNullOrEmpty(filterString) && !filter.StartsWith(filterString, StringComparison.Ordinal))
                         {
                             ClearCacheContext();
                         }
@@ -141,8 +140,8 @@ namespace ZalvaVel.Common.Views.Views
                     if (_CacheContext == null || _CacheContext.Count == 0
                         )
                     {
-                        // The server is queried with the whole current filter, and later, longer
-                        // filters with the same first character only filter this cache.
+                        // The server is queried with the whole current filter, and later filters
+                        // that extend it only filter this cache.
                         SetCacheContext(filter);
                     }
 
