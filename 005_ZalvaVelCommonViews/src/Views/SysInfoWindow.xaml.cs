@@ -87,8 +87,8 @@ namespace ZalvaVel.Common.Views.Views
             this._CancleAction = cancleAction;
             // The window sits in the bottom-right of the work area, 30 pixels above its bottom
             // edge.
-            sysWindow.Top = System.Windows.Forms.SystemInformation.WorkingArea.Height - this.Height - 30;
-            sysWindow.Left = System.Windows.Forms.SystemInformation.WorkingArea.Width - this.Width;
+            sysWindow.Top = SystemParameters.WorkArea.Bottom - this.Height - 30;
+            sysWindow.Left = SystemParameters.WorkArea.Right - this.Width;
             sysWindow.ShowInTaskbar = false;
             sysWindow.Owner = Application.Current.MainWindow;
             sysWindow.Show();
