@@ -15,6 +15,8 @@ namespace ZalvaVel.Controls
         public static readonly DependencyProperty CornerRadiusProperty = DependencyProperty.Register("CornerRadius", typeof(CornerRadius), typeof(ZalvaVelTextBox), new PropertyMetadata(new CornerRadius(0)));
         public static readonly DependencyProperty IsValueTypeProperty = DependencyProperty.Register("IsValueType", typeof(bool), typeof(ZalvaVelTextBox), new PropertyMetadata(false));
 
+        private string lastText = "";
+
         public string Watermark
         {
             get { return (string)GetValue(WatermarkProperty); }
@@ -154,14 +156,15 @@ namespace ZalvaVel.Controls
                     // separator follows the system settings.
                     if (!Double.TryParse(textBox.Text, out num))
                     {
-                        // Setting Text here raises OnTextChanged again; that nested change only
-                        // removes text, so AddedLength is 0 and it is not checked again.
-                        textBox.Text = textBox.Text.Remove(offset, change[0].AddedLength);
+                        // Setting Text here raises OnTextChanged again; that nested change puts
+                        // back the earlier text, which is checked once more.
+                        textBox.Text = textBox.Text.Remove(offset, change[0].AddedLength).Insert(offset, lastText.Substring(offset, change[0].RemovedLength));
                         textBox.Select(offset, 0);
                     }
                 }
             }
 
+            lastText = Text;
             base.OnTextChanged(e);
         }
 
