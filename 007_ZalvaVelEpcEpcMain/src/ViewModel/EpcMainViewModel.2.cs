@@ -146,9 +146,8 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
             // A series number typed in the catalogue query wins over the one on the selected
             // model; it is cleared at the end so it is used for one query only.
             QueryCondition.Series = string.IsNullOrWhiteSpace(CataLogQueryUC.vm.SeriesNO) ? (model == null ? null : model.Series_Numbers) : CataLogQueryUC.vm.SeriesNO;
-            // model is dereferenced here even though the lines above allow it to be null, so a
-            // null model throws at this point.
-            QueryCondition.ModelId = model.ModelId;
+            // model may be null here as in the lines above, leaving ModelId empty in that case.
+            QueryCondition.ModelId = model == null ? null : model.ModelId;
             QueryCondition.Years = yearsModel == null ? null : yearsModel.Code;
             string modelCondition = QueryCondition.ModelCondition = GetModelUnionCondition(NavigatorList);
             // A model id is looked up from series and model condition only when none was supplied
