@@ -261,9 +261,10 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
             }
             catch (Exception ex)
             {
-                // Every exception is logged and swallowed, and control then falls through to
-                // return true, so a caller sees success even when the method stopped partway.
+                // Every exception is logged and the method returns false through RetrunFalse,
+                // so a caller does not see success when the method stopped partway.
                 Logger.Error("SetQueryConditionByVin", ex);
+                return RetrunFalse();
             }
             return true;
         }
