@@ -173,12 +173,12 @@ namespace ZalvaVel.Epc.EpcMain.Views
                 {
                     seriesNoStr += string.Format("|{0}|,", str);
                 }
+                // Cleared before the lookup so that no rows, or closing the popup without a valid
+                // pick, leaves SeriesNO empty and the callers stop.
+                vm.SeriesNO = "";
                 var list = Common.DataLoader.GetCatalog(vm.EpcMainVM.SelectedManufacturer.ManuId, seriesNoStr.TrimEnd(','), vm.EpcMainVM.SelectedManufacturer.FacId);
                 if (list == null || list.Length == 0)
                     return;
-                // Cleared before the popup opens so that closing it without a valid pick leaves
-                // SeriesNO empty and the callers stop.
-                vm.SeriesNO = "";
                 var viewModel = new ChoiceCatalogViewModel();
                 foreach (var item in list)
                 {
