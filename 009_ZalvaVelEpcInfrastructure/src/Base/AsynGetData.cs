@@ -54,9 +54,13 @@ namespace ZalvaVel.Epc.Infrastructure.Base {
             // fires once with C.
             if (IsJumpModel && IsGeting) {
                 lock (this.CmdLock) {
-                    NewestCmd = Cmd;
+                    if (IsGeting) {
+                        NewestCmd = Cmd;
+                        return;
+                    }
                 }
-            } else {
+            }
+            {
                 // In non-jump mode every put starts its own task, and each completion runs the
                 // callback.
                 IsGeting = true;
@@ -73,6 +77,7 @@ namespace ZalvaVel.Epc.Infrastructure.Base {
                             lock (CmdLock) {
                                 tempCmd = NewestCmd;
                                 NewestCmd = default(TCmd);
+                                if (tempCmd == null) IsGeting = false;
                             }
                         } while (tempCmd != null);
                         if (this.ResultCallback != null) {
