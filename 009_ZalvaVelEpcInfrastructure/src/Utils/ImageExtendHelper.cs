@@ -227,7 +227,7 @@ namespace ZalvaVel.Epc.Infrastructure.Utils
             {
                 byte[] tmpBytes = new byte[4];
                 //先获取文件名
-                if (zipStream.Read(tmpBytes, 0, 4) < 4) //获取长度为4的byte转为文件名的长度
+                if (ReadFull(zipStream, tmpBytes, 4) < 4) //获取长度为4的byte转为文件名的长度
                 {
                     return false;
                 }
@@ -237,16 +237,16 @@ namespace ZalvaVel.Epc.Infrastructure.Utils
                 StringBuilder sb = new StringBuilder();
                 for (int i = 0; i < tmpImgNameLen; i++)
                 {
-                    zipStream.Read(tmpBytes, 0, 2);
+                    ReadFull(zipStream, tmpBytes, 2);
                     char c = System.BitConverter.ToChar(tmpBytes, 0);
                     sb.Append(c);
                 }
                 String tmpImgName = sb.ToString();
 
                 tmpBytes = new byte[4];
-                zipStream.Read(tmpBytes, 0, 4);
+                ReadFull(zipStream, tmpBytes, 4);
                 tmpBytes = new byte[System.BitConverter.ToInt32(tmpBytes, 0)];
-                zipStream.Read(tmpBytes, 0, tmpBytes.Length);
+                ReadFull(zipStream, tmpBytes, tmpBytes.Length);
 
                 string AImageFile = string.Empty;
                 string baseFolder = string.Empty;
@@ -302,6 +302,21 @@ namespace ZalvaVel.Epc.Infrastructure.Utils
                 Logger.Error("文件解压出错", ex);
                 return false;
             }
+        }
+
+        private static int ReadFull(Stream s, byte[] buf, int count)
+        {
+            int total = 0;
+            while (total < count)
+            {
+                int n = s.Read(buf, total, count - total);
+                if (n <= 0)
+                {
+                    break;
+                }
+                total += n;
+            }
+            return total;
         }
 
         private static bool IsInsideFolder(string baseFolder, string filePath)
@@ -464,7 +479,7 @@ namespace ZalvaVel.Epc.Infrastructure.Utils
         /// <returns></returns>    
         public static byte[] GetBytesFromFile(String filePath)
         {
-            FileStream fs = new FileStream(filePath, FileMode.Open);
+            FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
             byte[] bytes = new byte[fs.Length];
             if (fs.Length > 0)
                 fs.Read(bytes, 0, bytes.Length);
