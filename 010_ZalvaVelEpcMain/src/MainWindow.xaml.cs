@@ -871,10 +871,10 @@ namespace ZalvaVel.Epc.Main
             else
             {
                 DataGrid dataGrid = e.OriginalSource as DataGrid;
-                if (dataGrid != null)
+                if (dataGrid != null && dataGrid.CurrentColumn != null)
                 {
-                    // This assumes a current column exists. A DataGrid with no CurrentColumn
-                    // throws here.
+                    // A current column is required; a DataGrid with no CurrentColumn copies
+                    // nothing.
                     DataGridCell cc = DataGridHelper.GetCell(dataGrid, dataGrid.SelectedIndex, dataGrid.CurrentColumn.DisplayIndex);
                     if (cc != null)
                     {
