@@ -260,7 +260,7 @@ namespace ZalvaVel.Epc.Main.Utils
         /// </summary>
         public static byte[] GetBytesFromFile(string filePath)
         {
-            FileStream fileStream = new FileStream(filePath, FileMode.Open);
+            FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
             byte[] bytes = new byte[fileStream.Length];
 
             int i = fileStream.Read(bytes, 0, bytes.Length);
@@ -360,7 +360,7 @@ namespace ZalvaVel.Epc.Main.Utils
             {
                 //解压出文件
                 byte[] outputFileNameLength = new byte[4];
-                if (zipStream.Read(outputFileNameLength, 0, 4) < 4)
+                if (ReadFully(zipStream, outputFileNameLength, 4) < 4)
                 {
                     //未解到文件 
                     return false;
@@ -370,16 +370,16 @@ namespace ZalvaVel.Epc.Main.Utils
                 StringBuilder outputFileNameBuilder = new StringBuilder();
                 for (int i = 0; i < nameLength; i++)
                 {
-                    zipStream.Read(outputFileNameLength, 0, 2);
+                    ReadFully(zipStream, outputFileNameLength, 2);
                     char c = BitConverter.ToChar(outputFileNameLength, 0);
                     outputFileNameBuilder.Append(c);
                 }
                 string outputFileName = outputFileNameBuilder.ToString();
                 outputFileNameLength = new byte[4];
-                zipStream.Read(outputFileNameLength, 0, 4);
+                ReadFully(zipStream, outputFileNameLength, 4);
                 // The name buffer is reused here to hold the file data.
                 outputFileNameLength = new byte[BitConverter.ToInt32(outputFileNameLength, 0)];
-                zipStream.Read(outputFileNameLength, 0, outputFileNameLength.Length);
+                ReadFully(zipStream, outputFileNameLength, outputFileNameLength.Length);
                 //拼出文件路径
                 string path = string.Empty;
                 string baseFolder = string.Empty;
@@ -443,6 +443,21 @@ namespace ZalvaVel.Epc.Main.Utils
                 return false;
             }
             return true;
+        }
+
+        private static int ReadFully(Stream stream, byte[] buffer, int count)
+        {
+            int total = 0;
+            while (total < count)
+            {
+                int n = stream.Read(buffer, total, count - total);
+                if (n <= 0)
+                {
+                    break;
+                }
+                total += n;
+            }
+            return total;
         }
 
         private static bool IsPathInsideFolder(string folder, string path)
