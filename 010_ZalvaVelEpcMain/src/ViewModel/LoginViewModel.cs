@@ -669,7 +669,7 @@ namespace ZalvaVel.Epc.Main.ViewModel
                     ps.Add("Pwd", Md5Helper.Encrypt(UserPwd));
                     ps.Add("StoreCode", 0);
                     ps.Add("StoreArea", areaRegCode);
-                    ps.Add("Address ", FormatStr(RegAddress));
+                    ps.Add("Address", FormatStr(RegAddress));
                     ps.Add("StoreType", SelRegType == 0 ? "0" : "2");
                     ps.Add("CompanyName", RegCompanyName);
                     ps.Add("CompanyContact", RegContractor);
@@ -974,6 +974,11 @@ namespace ZalvaVel.Epc.Main.ViewModel
             if (check == null)
             {
                 SetBdDoingText("未连接服务");
+                return;
+            }
+            if (string.IsNullOrWhiteSpace(check.ResultCode))
+            {
+                SetBdDoingText("验证码不正确");
                 return;
             }
             else if (check.ResultCode == "200001")
@@ -1792,7 +1797,7 @@ namespace ZalvaVel.Epc.Main.ViewModel
         {
             try
             {
-                FileStream pFileStream = new FileStream(filePath, FileMode.Open);
+                FileStream pFileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
                 byte[] pReadByte = new byte[pFileStream.Length];
                 if (pFileStream.Length > 0)
                 {
