@@ -18,6 +18,7 @@ namespace ZalvaVel.Epc.Models
                 jpdata.Add("pageIndex", pageIndex);
                 jpdata.Add("pageSize", pageSize);
                 jpdata.Add("epcType", epcType);
+                jpdata.Add("companyId", companyId);
                 var jm = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("getselfsaleitems", jpdata);
                 // Only status "1" with a non-null Content counts as success; every other path
                 // falls through to return null.
