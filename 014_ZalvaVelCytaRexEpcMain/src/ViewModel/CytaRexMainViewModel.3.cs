@@ -543,7 +543,7 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
                     BrandPinYinList.Add(new BrandPinYinModel()
                     {
                         Code = "N",
-                        Code1 = "P",
+                        Code1 = "Q",
                         IsChecked = false,
                         Name = "NOPQ"
                     });
@@ -662,6 +662,7 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
             // The loading dialog is shown from its own task. ShowDialog blocks that task until the
             // window is closed, so the decode runs in a separate task beside it.
             EpcLoadingWindow vinQueryWindow = null;
+            bool vinQueryFinished = false;
             Task.Factory.StartNew(() =>
             {
                 CommonGlobal.Instance.UIDispatcher.Invoke(new Action(() =>
@@ -670,7 +671,10 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
                     vinQueryWindow.Owner = Application.Current.MainWindow;
                     vinQueryWindow.WindowStartupLocation = WindowStartupLocation.CenterOwner;
                     vinQueryWindow.ShowInTaskbar = false;
-                    vinQueryWindow.ShowDialog();
+                    if (!vinQueryFinished)
+                    {
+                        vinQueryWindow.ShowDialog();
+                    }
                     // This runs only after the dialog has closed, because ShowDialog blocks until
                     // then.
                     PopupLen.IsOpen = false;
@@ -755,6 +759,7 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
                     // never stays open.
                     CommonGlobal.Instance.UIDispatcher.Invoke(new Action(() =>
                     {
+                        vinQueryFinished = true;
                         CloseVinQueryWindow(vinQueryWindow);
                     }));
                 }
