@@ -116,7 +116,7 @@ namespace ZalvaVel.CytaRex.EpcMain.Views
         {
             // Nothing is copied when no part row is selected, so the clipboard keeps its previous
             // contents.
-            if (MainVM.SelPartModel != null)
+            if (MainVM.SelPartModel != null && MainVM.SelPartModel.part_number != null)
             {
                 Clipboard.SetDataObject(MainVM.SelPartModel.part_number);
             }
