@@ -29,8 +29,8 @@ namespace ZalvaVel.CytaRex.WCFProxy
         static string regMatch = @"\{\d{5}\}-(?<errorMsg>.*)\{\d{5}\}";
 
         /// <summary>
-        /// On failure the default of TResult is returned; exceptions from func are logged and never
-        /// rethrown, so callers cannot tell a failed call from a default result.
+        /// On failure the default of TResult is returned; exceptions from func are logged, never
+        /// rethrown, and handed back to the caller through refex.
         /// </summary>
         public static TResult Invoke<TContract, TResult>(Func<TContract, TResult> func, ref Exception refex, bool isAsync = false, EndpointAddress address = null)
           where TContract : class
@@ -48,6 +48,7 @@ namespace ZalvaVel.CytaRex.WCFProxy
                 catch (Exception ex)
                 {
                     Logger.Error(ex.Message, ex);
+                    refex = ex;
                     RaiseException(ex);
                                   
                 }
