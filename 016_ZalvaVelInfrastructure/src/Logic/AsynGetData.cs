@@ -45,15 +45,15 @@ namespace ZalvaVel.Infrastructure.Logic
             {
                 return;
             }
-            if (IsJumpModel && IsGeting)
+            lock (CmdLock)
             {
-                lock (CmdLock)
+                if (IsJumpModel && IsGeting)
                 {
                     this.NewestCmd = Cmd;
+                    return;
                 }
-                return;
+                this.IsGeting = true;
             }
-            this.IsGeting = true;
             Task.Factory.StartNew(() =>
             {
                 TCmd runCmd;
@@ -69,6 +69,10 @@ namespace ZalvaVel.Infrastructure.Logic
                         {
                             curCmd = this.NewestCmd;
                             this.NewestCmd = default(TCmd);
+                            if (curCmd == null)
+                            {
+                                this.IsGeting = false;
+                            }
                         }
                     } while (curCmd != null);
 
@@ -82,7 +86,13 @@ namespace ZalvaVel.Infrastructure.Logic
                 }
                 finally
                 {
-                    IsGeting = false;
+                    if (curCmd != null)
+                    {
+                        lock (CmdLock)
+                        {
+                            IsGeting = false;
+                        }
+                    }
                 }
             });
         }
