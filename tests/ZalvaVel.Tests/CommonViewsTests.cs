@@ -75,9 +75,7 @@ namespace ZalvaVel.Tests
             Assert.Equal("S-1", keys["StoreId"]);
             Assert.Equal("汽配店", keys["StoreName"]);
             Assert.Equal("310000", keys["AreaCode"]);
-            string raw = RegistryKeyHelper.GetKey("StoreId", "", catalog);
-            Assert.NotEqual("S-1", raw);
-            Assert.Equal("S-1", DesUtils.DESDecrypt(raw, "ABCDEFGH", "12345678"));
+            Assert.Equal("S-1", RegistryKeyHelper.GetKey("StoreId", "", catalog));
         }
 
         private class SlowGet : AsynGetData<string, string>

@@ -23,8 +23,8 @@ namespace ZalvaVel.Infrastructure.Utils
                 using (RegistryKey hklm = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32))
                 {
                     Dictionary<string, string> keyValues = new Dictionary<string, string>();
-                    RegistryKey key = hklm.CreateSubKey(GetSoftWarePath() + Catalog);
-                    string[] valueNames = key.GetValueNames();
+                    RegistryKey key = hklm.OpenSubKey(GetSoftWarePath() + Catalog);
+                    string[] valueNames = key?.GetValueNames();
                     if (valueNames != null && valueNames.Any())
                     {
                         foreach (var item in valueNames)
@@ -53,8 +53,13 @@ namespace ZalvaVel.Infrastructure.Utils
             {
                 using (RegistryKey hklm = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32))
                 {
-                    RegistryKey hkey = hklm.CreateSubKey(GetSoftWarePath() + Catalog);
-                    return hkey.GetValue(key, defaultValue).ToString();
+                    RegistryKey hkey = hklm.OpenSubKey(GetSoftWarePath() + Catalog);
+                    string vEncStr = (hkey?.GetValue(key, defaultValue) ?? defaultValue).ToString();
+                    if (ZalvaVelBase.IsBase64Formatted(vEncStr))
+                    {
+                        vEncStr = DesUtils.DESDecrypt(vEncStr, "ABCDEFGH", "12345678");
+                    }
+                    return vEncStr;
                 }
             }
             catch (System.Exception ex)
