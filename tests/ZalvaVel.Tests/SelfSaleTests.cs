@@ -63,6 +63,9 @@ namespace ZalvaVel.Tests
                 item.SaleCount = 0;
                 Assert.Equal(0m, item.TotalPrice);
                 Assert.False(item.IsChecked);
+                // Adding one again puts it back.
+                item.AddCmd.Execute(null);
+                Assert.True(item.IsChecked);
 
                 var renew = new LicenseRenewModel { Amount = 1, SalePrice = 50m };
                 renew.Month = 24;

@@ -48,9 +48,9 @@ namespace ZalvaVel.SelfSale.Models
             get { return this.saleCount; }
             set
             {
-                // Tests the old count before it is replaced, so the row is checked automatically
-                // only when it already had a quantity; going from 0 to 1 does not check it.
-                if (this.saleCount > 0)
+                // Tests the new count before it is stored, so the row is checked automatically
+                // whenever it gets a quantity, including going from 0 to 1.
+                if (value > 0)
                 {
                     this.IsChecked = true;
                 }
