@@ -51,6 +51,8 @@ namespace ZalvaVel.SelfSale.ViewModel
 
         public bool IsQuery { get; set; }
 
+        private readonly object queryLock = new object();
+
         private string queryValue;
         public string QueryValue
         {
@@ -140,14 +142,15 @@ namespace ZalvaVel.SelfSale.ViewModel
         {
             Task.Factory.StartNew(() =>
             {
-                // The flag is read and set without a lock, so two queries started at the same
-                // instant can both get past it; it only stops a query from starting while another
-                // is clearly running.
-                if (this.IsQuery)
+                // The flag is read and set under a lock, so only one query runs at a time.
+                lock (this.queryLock)
                 {
-                    return;
+                    if (this.IsQuery)
+                    {
+                        return;
+                    }
+                    this.IsQuery = true;
                 }
-                this.IsQuery = true;
                 try
                 {
                     ((CommonGlobal)Global.Instance).UIDispatcher.Invoke(new Action(() =>
