@@ -76,9 +76,9 @@ namespace ZalvaVel.SelfSale.Views
                     {
                         if (li != null)
                         {
-                            // Removes by the object itself, so nothing is removed when the stored
-                            // item is a different instance with the same ItemCode.
-                            MainVM.CheckList.Remove(t);
+                            // Removes the stored entry found by ItemCode, even when it is a
+                            // different instance.
+                            MainVM.CheckList.Remove(li);
                         }
                     }
                 }
