@@ -53,6 +53,7 @@ namespace ZalvaVel.Util
             {
                 sheetName[i] = dtb.Rows[i]["TABLE_NAME"].ToString();
             }
+            conn.Close();
             return sheetName;
         }
 
@@ -199,7 +200,7 @@ namespace ZalvaVel.Util
 
                 if (sheet != null)
                 {
-                    IRow firstRow = sheet.GetRow(0);  //取第一行
+                    IRow firstRow = sheet.GetRow(sheet.FirstRowNum);  //取第一行
                     // LastCellNum is one past the last cell index, so it works as an exclusive
                     // bound. The width of the first row limits every later row, and wider cells
                     // are dropped.
@@ -207,6 +208,10 @@ namespace ZalvaVel.Util
 
                     if (isFirstRowColumn)//如果以第一行作为列名
                     {
+                        for (int i = 0; i < firstRow.FirstCellNum; ++i)
+                        {
+                            data.Columns.Add(new DataColumn());
+                        }
                         for (int i = firstRow.FirstCellNum; i < cellCount; ++i)
                         {
                             // Header cells must be non-null text, or this throws and the method
@@ -214,8 +219,8 @@ namespace ZalvaVel.Util
                             DataColumn column = new DataColumn(firstRow.GetCell(i).StringCellValue);
                             data.Columns.Add(column);
                         }
-                        // When leading cells are blank, FirstCellNum is above 0 and fewer columns
-                        // exist than cellCount, so the data loop can index past them and throw.
+                        // When leading cells are blank, FirstCellNum is above 0 and those leading
+                        // columns get default names.
                         startRow = sheet.FirstRowNum + 1;//首行成为列名
                     }
                     else  //首行不作为列名时
