@@ -12,11 +12,13 @@ namespace ZalvaVel.Util
         /// <summary>
         /// 一般用于查询
         /// </summary>
+        [ThreadStatic]
         public static SqlCommand cmd = null;
 
         /// <summary>
         /// 一般用于爬虫 与本系统用同一数据库时调用
         /// </summary>
+        [ThreadStatic]
         public static SqlConnection conn = null;
         /// <summary>
         /// 一般用于爬虫 与本系统用不同意数据库时调用
@@ -70,9 +72,15 @@ namespace ZalvaVel.Util
             try
             {
                 init();
-                SqlDataAdapter sda = new SqlDataAdapter(sqlstr, conn);
-                sda.Fill(ds);
-                conn.Close();
+                try
+                {
+                    SqlDataAdapter sda = new SqlDataAdapter(sqlstr, conn);
+                    sda.Fill(ds);
+                }
+                finally
+                {
+                    conn.Close();
+                }
 
             }
             catch (Exception ex)
@@ -130,10 +138,15 @@ namespace ZalvaVel.Util
             {
                 init();
 
-                cmd = new SqlCommand(cmdText, conn);
-                result = cmd.ExecuteNonQuery();
-
-                conn.Close();
+                try
+                {
+                    cmd = new SqlCommand(cmdText, conn);
+                    result = cmd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    conn.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -228,8 +241,14 @@ namespace ZalvaVel.Util
                 init();
                 cmd = new SqlCommand(cmdText, conn);
                 SqlDataReader dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-                dt.Load(dr);
-                dr.Close();
+                try
+                {
+                    dt.Load(dr);
+                }
+                finally
+                {
+                    dr.Close();
+                }
 
             }
             catch (Exception ex)
