@@ -40,7 +40,7 @@ namespace ZalvaVel.Util
             //Read 4 memory 
             byte[] int_Bytes = new byte[4];
             //read after zipStream as int_Bytes bytes need four bytes size to convert into an integer data
-            int result = zipStream.Read(int_Bytes, 0, 4);
+            int result = ReadFully(zipStream, int_Bytes, 4);
             if (result < 4)
                 return false;
             //Take the first byte count
@@ -51,7 +51,7 @@ namespace ZalvaVel.Util
             //Calculate the Directory where the file path and name, to determine the offset
             for (int i = 0; i < fileNameLength; i++)
             {
-                zipStream.Read(int_Bytes, 0, 2);
+                ReadFully(zipStream, int_Bytes, 2);
                 char c = BitConverter.ToChar(int_Bytes, 0);
                 fileName.Append(c);
             }
@@ -59,11 +59,11 @@ namespace ZalvaVel.Util
 
             //calculate  the file content byte count
             int_Bytes = new byte[4];
-            zipStream.Read(int_Bytes, 0, 4);
+            ReadFully(zipStream, int_Bytes, 4);
             int contentLength = BitConverter.ToInt32(int_Bytes, 0);
             //read the file content(byte array)
             int_Bytes = new byte[contentLength];
-            zipStream.Read(int_Bytes, 0, int_Bytes.Length);
+            ReadFully(zipStream, int_Bytes, int_Bytes.Length);
 
             string sFileFullPath = Path.Combine(sDir, sFilePath);
             string sBaseDir = Path.GetFullPath(string.IsNullOrEmpty(sDir) ? "." : sDir);
@@ -87,6 +87,14 @@ namespace ZalvaVel.Util
                 sw.Write(int_Bytes, 0, contentLength);
             }
             return true;//继续读取
+        }
+
+        private static int ReadFully(Stream stream, byte[] buffer, int count)
+        {
+            int total = 0, n;
+            while (total < count && (n = stream.Read(buffer, total, count - total)) > 0)
+                total += n;
+            return total;
         }
         /// <param name="sInDir"></param>  
         /// <param name="sOutFile"></param>  
@@ -141,7 +149,7 @@ namespace ZalvaVel.Util
                         //Read 4 memory 
                         byte[] int_Bytes = new byte[4];
                         //read after zipStream as int_Bytes bytes need four bytes size to convert into an integer data
-                        int result = zipStream.Read(int_Bytes, 0, 4);
+                        int result = ReadFully(zipStream, int_Bytes, 4);
                         if (result < 4)
                             break;
                         //Take the first byte count
@@ -152,7 +160,7 @@ namespace ZalvaVel.Util
                         //Calculate the Directory where the file path and name, to determine the offset
                         for (int i = 0; i < fileNameLength; i++)
                         {
-                            zipStream.Read(int_Bytes, 0, 2);
+                            ReadFully(zipStream, int_Bytes, 2);
                             char c = BitConverter.ToChar(int_Bytes, 0);
                             fileName.Append(c);
                         }
@@ -160,11 +168,11 @@ namespace ZalvaVel.Util
 
                         //calculate  the file content byte count
                         int_Bytes = new byte[4];
-                        zipStream.Read(int_Bytes, 0, 4);
+                        ReadFully(zipStream, int_Bytes, 4);
                         int contentLength = BitConverter.ToInt32(int_Bytes, 0);
                         //read the file content(byte array)
                         int_Bytes = new byte[contentLength];
-                        zipStream.Read(int_Bytes, 0, int_Bytes.Length);
+                        ReadFully(zipStream, int_Bytes, int_Bytes.Length);
 
                         dictInfo.Add(sFilePath, int_Bytes);
                     }
@@ -221,7 +229,7 @@ namespace ZalvaVel.Util
                 ms_in.Position = 0;
                 using (GZipStream zip = new GZipStream(ms_in, CompressionMode.Decompress))
                 {
-                    zip.Read(byte_out, 0, byte_out.Length);
+                    ReadFully(zip, byte_out, byte_out.Length);
                 }
                 return System.Text.Encoding.UTF8.GetString(byte_out);
 
