@@ -130,6 +130,10 @@ namespace EpcUpdater
                             // one, so names look like "inner\\file".
                             relativePath = innerfolder+"\\" + relativePath;
                         }
+                        else
+                        {
+                            relativePath = relativePath.TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+                        }
                         ZipEntry entry = new ZipEntry(relativePath);
                         entry.DateTime = DateTime.Now;
                         s.PutNextEntry(entry);
