@@ -122,7 +122,14 @@ namespace EpcUpdater
                     }
                     else
                     {
-                        WriteToFile(msg);
+                        try
+                        {
+                            WriteToFile(msg);
+                        }
+                        catch (Exception)
+                        {
+                            // A failed write drops this block only; the writer keeps running.
+                        }
                     }
                 }
             });
