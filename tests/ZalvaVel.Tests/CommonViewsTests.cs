@@ -169,6 +169,10 @@ namespace ZalvaVel.Tests
                 Assert.Equal("E3", (string)condition["quote_expiry_date"]);
                 Assert.Equal("310000", (string)condition["quote_area"][0]);
                 Assert.Equal("BM", (string)condition["quote_brand"][0]["epc_brand_code"]);
+
+                // A client with no quote settings stored still saves its inquiry settings.
+                vm.Parameter.ClientSettingValue.ClientSettingQuote = null;
+                Assert.True(vm.SaveEnquiryClientParameter());
             }
         }
 

@@ -212,17 +212,16 @@ namespace ZalvaVel.Common.Views.ViewModel
                 return false;
             }
             // The server stores inquiry and quote settings in one call, so the quote values loaded
-            // earlier are sent back unchanged. This assumes ClientSettingValue, ClientSettingQuote
-            // and its quote_area_code list are present in the loaded parameter.
+            // earlier are sent back unchanged, or empty when the client has none stored.
             var ret = BaseWcfDataLoader.Instance.EnquiryQuoteSettingParameter(new EnquiryQuoteSettingCondition()
             {
                 enquiry_expiry_date = SelExpiryDate.ExpiryDateCode,
                 enquiry_area = SelEnquiryArea.EnquiryAreaCode,
                 //报价参数也原样保存
-                quote_expiry_date = Parameter.ClientSettingValue.ClientSettingQuote.expiry_date_code,
-                quote_area = Parameter.ClientSettingValue.ClientSettingQuote.quote_area_code.Select(P => P.quote_area_code).ToList(),
-                quote_brand = Parameter.ClientSettingValue.ClientSettingQuote.quote_brand_code,
-                quote_grp = Parameter.ClientSettingValue.ClientSettingQuote.quote_grp
+                quote_expiry_date = Parameter.ClientSettingValue?.ClientSettingQuote?.expiry_date_code,
+                quote_area = Parameter.ClientSettingValue?.ClientSettingQuote?.quote_area_code?.Select(P => P.quote_area_code).ToList(),
+                quote_brand = Parameter.ClientSettingValue?.ClientSettingQuote?.quote_brand_code,
+                quote_grp = Parameter.ClientSettingValue?.ClientSettingQuote?.quote_grp
             });
             // Only the exact string "1" counts as success; anything else, including null, is a
             // failure.
