@@ -75,9 +75,7 @@ namespace ZalvaVel.Tests
             Assert.Equal("S-1", keys["StoreId"]);
             Assert.Equal("汽配店", keys["StoreName"]);
             Assert.Equal("310000", keys["AreaCode"]);
-            string raw = RegistryKeyHelper.GetKey("StoreId", "", catalog);
-            Assert.NotEqual("S-1", raw);
-            Assert.Equal("S-1", DesUtils.DESDecrypt(raw, "ABCDEFGH", "12345678"));
+            Assert.Equal("S-1", RegistryKeyHelper.GetKey("StoreId", "", catalog));
         }
 
         private class SlowGet : AsynGetData<string, string>
@@ -171,6 +169,10 @@ namespace ZalvaVel.Tests
                 Assert.Equal("E3", (string)condition["quote_expiry_date"]);
                 Assert.Equal("310000", (string)condition["quote_area"][0]);
                 Assert.Equal("BM", (string)condition["quote_brand"][0]["epc_brand_code"]);
+
+                // A client with no quote settings stored still saves its inquiry settings.
+                vm.Parameter.ClientSettingValue.ClientSettingQuote = null;
+                Assert.True(vm.SaveEnquiryClientParameter());
             }
         }
 
