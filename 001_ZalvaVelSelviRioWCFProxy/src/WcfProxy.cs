@@ -43,15 +43,15 @@ namespace ZalvaVel.SelviRio.WCFProxy
 		{
 			// A failed call returns this default value, so a null or zero result can also mean the
 			// call threw.
-			TResult resument = default(TResult); 
+			TResult result = default(TResult); 
 			// The channel is created outside the try, so a failure here reaches the caller without
 			// being logged or raised to subscribers.
-			TContract chunnel = ProxyFactory.CreateChannel<TContract>();
+			TContract channel = ProxyFactory.CreateChannel<TContract>();
 			try
 			{
 				// Every exception from the call is caught below, and none of them is thrown to the
 				// caller; it is handed back through refex.
-				resument = func(chunnel);
+				result = func(channel);
 			}
 			catch (Exception ex)
 			{
@@ -64,7 +64,7 @@ namespace ZalvaVel.SelviRio.WCFProxy
 			{
 				// The channel is typed as the contract, so closing needs this cast. A
 				// non-communication object is skipped.
-				var communicationObj = chunnel as ICommunicationObject;
+				var communicationObj = channel as ICommunicationObject;
 				if (communicationObj != null)
 				{
 					try
@@ -90,7 +90,7 @@ namespace ZalvaVel.SelviRio.WCFProxy
 					}
 				}
 			}
-			return resument;
+			return result;
 		}
 
 		#region 代理相关
