@@ -120,10 +120,10 @@ namespace ZalvaVel.SelviRio.WCFProxy
                 Dictionary<string, object> dicParams = new Dictionary<string, object>();
                 // Only version and para from the condition are sent, wrapped in an anonymous
                 // object under "data".
-                var acc = new { condition.version, condition.para };
+                var data = new { condition.version, condition.para };
                 dicParams.Add("manufacturerId", manufacturerId);
 
-                dicParams.Add("data", acc);
+                dicParams.Add("data", data);
                 var retModel = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("getapccustomefilterlistbycompress", dicParams);
                 string jsonString = "";
                 // Status "1" means success. A success with null Content falls through to return
@@ -167,11 +167,11 @@ namespace ZalvaVel.SelviRio.WCFProxy
             {
                 Dictionary<string, object> dicParams = new Dictionary<string, object>();
 
-                var acc = new { condition.version, condition.para };
+                var data = new { condition.version, condition.para };
                 dicParams.Add("manufacturerId", manufacturerId);
 
 
-                dicParams.Add("data", acc);
+                dicParams.Add("data", data);
 
                 var retModel = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("getapcmodelextendbycompress", dicParams);
                 string jsonString = "";
@@ -209,24 +209,24 @@ namespace ZalvaVel.SelviRio.WCFProxy
             {
                 Dictionary<string, object> dicParams = new Dictionary<string, object>();
 
-                var acc = new { condition.version, condition.para };
+                var data = new { condition.version, condition.para };
                 dicParams.Add("manufacturerId", manufacturerId);
                 // pageSize is sent to the service, but the returned number is used as it is and is
                 // not recalculated here.
                 dicParams.Add("pageSize", pageSize);
 
-                dicParams.Add("data", acc);
+                dicParams.Add("data", data);
 
                 var retModel = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("getapcmodelcount", dicParams);
                 string jsonString = "";
                 if (retModel != null && retModel.Status == "1" && retModel.Content != null)
                 {
-                    int cacheColumn = 0;
+                    int count = 0;
                     // The count comes back as plain text, not compressed. Non-numeric content
                     // yields 0.
-                    if (int.TryParse(retModel.Content.ToString(), out cacheColumn))
+                    if (int.TryParse(retModel.Content.ToString(), out count))
                     {
-                        return cacheColumn;
+                        return count;
                     }
                  
                 }
