@@ -24,9 +24,9 @@ namespace ZalvaVel.SelviRio.WCFProxy
                 // version and para from the condition; other condition members are not sent. A
                 // null condition throws here, and the catch returns null.
                 var param = new Dictionary<string, object>();
-                var lnew = new { version = condition.version, para = condition.para };
+                var data = new { version = condition.version, para = condition.para };
                 param.Add("manufacturerId", manufacturerId);
-                param.Add("data", lnew);
+                param.Add("data", data);
                 var result = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("getapcimagegroupvinlistbycompress", param);
                 // Only Status "1" with content is unpacked. Status "1" with null content, or a
                 // null reply, falls through to return null with no message shown.
@@ -66,9 +66,9 @@ namespace ZalvaVel.SelviRio.WCFProxy
             try
             {
                 var param = new Dictionary<string, object>();
-                var lnew = new { version = condition.version, para = condition.para };
+                var data = new { version = condition.version, para = condition.para };
                 param.Add("manufacturerId", manufacturerId);
-                param.Add("data", lnew);
+                param.Add("data", data);
                 // Same request shape and result handling as GetDALDARAImageGroupVinList; only the
                 // endpoint and the element type differ.
                 var result = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("getapcimagepartvinlistbycompress", param);
@@ -101,9 +101,9 @@ namespace ZalvaVel.SelviRio.WCFProxy
             try
             {
                 var param = new Dictionary<string, object>();
-                var lnew = new { version = condition.version, para = condition.para };
+                var data = new { version = condition.version, para = condition.para };
                 param.Add("manufacturerId", manufacturerId);
-                param.Add("data", lnew);
+                param.Add("data", data);
                 // Conditions are read into the same DALDARAImageGroupModel type that the group list
                 // uses.
                 var result = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("getapccondvinlistbycompress", param);
