@@ -36,23 +36,23 @@ namespace ZalvaVel.SelviRio.WCFProxy
                 // property names of the anonymous type become the field names the server receives,
                 // so renaming them changes the request. A null condition throws here and is caught
                 // and logged below.
-                var cc = new { condition.version, condition.para };
+                var data = new { condition.version, condition.para };
                 dic.Add("manufacturerId", manufacturerId);
-                dic.Add("data", cc);
+                dic.Add("data", data);
                 // The endpoint name selects the compressed variant of the query, which is why the
                 // reply Content is Base64 and must be decompressed before parsing.
-                ReturnStateModel bjson = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("getapcpartsexattrlistbycompress", dic);
+                ReturnStateModel result = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("getapcpartsexattrlistbycompress", dic);
                 #endregion
 
-                if (bjson != null && bjson.Status == "1" && bjson.Content != null)
+                if (result != null && result.Status == "1" && result.Content != null)
                 {
-                    string de = string.Empty;
-                    if (CommonUtil.DepressBase64ByteString(bjson.Content.ToString(), out de))
+                    string json = string.Empty;
+                    if (CommonUtil.DepressBase64ByteString(result.Content.ToString(), out json))
                     {
                         // The reply is only parsed when DepressBase64ByteString returns true. If
                         // decompression fails, nothing is shown to the user or logged, and the
                         // method falls through to return null.
-                        return de.ConvertTo<DALDARAPartsExattrModel[]>();
+                        return json.ConvertTo<DALDARAPartsExattrModel[]>();
                     }
                 }
                 else
@@ -60,9 +60,9 @@ namespace ZalvaVel.SelviRio.WCFProxy
                     // A null reply, or status "1" with null Content, reaches here without a
                     // message. Only a reply whose status is not "1" shows the server's Message to
                     // the user.
-                    if (bjson != null && bjson.Status != "1")
+                    if (result != null && result.Status != "1")
                     {
-                        TopMessage.Error(bjson.Message);
+                        TopMessage.Error(result.Message);
                     }
                 }
             }
@@ -89,25 +89,25 @@ namespace ZalvaVel.SelviRio.WCFProxy
                 Dictionary<string, object> dic = new Dictionary<string, object>();
                 // Same request layout as the part extra attribute query: manufacturerId plus a
                 // "data" object holding version and para.
-                var cc = new { condition.version, condition.para };
+                var data = new { condition.version, condition.para };
                 dic.Add("manufacturerId", manufacturerId);
-                dic.Add("data", cc);
-                ReturnStateModel bjson = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("getapcbrandpricelistbycompress", dic);
+                dic.Add("data", data);
+                ReturnStateModel result = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("getapcbrandpricelistbycompress", dic);
                 #endregion
 
-                if (bjson != null && bjson.Status == "1" && bjson.Content != null)
+                if (result != null && result.Status == "1" && result.Content != null)
                 {
-                    string de = string.Empty;
-                    if (CommonUtil.DepressBase64ByteString(bjson.Content.ToString(), out de))
+                    string json = string.Empty;
+                    if (CommonUtil.DepressBase64ByteString(result.Content.ToString(), out json))
                     {
-                        return de.ConvertTo<DALDARABrandPriceSvModel[]>();
+                        return json.ConvertTo<DALDARABrandPriceSvModel[]>();
                     }
                 }
                 else
                 {
-                    if (bjson != null && bjson.Status != "1")
+                    if (result != null && result.Status != "1")
                     {
-                        TopMessage.Error(bjson.Message);
+                        TopMessage.Error(result.Message);
                     }
                 }
             }
@@ -133,25 +133,25 @@ namespace ZalvaVel.SelviRio.WCFProxy
                 Dictionary<string, object> dic = new Dictionary<string, object>();
                 // Same request layout as the other two queries. Only the endpoint name and the
                 // model type differ.
-                var cc = new { condition.version, condition.para };
+                var data = new { condition.version, condition.para };
                 dic.Add("manufacturerId", manufacturerId);
-                dic.Add("data", cc);
-                ReturnStateModel bjson = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("getapc4spricelistbycompress", dic);
+                dic.Add("data", data);
+                ReturnStateModel result = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("getapc4spricelistbycompress", dic);
                 #endregion
 
-                if (bjson != null && bjson.Status == "1" && bjson.Content != null)
+                if (result != null && result.Status == "1" && result.Content != null)
                 {
-                    string de = string.Empty;
-                    if (CommonUtil.DepressBase64ByteString(bjson.Content.ToString(), out de))
+                    string json = string.Empty;
+                    if (CommonUtil.DepressBase64ByteString(result.Content.ToString(), out json))
                     {
-                        return de.ConvertTo<DALDARAPriceFor4SSvModel[]>();
+                        return json.ConvertTo<DALDARAPriceFor4SSvModel[]>();
                     }
                 }
                 else
                 {
-                    if (bjson != null && bjson.Status != "1")
+                    if (result != null && result.Status != "1")
                     {
-                        TopMessage.Error(bjson.Message);
+                        TopMessage.Error(result.Message);
                     }
                 }
             }
