@@ -108,25 +108,25 @@ namespace ZalvaVel.SelviRio.WCFProxy
         {
             try
             {
-                var uvDic = new Dictionary<string, object>();
+                var keyValues = new Dictionary<string, object>();
                 // Only version and para are sent, wrapped under the single "data" key; a null
                 // condition throws and is logged, returning null.
-                var client = new { version = condition.version, para = condition.para };
-                uvDic.Add("data", client);
-                var jo = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("getfilterlenlistcompress", uvDic);
-                if (jo != null && jo.Status == "1" && jo.Content != null)
+                var data = new { version = condition.version, para = condition.para };
+                keyValues.Add("data", data);
+                var returnState = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("getfilterlenlistcompress", keyValues);
+                if (returnState != null && returnState.Status == "1" && returnState.Content != null)
                 {
-                    string stringList = null;
+                    string json = null;
                     // If decompression fails, no message is shown and null is returned.
-                    if (CommonUtil.DepressBase64ByteString(jo.Content.ToString(), out stringList))
+                    if (CommonUtil.DepressBase64ByteString(returnState.Content.ToString(), out json))
                     {
-                        return JsonHelper.ConvertTo<DALDARAFilterLenModel[]>(stringList);
+                        return JsonHelper.ConvertTo<DALDARAFilterLenModel[]>(json);
                     }
                 }
                 //有报错则提示
-                else if (jo != null && jo.Status != "1")
+                else if (returnState != null && returnState.Status != "1")
                 {
-                    TopMessage.Error(jo.Message);
+                    TopMessage.Error(returnState.Message);
                 }
             }
             catch (Exception ex)
