@@ -31,18 +31,18 @@ namespace ZalvaVel.SelviRio.WCFProxy
                 }
                 // Only "model" is posted, and only when md is non-null; a null request still makes
                 // the call with an empty parameter set.
-                ReturnStateModel scm = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("ocrnameplate", para);
+                ReturnStateModel result = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("ocrnameplate", para);
                 // Status "1" with non-null Content is the only success path; any other status with
-                // a reply shows scm.Message to the user, and a null reply falls through silently.
-                if (scm != null && scm.Content != null && scm.Status == "1")
+                // a reply shows result.Message to the user, and a null reply falls through silently.
+                if (result != null && result.Content != null && result.Status == "1")
                 {
                     // Content arrives as a compressed string, so it must be unpacked with
                     // DepressString before JSON conversion; converting it directly would fail.
-                    return JsonHelper.ConvertTo<VehicleNameplateResponseModel>(DepressString(scm.Content.ToString()));
+                    return JsonHelper.ConvertTo<VehicleNameplateResponseModel>(DepressString(result.Content.ToString()));
                 }
-                else if (scm != null && scm.Status != "1")
+                else if (result != null && result.Status != "1")
                 {
-                    TopMessage.Error(scm.Message);
+                    TopMessage.Error(result.Message);
                 }
             }
             catch (Exception ex)
@@ -74,14 +74,14 @@ namespace ZalvaVel.SelviRio.WCFProxy
                 // and manufacturerId reach the service.
                 para.Add("vinCode", vinCode);
                 para.Add("manufacturerId", manufacturerId);
-                ReturnStateModel scm = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("gethorvinlist", para);
-                if (scm != null && scm.Content != null && scm.Status == "1")
+                ReturnStateModel result = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("gethorvinlist", para);
+                if (result != null && result.Content != null && result.Status == "1")
                 {
-                    return JsonHelper.ConvertTo<VinCodeContent[]>(DepressString(scm.Content.ToString()));
+                    return JsonHelper.ConvertTo<VinCodeContent[]>(DepressString(result.Content.ToString()));
                 }
-                else if (scm != null && scm.Status != "1")
+                else if (result != null && result.Status != "1")
                 {
-                    TopMessage.Error(scm.Message);
+                    TopMessage.Error(result.Message);
                 }
             }
             catch (Exception ex)
@@ -109,14 +109,14 @@ namespace ZalvaVel.SelviRio.WCFProxy
                 para.Add("manufacturerId", manufacturerId);
                 para.Add("data", requestPara);
                 #endregion
-                ReturnStateModel scm = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("GetDALDARABaseInfoForVinList", para);
-                if (scm != null && scm.Content != null && scm.Status == "1")
+                ReturnStateModel result = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("GetDALDARABaseInfoForVinList", para);
+                if (result != null && result.Content != null && result.Status == "1")
                 {
-                    return JsonHelper.ConvertTo<List<DALDARABaseInfoForVinModel>>(DepressString(scm.Content.ToString()));
+                    return JsonHelper.ConvertTo<List<DALDARABaseInfoForVinModel>>(DepressString(result.Content.ToString()));
                 }
-                else if (scm != null && scm.Status != "1")
+                else if (result != null && result.Status != "1")
                 {
-                    TopMessage.Error(scm.Message);
+                    TopMessage.Error(result.Message);
                 }
             }
             catch (Exception ex)
