@@ -46,12 +46,12 @@ namespace ZalvaVel.SelviRio.WCFProxy
                     if (!string.IsNullOrWhiteSpace(res.Content.ToString()))
                     {
                         var strContent = res.Content.ToString();
-                        string lastErr;
+                        string unpackedContent;
                         // Content is only replaced when decompression succeeds; on failure the
                         // packed text is returned unchanged.
-                        if (CommonUtil.DepressBase64ByteString(strContent, out lastErr))
+                        if (CommonUtil.DepressBase64ByteString(strContent, out unpackedContent))
                         {
-                            res.Content = lastErr;
+                            res.Content = unpackedContent;
                         }
                     }
                     return res;
