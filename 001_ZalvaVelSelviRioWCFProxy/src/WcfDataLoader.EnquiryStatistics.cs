@@ -37,9 +37,9 @@ namespace ZalvaVel.SelviRio.WCFProxy
                     TopMessage.Error(result.Message);
                 }
             }
-            catch(Exception api)
+            catch(Exception ex)
             {
-                Common.Log.Logger.Error("NeedCaptcha", api);
+                Common.Log.Logger.Error("NeedCaptcha", ex);
             }
             
             return true;
@@ -68,9 +68,9 @@ namespace ZalvaVel.SelviRio.WCFProxy
                     TopMessage.Error(result.Message);
                 }
             }
-            catch (Exception api)
+            catch (Exception ex)
             {
-                Common.Log.Logger.Error("GetOenumStatistics", api);
+                Common.Log.Logger.Error("GetOenumStatistics", ex);
             }
 
             // Null covers both a server error, already shown to the user, and an exception, only
@@ -104,9 +104,9 @@ namespace ZalvaVel.SelviRio.WCFProxy
                     TopMessage.Error(result.Message);
                 }
             }
-            catch (Exception api)
+            catch (Exception ex)
             {
-                Common.Log.Logger.Error("SaveEpcEnquiryHisInfo", api);
+                Common.Log.Logger.Error("SaveEpcEnquiryHisInfo", ex);
             }
 
             // False here means not saved, whether from a server error, a null reply or an
