@@ -62,7 +62,7 @@ namespace ZalvaVel.SelviRio.WCFProxy
             try
             {
                 var mReq = new Dictionary<string, object>();
-                var mArr = new{
+                var data = new{
                             CompanyCode = model.CompanyCode,
                             ProjectCode = model.ProjectCode,
                             AreaCode = model.AreaCode,
@@ -74,7 +74,7 @@ namespace ZalvaVel.SelviRio.WCFProxy
                             ImageDispcode = model.ImageDispcode };
                 // The fields go nested under one "data" key rather than as top-level entries,
                 // unlike the list requests.
-                mReq.Add("data", mArr);
+                mReq.Add("data", data);
 
                 var reqRes = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("addAditemctrlog", mReq);
                 if (reqRes != null && reqRes.Status == "1" && reqRes.Content!=null)
