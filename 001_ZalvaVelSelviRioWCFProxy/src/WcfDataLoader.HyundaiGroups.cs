@@ -32,8 +32,7 @@ namespace ZalvaVel.SelviRio.WCFProxy
                 // DepressString before JSON parsing or ConvertTo will fail.
                 if (returnState != null && returnState.Status == "1" && returnState.Content != null)
                 {
-                    var jsonData = JsonHelper.ConvertTo<Models.HyundaiGroupModel[]>(DepressString(returnState.Content.ToString()));
-                    return jsonData;
+                    return JsonHelper.ConvertTo<Models.HyundaiGroupModel[]>(DepressString(returnState.Content.ToString()));
                 }
 
                 // Status "1" with null Content falls through both branches and returns null
@@ -74,8 +73,7 @@ namespace ZalvaVel.SelviRio.WCFProxy
                 var returnState = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("queryimagegp", parameters);
                 if (returnState != null && returnState.Status == "1" && returnState.Content != null)
                 {
-                    var jsonData = JsonHelper.ConvertTo<Models.HyundaiImageModel[]>(DepressString(returnState.Content.ToString()));
-                    return jsonData;
+                    return JsonHelper.ConvertTo<Models.HyundaiImageModel[]>(DepressString(returnState.Content.ToString()));
                 }
 
                 // The refusal message is shown here, while exceptions are only logged below, so a
@@ -116,8 +114,7 @@ namespace ZalvaVel.SelviRio.WCFProxy
                 var returnState = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("querypartgp", parameters);
                 if (returnState != null && returnState.Status == "1" && returnState.Content != null)
                 {
-                    var jsonData = JsonHelper.ConvertTo<Models.HyundaiPartGroupModel[]>(DepressString(returnState.Content.ToString()));
-                    return jsonData;
+                    return JsonHelper.ConvertTo<Models.HyundaiPartGroupModel[]>(DepressString(returnState.Content.ToString()));
                 }
 
                 if (returnState != null && returnState.Status != "1")
