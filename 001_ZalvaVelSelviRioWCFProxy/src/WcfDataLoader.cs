@@ -134,8 +134,7 @@ namespace ZalvaVel.SelviRio.WCFProxy
                     // is returned without any message or log entry.
                     if (CommonUtil.DepressBase64ByteString(retModel.Content.ToString(), out jsonString))
                     {
-                        var daldaraFilter=  JsonHelper.ConvertTo<DALDARACustomeFilterModel[]>(jsonString);
-                        return daldaraFilter;
+                        return JsonHelper.ConvertTo<DALDARACustomeFilterModel[]>(jsonString);
                     }
                 }
                 else if (retModel != null && retModel.Status != "1")
@@ -179,8 +178,7 @@ namespace ZalvaVel.SelviRio.WCFProxy
                 {
                     if (CommonUtil.DepressBase64ByteString(retModel.Content.ToString(), out jsonString))
                     {
-                        var daldaraFilter = JsonHelper.ConvertTo<DALDARAModelExtend[]>(jsonString);
-                        return daldaraFilter;
+                        return JsonHelper.ConvertTo<DALDARAModelExtend[]>(jsonString);
                     }
                 }
                 else if (retModel != null && retModel.Status != "1")
