@@ -89,8 +89,8 @@ namespace ZalvaVel.Epc.Models
                 {
                     // Content is passed through DepressString before JSON parsing, so this
                     // endpoint's payload is expected in a different form from the other two; a
-                    // cast failure here is caught and logged.
-                    return JsonHelper.ConvertTo<List<DALDARAJumpDetailModel>>((string)DepressString(returnStateModel.Content.ToString()));
+                    // conversion failure here is caught and logged.
+                    return JsonHelper.ConvertTo<List<DALDARAJumpDetailModel>>(DepressString(returnStateModel.Content.ToString()));
                 }
                 else
                 {

@@ -89,7 +89,7 @@ namespace ZalvaVel.Epc.Models
                     var json = ret.Content.ToString();
                     // Unlike the share queries, the VIN content is passed through DepressString
                     // before being parsed as an array of VinCodeContent.
-                    return JsonHelper.ConvertTo<VinCodeContent[]>((string)DepressString(json));
+                    return JsonHelper.ConvertTo<VinCodeContent[]>(DepressString(json));
                 }
                 else if (ret != null && ret.Status != "1")
                 {
