@@ -31,9 +31,8 @@ namespace ZalvaVel.Epc.Models
                 {
                     // Content is turned back into text and then parsed, so it must be JSON that
                     // fits the check model; a mismatch throws and is logged.
-                    dynamic count = JsonHelper.ConvertTo<SyncDataOrigPartCheckModel>(
+                    return JsonHelper.ConvertTo<SyncDataOrigPartCheckModel>(
                         resMod.Content.ToString());
-                    return count;
                 }
                 // A reply with status "1" but null content falls through both checks, so no
                 // message is shown and null is returned.
@@ -82,9 +81,8 @@ namespace ZalvaVel.Epc.Models
                 {
                     // Content must be a whole number as text, e.g. "1024" gives 1024. Any other
                     // text throws here and ends in the catch, so the method returns -1.
-                    dynamic count = Convert.ToInt64(
+                    return Convert.ToInt64(
                         resMod.Content.ToString());
-                    return count;
                 }
                 if (resMod != null && resMod.Status != "1")
                 {
@@ -120,9 +118,8 @@ namespace ZalvaVel.Epc.Models
                 if (resMod != null && resMod.Status == "1" &&
                     resMod.Content != null)
                 {
-                    dynamic count = JsonHelper.ConvertTo<PublishPartModel[]>(
+                    return JsonHelper.ConvertTo<PublishPartModel[]>(
                         resMod.Content.ToString());
-                    return count;
                 }
                 if (resMod != null && resMod.Status != "1")
                 {
