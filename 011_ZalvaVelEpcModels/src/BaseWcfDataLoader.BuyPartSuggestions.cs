@@ -22,18 +22,18 @@ namespace ZalvaVel.Epc.Models
             {
                 Dictionary<string, object> data = new Dictionary<string, object>();
                 data.Add("partName", partName);
-                ReturnStateModel service = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("querybuypartname", data);
+                ReturnStateModel result = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("querybuypartname", data);
                 // A status of "1" with null content falls through both branches and returns null
                 // without showing a message.
-                if (service != null && service.Status == "1" && service.Content != null)
+                if (result != null && result.Status == "1" && result.Content != null)
                 {
-                    return JsonHelper.ConvertTo<List<PartNamePyModel>>(service.Content.ToString());
+                    return JsonHelper.ConvertTo<List<PartNamePyModel>>(result.Content.ToString());
                 }
-                else if (service != null && service.Status != "1")
+                else if (result != null && result.Status != "1")
                 {
                     // The server's message is shown to the user only when a response arrived with
                     // a status other than "1"; a null response stays silent.
-                    TopMessage.Error(service.Message);
+                    TopMessage.Error(result.Message);
                 }
             }
             catch (Exception ex)
@@ -56,14 +56,14 @@ namespace ZalvaVel.Epc.Models
                 data.Add("supplierName", supplierName);
                 // The key "supplierName" and the endpoint name must match what the service
                 // expects; changing either one alone breaks the lookup.
-                ReturnStateModel service = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("querybuypartsupplier", data);
-                if (service != null && service.Status == "1" && service.Content != null)
+                ReturnStateModel result = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("querybuypartsupplier", data);
+                if (result != null && result.Status == "1" && result.Content != null)
                 {
-                    return JsonHelper.ConvertTo<List<SupplierPyModel>>(service.Content.ToString());
+                    return JsonHelper.ConvertTo<List<SupplierPyModel>>(result.Content.ToString());
                 }
-                else if (service != null && service.Status != "1")
+                else if (result != null && result.Status != "1")
                 {
-                    TopMessage.Error(service.Message);
+                    TopMessage.Error(result.Message);
                 }
             }
             catch (Exception ex)
@@ -84,16 +84,16 @@ namespace ZalvaVel.Epc.Models
             {
                 Dictionary<string, object> data = new Dictionary<string, object>();
                 data.Add("spec", spec);
-                ReturnStateModel service = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("querybuypartspec", data);
-                if (service != null && service.Status == "1" && service.Content != null)
+                ReturnStateModel result = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("querybuypartspec", data);
+                if (result != null && result.Status == "1" && result.Content != null)
                 {
                     // Content is converted to text and parsed again, so it must serialise to a
                     // JSON array of the model.
-                    return JsonHelper.ConvertTo<List<SpecPyModel>>(service.Content.ToString());
+                    return JsonHelper.ConvertTo<List<SpecPyModel>>(result.Content.ToString());
                 }
-                else if (service != null && service.Status != "1")
+                else if (result != null && result.Status != "1")
                 {
-                    TopMessage.Error(service.Message);
+                    TopMessage.Error(result.Message);
                 }
                 // This return gives the same null result as the one after the catch block.
                 return null;

@@ -22,17 +22,17 @@ namespace ZalvaVel.Epc.Models
                 var para = new { version = "", para = "" };
                 dictionary.Add("data", para);
 
-                var list = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("GetAllManuModelList", dictionary);
-                if (list != null && list.Status == "1" && list.Content != null)
+                var result = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("GetAllManuModelList", dictionary);
+                if (result != null && result.Status == "1" && result.Content != null)
                 {
                     // Status "1" is the only success value; Content is unpacked by DepressString
                     // before parsing, so a reply that is not in that packed form throws and ends
                     // up logged, returning null.
-                    return JsonHelper.ConvertTo<List<AllManuModel>>(DepressString(list.Content.ToString()));
+                    return JsonHelper.ConvertTo<List<AllManuModel>>(DepressString(result.Content.ToString()));
                 }
-                else if (list != null && list.Status != "1")
+                else if (result != null && result.Status != "1")
                 {
-                    TopMessage.Error(list.Message);
+                    TopMessage.Error(result.Message);
                 }
             }
             catch (Exception ex)
@@ -55,20 +55,20 @@ namespace ZalvaVel.Epc.Models
                 dictionary.Add("authId", authId);
                 dictionary.Add("data", para);
 
-                var list = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("getstructimagefrompartidcompress", dictionary);
-                if (list != null && list.Status == "1" && list.Content != null)
+                var result = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("getstructimagefrompartidcompress", dictionary);
+                if (result != null && result.Status == "1" && result.Content != null)
                 {
                     string jsonstr = "";
                     // When unpacking fails the method returns null without logging or showing a
                     // message.
-                    if (CommonUtil.DepressBase64ByteString(list.Content.ToString(), out jsonstr))
+                    if (CommonUtil.DepressBase64ByteString(result.Content.ToString(), out jsonstr))
                     {
                         return JsonHelper.ConvertTo<HorStructImageModel[]>(jsonstr);
                     }
                 }
-                else if (list != null && list.Status != "1")
+                else if (result != null && result.Status != "1")
                 {
-                    TopMessage.Error(list.Message);
+                    TopMessage.Error(result.Message);
                 }
             }
             catch (Exception ex)
@@ -87,20 +87,20 @@ namespace ZalvaVel.Epc.Models
                 dictionary.Add("authId", authId);
                 dictionary.Add("data", para);
 
-                var list = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("gethorexattrlistcompress", dictionary);
-                if (list != null && list.Status == "1" && list.Content != null)
+                var result = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("gethorexattrlistcompress", dictionary);
+                if (result != null && result.Status == "1" && result.Content != null)
                 {
                     string jsonstr = "";
                     // Same unpack rule as the structure image call: a false result gives null
                     // silently.
-                    if (CommonUtil.DepressBase64ByteString(list.Content.ToString(), out jsonstr))
+                    if (CommonUtil.DepressBase64ByteString(result.Content.ToString(), out jsonstr))
                     {
                         return JsonHelper.ConvertTo<HorExattrModel[]>(jsonstr);
                     }
                 }
-                else if (list != null && list.Status != "1")
+                else if (result != null && result.Status != "1")
                 {
-                    TopMessage.Error(list.Message);
+                    TopMessage.Error(result.Message);
                 }
             }
             catch (Exception ex)

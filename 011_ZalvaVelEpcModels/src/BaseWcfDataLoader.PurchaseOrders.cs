@@ -65,11 +65,11 @@ namespace ZalvaVel.Epc.Models
                 var result = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("querysaleorderinfo", paramDic);
                 if (result != null && result.Status == "1" && result.Content != null)
                 {
-                    string encryptStr;
+                    string jsonStr;
                     // The content arrives compressed and Base64-encoded; if unpacking fails,
                     // nothing is shown or logged and the method falls through to return null.
-                    if (CommonUtil.DepressBase64ByteString(result.Content.ToString(), out encryptStr))
-                        return JsonHelper.ConvertTo<QuerySaleInfo_Model>(encryptStr);
+                    if (CommonUtil.DepressBase64ByteString(result.Content.ToString(), out jsonStr))
+                        return JsonHelper.ConvertTo<QuerySaleInfo_Model>(jsonStr);
                 }
                 else if (result != null && result.Status != "1")
                 {
@@ -101,9 +101,9 @@ namespace ZalvaVel.Epc.Models
                     SEpcHttpPost<ReturnStateModel>("querypackageinitialinforepcnew", paramDic);
                 if (result != null && result.Status == "1" && result.Content != null)
                 {
-                    string encryptStr;
-                    if (CommonUtil.DepressBase64ByteString(result.Content.ToString(), out encryptStr))
-                        return JsonHelper.ConvertTo<BuyPackageInitaialModel>(encryptStr);
+                    string jsonStr;
+                    if (CommonUtil.DepressBase64ByteString(result.Content.ToString(), out jsonStr))
+                        return JsonHelper.ConvertTo<BuyPackageInitaialModel>(jsonStr);
                 }
                 else if (result != null && result.Status != "1")
                 {

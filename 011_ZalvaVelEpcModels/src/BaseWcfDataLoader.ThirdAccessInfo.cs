@@ -27,18 +27,18 @@ namespace ZalvaVel.Epc.Models
                 // anonymous object.
                 pam.Add("Data", new { ApiKey, ApiSecret });
 
-                ReturnStateModel PlatformSetting = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("bindingthirdaccessinfo", pam);
+                ReturnStateModel result = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("bindingthirdaccessinfo", pam);
                 // Success needs Status "1" and a non-null Content; Content is turned into a string
                 // and read as "True"/"False", so any other text throws FormatException, which is
                 // caught, logged, and yields false.
-                if (PlatformSetting != null && PlatformSetting.Status == "1" && PlatformSetting.Content != null)
-                    return Convert.ToBoolean(PlatformSetting.Content.ToString());
+                if (result != null && result.Status == "1" && result.Content != null)
+                    return Convert.ToBoolean(result.Content.ToString());
                 else
                 {
                     // The server message is shown only when a reply arrived with a non-"1" status;
                     // a null reply, or status "1" with no Content, returns false silently.
-                    if (PlatformSetting != null && PlatformSetting.Status != "1")
-                        TopMessage.Error(PlatformSetting.Message);
+                    if (result != null && result.Status != "1")
+                        TopMessage.Error(result.Message);
                 }
             }
             catch (Exception ex)
@@ -65,13 +65,13 @@ namespace ZalvaVel.Epc.Models
                 pam.Add("Data", new { ApiKey, ApiSecret });
 
                 // Same request shape and result rules as binding, only the endpoint differs.
-                ReturnStateModel PlatformSetting = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("unbindingthirdaccessinfo", pam);
-                if (PlatformSetting != null && PlatformSetting.Status == "1" && PlatformSetting.Content != null)
-                    return Convert.ToBoolean(PlatformSetting.Content.ToString());
+                ReturnStateModel result = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("unbindingthirdaccessinfo", pam);
+                if (result != null && result.Status == "1" && result.Content != null)
+                    return Convert.ToBoolean(result.Content.ToString());
                 else
                 {
-                    if (PlatformSetting != null && PlatformSetting.Status != "1")
-                        TopMessage.Error(PlatformSetting.Message);
+                    if (result != null && result.Status != "1")
+                        TopMessage.Error(result.Message);
                 }
             }
             catch (Exception ex)
@@ -95,15 +95,15 @@ namespace ZalvaVel.Epc.Models
                 // No parameters are sent; the server resolves the binding itself.
                 var pam = new Dictionary<string, object>();
 
-                ReturnStateModel PlatformSetting = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("getthirdaccessinfo", pam);
+                ReturnStateModel result = BaseHttpUtils.Instance.SEpcHttpPost<ReturnStateModel>("getthirdaccessinfo", pam);
                 // Content is serialized to text and parsed back with JsonHelper into an untyped
                 // object.
-                if (PlatformSetting != null && PlatformSetting.Status == "1" && PlatformSetting.Content != null)
-                    return JsonHelper.ConvertTo<object>(PlatformSetting.Content.ToString());
+                if (result != null && result.Status == "1" && result.Content != null)
+                    return JsonHelper.ConvertTo<object>(result.Content.ToString());
                 else
                 {
-                    if (PlatformSetting != null && PlatformSetting.Status != "1")
-                        TopMessage.Error(PlatformSetting.Message);
+                    if (result != null && result.Status != "1")
+                        TopMessage.Error(result.Message);
                 }
             }
             catch (Exception ex)
