@@ -27,13 +27,10 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
         private void AddNavigatorList(int vagueflg)
         {
             //VIN码里获取车系号
-            string keyValue = string.Empty;
             // The series number comes from KeyId 24 and is stamped on every navigation entry; an
             // empty string is used when the VIN has none.
             VinCodeContent serieNOp = VinList.FirstOrDefault(p => p.KeyId == 24);
             string serieNO = serieNOp == null ? "" : serieNOp.KeyCode;
-            DateTime dt = new DateTime();
-            keyValue = string.Empty;
             foreach (VinCodeContent vItem in VinList)
             {
                 // GlobalMap is searched by value; a KeyId with no mapping gives a default pair
@@ -76,8 +73,7 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
                                 DateTime dtime = new DateTime();
                                 if (DateTime.TryParse(model.KeyCode, out dtime))
                                 {
-                                    dt = dtime;
-                                    vItem.KeyValue = dt.Year.ToString();
+                                    vItem.KeyValue = dtime.Year.ToString();
                                 }
                                 else
                                 {

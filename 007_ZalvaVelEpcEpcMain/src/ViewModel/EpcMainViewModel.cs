@@ -333,15 +333,14 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
             set
             {
                 selCond = value;
-                CondModel m = selCond;
     
                 //判断添加图片条件
-                if (m != null && this.tabEpc.SelectedIndex == 0 && this.MainSubGroupUC.Visibility == Visibility.Visible)
+                if (selCond != null && this.tabEpc.SelectedIndex == 0 && this.MainSubGroupUC.Visibility == Visibility.Visible)
                 {
                     // Only ImageName is copied, so subscribers of EpcShowImageEvent receive an
                     // otherwise empty image model.
                     EPCImageGroupModel model = new EPCImageGroupModel();
-                    model.ImageName = m.ImageName;
+                    model.ImageName = selCond.ImageName;
                     ServiceLocator.Current.GetInstance<IEventAggregator>().GetEvent<EpcShowImageEvent>().Publish(model);
                 }
             }
