@@ -218,12 +218,11 @@ namespace ZalvaVel.Common.Views.ViewModel
                         CarBeanFlowDetails.Clear();
                     }));
 
-                    var reger = BaseWcfDataLoader.Instance;
                     // Dates go out as local-culture strings, empty when not set. The end date is
                     // moved forward one day so that the whole chosen day is included, for example
                     // 2024-03-05 becomes midnight of 2024-03-06. Pages hold 30 rows.
                     var cdt = new CarBeanFlowCondition() { RuleId = this.SelCarBeanBuinessType.RuleId, StartDate = this.StartTime == null ? "" : this.StartTime.Value.ToString(), EndDate = this.EndTime == null ? "" : this.EndTime.Value.AddDays(1).ToString(), PageIndex = this.PageIndex, PageSize = 30 };
-                    var rlt = reger.QueryCompanyClientCarBeanDetail(cdt);
+                    var rlt = BaseWcfDataLoader.Instance.QueryCompanyClientCarBeanDetail(cdt);
                     if (rlt != null && rlt.Count > 0)
                     {
                         // Every row carries the total page count, so the first row supplies it.

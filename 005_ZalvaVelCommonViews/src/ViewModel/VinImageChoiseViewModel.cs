@@ -279,8 +279,7 @@ namespace ZalvaVel.Common.Views.ViewModel
             Task.Factory.StartNew(() =>
             {
                 SetProcessValue();
-                var rltInfo = BaseWcfDataLoader.Instance.OcrVin(new OcrVinRequestModel() { VinImage = vinImg });
-                VINCode = rltInfo;
+                VINCode = BaseWcfDataLoader.Instance.OcrVin(new OcrVinRequestModel() { VinImage = vinImg });
                 SetProcessEnd();
             });
         }

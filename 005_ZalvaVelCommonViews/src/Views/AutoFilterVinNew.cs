@@ -168,9 +168,7 @@ namespace ZalvaVel.Common.Views.Views
                 }
 
                 // A null result leaves the cache null, so the next call queries the server again.
-                List<QueryVinCacheModel> caches = BaseWcfDataLoader.Instance.QueryVinCache(1, topCount);
-
-                _CacheContext = caches;
+                _CacheContext = BaseWcfDataLoader.Instance.QueryVinCache(1, topCount);
             }
             #endregion
         }

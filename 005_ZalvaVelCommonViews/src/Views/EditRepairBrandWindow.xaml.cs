@@ -162,8 +162,7 @@ namespace ZalvaVel.Common.Views.Views
             this.vm.CheckAllVehicle(this.vm.SelectedBrand.IsChecked);
             // Runs after CheckAllVehicle so the select-all box reflects the vehicle states just
             // changed.
-            var isAllSpecChecked = this.vm.CheckAllStatus();
-            this.vm.IsAllSpecChecked = isAllSpecChecked;
+            this.vm.IsAllSpecChecked = this.vm.CheckAllStatus();
         }
 
         /// <summary>
@@ -175,8 +174,7 @@ namespace ZalvaVel.Common.Views.Views
         {
             // Select-all is recomputed from the vehicles' states, which the binding has already
             // updated.
-            var isAllSpecChecked = this.vm.CheckAllStatus();
-            this.vm.IsAllSpecChecked = isAllSpecChecked;
+            this.vm.IsAllSpecChecked = this.vm.CheckAllStatus();
 
             // 判断当前品牌下是否有选中的车辆，如果有则选中；没有则取消选中
             this.vm.SelectedBrand.IsChecked = this.vm.VehicleList.Count(P => P.IsChecked == true) > 0 ? true : false;
