@@ -188,9 +188,9 @@ namespace ZalvaVel.Common.Views.Utils
             string localMacAddress = "";
             try
             {
-                var er = new System.Management.ManagementClass("Win32_NetworkAdapterConfiguration");
+                var mc = new System.Management.ManagementClass("Win32_NetworkAdapterConfiguration");
 
-                var moc = er.GetInstances();
+                var moc = mc.GetInstances();
                 foreach (var item in moc)
                 {
                     // The boolean IPEnabled is compared through its string form "True".

@@ -843,17 +843,18 @@ namespace ZalvaVel.Common.Views.ViewModel
                 }
                 else
                 {
-                    // Free-date mode: park is the whole months between the two dates, counting a
-                    // year as 365 days. Example: 1 Jan to 1 Jul is 181 days, and 181*12/365 =
-                    // 5.95, which floors to 5.
-                    var park = (int)Math.Floor((FreeEndDate.Date - FreeBeginDate.Date).TotalDays * 12 / 365);
-                    totalmonth = park;
-                    int maxMonth = park;
-                    // If adding park calendar months still falls short of the end date, the span
-                    // touches one more month, so the cap on FreeTotalMonth rises to park+1.
-                    if (FreeBeginDate.AddMonths(park) < FreeEndDate)
+                    // Free-date mode: wholeMonths is the whole months between the two dates,
+                    // counting a year as 365 days. Example: 1 Jan to 1 Jul is 181 days, and
+                    // 181*12/365 = 5.95, which floors to 5.
+                    var wholeMonths = (int)Math.Floor((FreeEndDate.Date - FreeBeginDate.Date).TotalDays * 12 / 365);
+                    totalmonth = wholeMonths;
+                    int maxMonth = wholeMonths;
+                    // If adding wholeMonths calendar months still falls short of the end date,
+                    // the span touches one more month, so the cap on FreeTotalMonth rises to
+                    // wholeMonths+1.
+                    if (FreeBeginDate.AddMonths(wholeMonths) < FreeEndDate)
                     {
-                        maxMonth = park + 1;
+                        maxMonth = wholeMonths + 1;
                     }
                     // This overwrites the value SetMonth wrote from the date setters, so
                     // FreeTotalMonth shown after GetPrice is capped by maxMonth.
@@ -861,9 +862,9 @@ namespace ZalvaVel.Common.Views.ViewModel
                     // If the 365-day month count overshoots the calendar months, the discount tier
                     // uses one month fewer, and the displayed months are recomputed with a 366-day
                     // year.
-                    if (FreeBeginDate.AddMonths(park) > FreeEndDate)
+                    if (FreeBeginDate.AddMonths(wholeMonths) > FreeEndDate)
                     {
-                        totalmonth = park - 1;
+                        totalmonth = wholeMonths - 1;
                         FreeTotalMonth = Math.Min((decimal)Math.Round((FreeEndDate.Date - FreeBeginDate.Date).TotalDays * 12 / 366, 2), maxMonth);
                     }
                     totaldays = (int)(FreeEndDate.Date - FreeBeginDate.Date).TotalDays;
