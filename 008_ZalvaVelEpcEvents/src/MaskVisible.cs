@@ -30,7 +30,7 @@ namespace ZalvaVel.Epc.Events
         /// </summary>
         public void Close()
         {
-            this.eventAggregator.GetEvent<MaskVisibleEvent>().Publish(2);
+            this.eventAggregator.GetEvent<MaskVisibleEvent>().Publish((int)MaskCmdType.CLOSE);
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace ZalvaVel.Epc.Events
 
         public static void CloseMask()
         {
-            ServiceLocator.Current.GetInstance<IEventAggregator>().GetEvent<MaskVisibleEvent>().Publish(2);
+            ServiceLocator.Current.GetInstance<IEventAggregator>().GetEvent<MaskVisibleEvent>().Publish((int)MaskCmdType.CLOSE);
         }
     }
 }

@@ -620,22 +620,22 @@ namespace ZalvaVel.Epc.Main
             {
                 // Mask codes: 1 shows the mask only, 2 hides the mask, spinner and text, 5 adds
                 // the spinner, and 6 adds the spinner and text. Other values are ignored.
-                if (value == 1)
+                if (value == (int)MaskCmdType.NORMAL)
                 {
                     maskPanel.Visibility = Visibility.Visible;
                 }
-                else if (value == 2)
+                else if (value == (int)MaskCmdType.CLOSE)
                 {
                     maskPanel.Visibility = Visibility.Collapsed;
                     ucLoading.Visibility = Visibility.Collapsed;
                     tbLoadText.Visibility = Visibility.Hidden;
                 }
-                else if (value == 5)
+                else if (value == (int)MaskCmdType.LOADING)
                 {
                     maskPanel.Visibility = Visibility.Visible;
                     ucLoading.Visibility = Visibility.Visible;
                 }
-                else if (value == 6)
+                else if (value == (int)MaskCmdType.LOADING_TEXT)
                 {
                     maskPanel.Visibility = Visibility.Visible;
                     ucLoading.Visibility = Visibility.Visible;
