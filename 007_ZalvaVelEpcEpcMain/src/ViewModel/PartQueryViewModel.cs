@@ -661,7 +661,7 @@ namespace ZalvaVel.Epc.EpcMain.ViewModel
                         }));
                     }
                     // Each page asks for up to 1000 rows for all part groups in AllPartGroup.
-                    var res = DataLoader.GetStockDetails(AllPartGroup, PageIndex, 1000);
+                    var res = DataLoader.GetStockDetails(AllPartGroup, PageIndex, CommonBase.PageSize);
                     if (res != null && res.Count > 0)
                     {
                         CommonGlobal.Instance.UIDispatcher.Invoke(new Action(() =>

@@ -13,6 +13,7 @@ using ZalvaVel.Epc.Models;
 using ZalvaVel.Epc.Models.Models;
 using ZalvaVel.Epc.Models.Utils;
 using ZalvaVel.Infrastructure;
+using ZalvaVel.Infrastructure.Enum;
 using ZalvaVel.Infrastructure.Modules;
 using ZalvaVel.Infrastructure.Utils;
 using ZalvaVel.Util;
@@ -443,7 +444,7 @@ namespace ZalvaVel.Epc.Main.ViewModel
                 RegIsSMSEnabled = false;
 
                 int Sec = 180;
-                bool isSuss = BaseWcfDataLoader.Instance.SendMSM("0", CommonBase.GlobalProjectCode, "", RegCompanyUser, 1, Sec);
+                bool isSuss = BaseWcfDataLoader.Instance.SendMSM("0", CommonBase.GlobalProjectCode, "", RegCompanyUser, (int)SMSEnum.Reg, Sec);
                 if (!isSuss)
                 {
                     SetRegDoingText("短信发送失败");
@@ -564,7 +565,7 @@ namespace ZalvaVel.Epc.Main.ViewModel
             }
 
             Model_GenerateMsg check = BaseWcfDataLoader.Instance.ValidateSMSCode("0", CommonBase.GlobalProjectCode,
-                "", RegCompanyUser, RegSecurityCode, 1);
+                "", RegCompanyUser, RegSecurityCode, (int)SMSEnum.Reg);
             if (check == null)
             {
                 SetRegDoingText("未连接服务");
@@ -970,7 +971,7 @@ namespace ZalvaVel.Epc.Main.ViewModel
             }
 
             Model_GenerateMsg check = BaseWcfDataLoader.Instance.ValidateSMSCode("0", CommonBase.GlobalProjectCode,
-                "", BdCompanyUser, BdSecurityCode, 2);
+                "", BdCompanyUser, BdSecurityCode, (int)SMSEnum.Banding);
             if (check == null)
             {
                 SetBdDoingText("未连接服务");
@@ -1074,7 +1075,7 @@ namespace ZalvaVel.Epc.Main.ViewModel
             Task.Factory.StartNew(() =>
             {
                 BdIsSMSEnabled = false;
-                bool isSuss = BaseWcfDataLoader.Instance.SendMSM("0", CommonBase.GlobalProjectCode, "", BdCompanyUser, 2, Sec);
+                bool isSuss = BaseWcfDataLoader.Instance.SendMSM("0", CommonBase.GlobalProjectCode, "", BdCompanyUser, (int)SMSEnum.Banding, Sec);
                 if (!isSuss)
                 {
                     SetBdDoingText("短信发送失败");
@@ -1425,7 +1426,7 @@ namespace ZalvaVel.Epc.Main.ViewModel
 
             if (loginModel != null)
             {
-                if(loginModel.Status == "1030")
+                if(loginModel.Status == CommonBase.BagLoginCode)
                 {
                     CommonGlobal.Instance.BagLoginKey = loginModel.Content.BagLoginKey;
 
@@ -1435,7 +1436,7 @@ namespace ZalvaVel.Epc.Main.ViewModel
                     StartWaitLogin();
                     return 0;
                 }
-                else if (loginModel.Status == "1035")
+                else if (loginModel.Status == CommonBase.ThirdLoginCode)
                 {
                     SetLoginStateMsg(loginModel.Message);
                     Application.Current.Dispatcher.Invoke((Action)(() => 
@@ -2086,7 +2087,7 @@ namespace ZalvaVel.Epc.Main.ViewModel
                         var flg = LoginSucess(loginModel);
                         SaveUserAndClose(flg);
                     }
-                    else if(loginModel.Status != "1030")
+                    else if(loginModel.Status != CommonBase.BagLoginCode)
                     {
                         waitTime.Stop();
                         BagVisible = Visibility.Collapsed;
