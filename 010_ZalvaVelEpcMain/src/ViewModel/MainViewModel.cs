@@ -1521,38 +1521,38 @@ namespace ZalvaVel.Epc.Main.ViewModel
                 case "iepc_appraise":
                     SysMsgResetEvent.Set();
                     IconResetEvent.Set();
-                    MessageElemArray(item.message_elem_array, 2, "", "", item.message_server_time);
+                    MessageElemArray(item.message_elem_array, (int)MessageType.AppraiseMessage, "", "", item.message_server_time);
                     break;
                 case "iepc_profit":
                     SysMsgResetEvent.Set();
                     IconResetEvent.Set();
-                    MessageElemArray(item.message_elem_array, 3, "", "", item.message_server_time);
+                    MessageElemArray(item.message_elem_array, (int)MessageType.ProfitMessage, "", "", item.message_server_time);
                     break;
                 case "iepc_upgrade":
                     SysMsgResetEvent.Set();
                     IconResetEvent.Set();
-                    MessageElemArray(item.message_elem_array, 4, "", "", item.message_server_time);
+                    MessageElemArray(item.message_elem_array, (int)MessageType.UpgradeMessage, "", "", item.message_server_time);
                     break;
                 case "iepc_notice":
                     SysMsgResetEvent.Set();
                     IconResetEvent.Set();
-                    MessageElemArray(item.message_elem_array, 5, "", "", item.message_server_time);
+                    MessageElemArray(item.message_elem_array, (int)MessageType.NotifyMessage, "", "", item.message_server_time);
                     break;
                 case "iepc_lookup":
-                    MessageElemArray(item.message_elem_array, 6, "", "", item.message_server_time);
+                    MessageElemArray(item.message_elem_array, (int)MessageType.QuoteLookMessage, "", "", item.message_server_time);
                     break;
                 case "iepc_order_unread_amount":
                     // The unread-count update always passes 0 as the time, since only the counts
                     // are used.
-                    MessageElemArray(item.message_elem_array, 7, "", "", 0);
+                    MessageElemArray(item.message_elem_array, (int)MessageType.TransMessageOrderUnReadAmount, "", "", 0);
                     break;
                 case "iepc_system_msg":
                     SysMsgResetEvent.Set();
                     IconResetEvent.Set();
-                    MessageElemArray(item.message_elem_array, 9, "", "", item.message_server_time);
+                    MessageElemArray(item.message_elem_array, (int)MessageType.PopMessage, "", "", item.message_server_time);
                     break;
                 case "iepc_repair":
-                    MessageElemArray(item.message_elem_array, 10, "", "", item.message_server_time);
+                    MessageElemArray(item.message_elem_array, (int)MessageType.RepairOrderMessage, "", "", item.message_server_time);
                     break;
                 case "iepc_enquiry":
                     //询价：iepc_enquiry
@@ -1570,7 +1570,7 @@ namespace ZalvaVel.Epc.Main.ViewModel
                             IconResetEvent.Set();
                             ChartMsgResetEvent.Set();
                         }
-                        MessageElemArray(item.message_elem_array, 8, item.message_sender_profile?.user_profile_identifier, item.message_sender_profile?.user_profile_nick_name, item.message_server_time);
+                        MessageElemArray(item.message_elem_array, (int)MessageType.ChatMessage, item.message_sender_profile?.user_profile_identifier, item.message_sender_profile?.user_profile_nick_name, item.message_server_time);
                     }
                     break;
             }

@@ -196,7 +196,7 @@ namespace ZalvaVel.Epc.Main.ViewModel
 		public void Delete()
 		{
 			if (CurUser == null) { TopMessage.Error("未选择用户"); return; }
-			if (CurUser.RoleId == 1)
+			if (CurUser.RoleId == (int)UserRole.Boss)
 			{
 				TopMessage.Error("超级管理员不能删除"); return;
 			}
@@ -230,7 +230,7 @@ namespace ZalvaVel.Epc.Main.ViewModel
 		public void ResetPassword()
 		{
 			if (CurUser == null) { TopMessage.Error("未选择用户"); return; }
-			if (CurUser.RoleId == 1)
+			if (CurUser.RoleId == (int)UserRole.Boss)
 			{
 				TopMessage.Error("超级管理员不能重置密码"); return;
 			}

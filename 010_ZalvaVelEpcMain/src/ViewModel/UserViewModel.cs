@@ -185,9 +185,9 @@ namespace ZalvaVel.Epc.Main.ViewModel
 							});
 						}));
 					}
-					if (RoleId == 1)
+					if (RoleId == (int)UserRole.Boss)
 					{
-						SelRole = new RoleSimpleModel() { id = 1, name = "超级管理员" };
+						SelRole = new RoleSimpleModel() { id = (int)UserRole.Boss, name = "超级管理员" };
 						Global.Instance.UIDispatcher.Invoke(new Action(() =>
 						{
 							RoleList.Insert(0, SelRole);

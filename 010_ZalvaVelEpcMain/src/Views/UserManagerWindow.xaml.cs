@@ -51,7 +51,7 @@ namespace ZalvaVel.Epc.Main.Views
             // are hidden because this dialog does not change passwords.
             CurVM.PhoneIsEnabled = false;//修改的话就不可以修改账号
             // RoleId 1 is the administrator role, whose role cannot be changed here.
-            if (MainVM.CurUser.RoleId == 1)
+            if (MainVM.CurUser.RoleId == (int)UserRole.Boss)
             {
                 CurVM.RoleIsEnabled = false;//管理员账号的角色不可修改
             }
