@@ -308,8 +308,7 @@ namespace ZalvaVel.Epc.Main.Utils
                     return null;
                 }
 
-                var bytes = GetBytesFromFile(filePath);
-                return bytes;
+                return GetBytesFromFile(filePath);
             }
             catch (Exception ex)
             {
