@@ -138,8 +138,8 @@ namespace ZalvaVel.Epc.Main.ViewModel
                         // at runtime and lands in the catch below. Token goes to the HTTP helper.
                         // LsToken is appended to every enquiry, quote, message and chat URL built
                         // further down.
-                        BaseHttpUtils.Instance.Token = (string)((dynamic)res.Content).Token;
-                        CommonGlobal.Instance.LsToken = (string)((dynamic)res.Content).LsToken;
+                        BaseHttpUtils.Instance.Token = (string)res.Content.Token;
+                        CommonGlobal.Instance.LsToken = (string)res.Content.LsToken;
                         Logger.Info($"RefreshToken End...");
                     }
                     else if (res != null && res.Status != "1")
