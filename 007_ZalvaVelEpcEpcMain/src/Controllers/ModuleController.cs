@@ -11,7 +11,7 @@ namespace ZalvaVel.Epc.EpcMain.Controllers
     [Export(typeof(IModuleController)), PartCreationPolicy(CreationPolicy.NonShared)]
     public class ModuleController : IModuleController
     {
-        public static int x = 0;
+        public static int instanceCount = 0;
 
         public DelegateCommand<ViewObject> ShowViewCommand { get; private set; }
 
@@ -29,7 +29,7 @@ namespace ZalvaVel.Epc.EpcMain.Controllers
         {
             // This static counter is shared by every instance and grows once per construction,
             // since each import creates a new controller.
-            x++;
+            instanceCount++;
             this.ViewObjects = new ViewObjects
             {
                 new ViewObject{Section="Module One",Title="全车件",View="/EpcMainUserControl"},
