@@ -303,7 +303,7 @@ namespace ZalvaVel.Epc.PurchaseCart.ViewModel
                 OrderType = SelectedSortIndex.ToString(),
                 AssId = SupplierName,
                 PageIndex = PageIndex,
-                PageSize = 1000,
+                PageSize = CommonBase.PageSize,
                 PartId = QueryPartId,
                 PartName = QueryPartName,
                 PartSpec = QueryPartSpec,

@@ -375,7 +375,7 @@ namespace ZalvaVel.Epc.SaleCart.ViewModel
                 OrderType = this.SelectedSortIndex.ToString(),
                 AssId = this.ClientName,
                 PageIndex = PageIndex,
-                PageSize = 1000,
+                PageSize = CommonBase.PageSize,
                 PartId = this.QueryPartId,
                 PartName = this.QueryPartName,
                 PartSpec = this.QueryPartSpec,

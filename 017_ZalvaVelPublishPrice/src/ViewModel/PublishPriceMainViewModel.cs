@@ -58,7 +58,7 @@ namespace ZalvaVel.PublishPrice.ViewModel
             PublisherList = new ObservableCollection<PubliserModel>();
             DicList = new List<EpcDictModel>();
             //查询条件初始化
-            HisQueryCondition = new PublishPartQueryCondition() { PageIndex = 1, PageSize = 1000 };
+            HisQueryCondition = new PublishPartQueryCondition() { PageIndex = 1, PageSize = CommonBase.PageSize };
             //查询
             QueryCmd = new DelegateCommand(Query);
             //高级查询
@@ -345,7 +345,7 @@ namespace ZalvaVel.PublishPrice.ViewModel
                 BrandName = QueryBrand,
                 OENumber = QueryOeCode,
                 PageIndex = PageUC.PageIndex = 1,
-                PageSize = 1000,
+                PageSize = CommonBase.PageSize,
                 PartName = QueryPartName,
                 PartNumber = QueryPartId,
                 PartSpec = QueryPartSpec,
@@ -375,7 +375,7 @@ namespace ZalvaVel.PublishPrice.ViewModel
                         BrandName = queryVM.QueryBrand,
                         OENumber = queryVM.QueryOeCode,
                         PageIndex = PageUC.PageIndex = 1,
-                        PageSize = 1000,
+                        PageSize = CommonBase.PageSize,
                         PartName = queryVM.QueryPartName,
                         PartNumber = queryVM.QueryPartId,
                         PartSpec = queryVM.QueryPartSpec,
@@ -433,7 +433,7 @@ namespace ZalvaVel.PublishPrice.ViewModel
                             {
                                 PublishDataList.Add(new PublishDataModel
                                 {
-                                    No = 1000 * (HisQueryCondition.PageIndex - 1) + PublishDataList.Count + 1,
+                                    No = CommonBase.PageSize * (HisQueryCondition.PageIndex - 1) + PublishDataList.Count + 1,
                                     Id = item.Id,
                                     OeCode = item.OENumber,
                                     PartId = item.PartNumber,
@@ -950,7 +950,7 @@ namespace ZalvaVel.PublishPrice.ViewModel
             HisQueryCondition = new PublishPartQueryCondition
             {
                 PageIndex = 1,
-                PageSize = 1000
+                PageSize = CommonBase.PageSize
             };
         }
 
