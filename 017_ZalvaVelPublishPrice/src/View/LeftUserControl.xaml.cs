@@ -12,7 +12,7 @@ namespace ZalvaVel.PublishPrice.View
     /// <summary>
     /// LeftUserControl.xaml 的交互逻辑
     /// </summary>
-    [ViewExport(RegionName = "PublishPriceLeftRegion", Order = 1)]
+    [ViewExport(RegionName = "PublishPriceLeftRegion", Order = PluginInfo.ORDER_INDEX)]
     [PartCreationPolicy(CreationPolicy.Shared)]
     public partial class LeftUserControl : UserControl
     {
