@@ -129,7 +129,7 @@ namespace ZalvaVel.CytaRex.EpcMain.Views
 
             // The confirm button is the default button, so Enter also lands here; without a
             // breadcrumb it only warns and stays open.
-            if (MainVM.NavigatorList.Count > 0) //业务编号：C00009  引发问题：使用ESC导致的回车引发的报警提示
+            if (MainVM.NavigatorList.Count > 0)
                 DialogResult = true;
             else
                 TopMessage.Warn("请选择品牌");
