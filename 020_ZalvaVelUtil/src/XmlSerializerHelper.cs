@@ -166,8 +166,7 @@ namespace ZalvaVel.Util
                 ms.Write(buf, 0, buf.Count());
                 ms.Position = 0;
                 BinaryFormatter formatter = new BinaryFormatter();
-                object temp = formatter.Deserialize(ms);
-                return temp as T;
+                return formatter.Deserialize(ms) as T;
             }
             catch (Exception)
             {
