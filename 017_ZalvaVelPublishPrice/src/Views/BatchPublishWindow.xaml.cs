@@ -65,7 +65,7 @@ namespace ZalvaVel.PublishPrice.Views
 
                 ComInfomationUserControl UC = new ComInfomationUserControl("请确认是否打开下载文件?", 0);
 
-                PopWindow.Instance.Open((UserControl)UC, "询问", new Size(290, 72), null,
+                PopWindow.Instance.Open(UC, "询问", new Size(290, 72), null,
                     () =>
                     {
                         IsEnter = false;
