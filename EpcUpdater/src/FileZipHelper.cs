@@ -126,8 +126,8 @@ namespace EpcUpdater
                         string relativePath = file.Substring(appRootDir.Length);
                         if (innerfolder != "")
                         {
-                            // No separator is added before relativePath, which already begins with
-                            // one, so names look like "inner\\file".
+                            // A separator is added although relativePath already begins with one,
+                            // so names look like "inner\\file".
                             relativePath = innerfolder+"\\" + relativePath;
                         }
                         else
