@@ -89,7 +89,10 @@ namespace ZalvaVel.Util
             return true;//继续读取
         }
 
-        private static int ReadFully(Stream stream, byte[] buffer, int count)
+        /// <summary>
+        /// Reads until count bytes are in buffer or the stream ends, and returns how many were read.
+        /// </summary>
+        public static int ReadFully(Stream stream, byte[] buffer, int count)
         {
             int total = 0, n;
             while (total < count && (n = stream.Read(buffer, total, count - total)) > 0)

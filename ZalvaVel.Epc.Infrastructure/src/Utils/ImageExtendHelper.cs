@@ -1,5 +1,6 @@
 using ZalvaVel.Common.Log;
 using ZalvaVel.Epc.Infrastructure.Common;
+using ZalvaVel.Util;
 using System;
 using System.Linq;
 using System.Text;
@@ -227,7 +228,7 @@ namespace ZalvaVel.Epc.Infrastructure.Utils
             {
                 byte[] tmpBytes = new byte[4];
                 //先获取文件名
-                if (ReadFull(zipStream, tmpBytes, 4) < 4) //获取长度为4的byte转为文件名的长度
+                if (ZipHelper.ReadFully(zipStream, tmpBytes, 4) < 4) //获取长度为4的byte转为文件名的长度
                 {
                     return false;
                 }
@@ -237,16 +238,16 @@ namespace ZalvaVel.Epc.Infrastructure.Utils
                 StringBuilder sb = new StringBuilder();
                 for (int i = 0; i < tmpImgNameLen; i++)
                 {
-                    ReadFull(zipStream, tmpBytes, 2);
+                    ZipHelper.ReadFully(zipStream, tmpBytes, 2);
                     char c = System.BitConverter.ToChar(tmpBytes, 0);
                     sb.Append(c);
                 }
                 String tmpImgName = sb.ToString();
 
                 tmpBytes = new byte[4];
-                ReadFull(zipStream, tmpBytes, 4);
+                ZipHelper.ReadFully(zipStream, tmpBytes, 4);
                 tmpBytes = new byte[System.BitConverter.ToInt32(tmpBytes, 0)];
-                ReadFull(zipStream, tmpBytes, tmpBytes.Length);
+                ZipHelper.ReadFully(zipStream, tmpBytes, tmpBytes.Length);
 
                 string AImageFile = string.Empty;
                 string baseFolder = string.Empty;
@@ -302,21 +303,6 @@ namespace ZalvaVel.Epc.Infrastructure.Utils
                 Logger.Error("文件解压出错", ex);
                 return false;
             }
-        }
-
-        private static int ReadFull(Stream s, byte[] buf, int count)
-        {
-            int total = 0;
-            while (total < count)
-            {
-                int n = s.Read(buf, total, count - total);
-                if (n <= 0)
-                {
-                    break;
-                }
-                total += n;
-            }
-            return total;
         }
 
         private static bool IsInsideFolder(string baseFolder, string filePath)

@@ -359,7 +359,7 @@ namespace ZalvaVel.Epc.Main.Utils
             {
                 //解压出文件
                 byte[] outputFileNameLength = new byte[4];
-                if (ReadFully(zipStream, outputFileNameLength, 4) < 4)
+                if (ZipHelper.ReadFully(zipStream, outputFileNameLength, 4) < 4)
                 {
                     //未解到文件 
                     return false;
@@ -369,16 +369,16 @@ namespace ZalvaVel.Epc.Main.Utils
                 StringBuilder outputFileNameBuilder = new StringBuilder();
                 for (int i = 0; i < nameLength; i++)
                 {
-                    ReadFully(zipStream, outputFileNameLength, 2);
+                    ZipHelper.ReadFully(zipStream, outputFileNameLength, 2);
                     char c = BitConverter.ToChar(outputFileNameLength, 0);
                     outputFileNameBuilder.Append(c);
                 }
                 string outputFileName = outputFileNameBuilder.ToString();
                 outputFileNameLength = new byte[4];
-                ReadFully(zipStream, outputFileNameLength, 4);
+                ZipHelper.ReadFully(zipStream, outputFileNameLength, 4);
                 // The name buffer is reused here to hold the file data.
                 outputFileNameLength = new byte[BitConverter.ToInt32(outputFileNameLength, 0)];
-                ReadFully(zipStream, outputFileNameLength, outputFileNameLength.Length);
+                ZipHelper.ReadFully(zipStream, outputFileNameLength, outputFileNameLength.Length);
                 //拼出文件路径
                 string path = string.Empty;
                 string baseFolder = string.Empty;
@@ -442,21 +442,6 @@ namespace ZalvaVel.Epc.Main.Utils
                 return false;
             }
             return true;
-        }
-
-        private static int ReadFully(Stream stream, byte[] buffer, int count)
-        {
-            int total = 0;
-            while (total < count)
-            {
-                int n = stream.Read(buffer, total, count - total);
-                if (n <= 0)
-                {
-                    break;
-                }
-                total += n;
-            }
-            return total;
         }
 
         private static bool IsPathInsideFolder(string folder, string path)
