@@ -1,6 +1,7 @@
 namespace ZalvaVel.WCFProxy.CytaRex {
     using System.Diagnostics;
     using System.ServiceModel;
+    using ZalvaVel.Epc.Models.Models;
     /// <summary>
     /// The client proxy class of the WCF service "CytaRex".
     /// </summary>
@@ -276,6 +277,11 @@ namespace ZalvaVel.WCFProxy.CytaRex {
             return base.Channel.BeginGetHorImagePartVinList(authId, condition, callback, asyncState);
         }
         
+        public HorImagePartModel[] EndGetHorImagePartVinList(System.IAsyncResult result)
+        {
+            return base.Channel.EndGetHorImagePartVinList(result);
+        }
+        
         /// <summary>
         /// WCF service
         /// </summary>
@@ -302,14 +308,29 @@ namespace ZalvaVel.WCFProxy.CytaRex {
             return base.Channel.BeginGetHorBrandPriceList(authId, condition, callback, asyncState);
         }
         
+        public HorBrandPriceSvModel[] EndGetHorBrandPriceList(System.IAsyncResult result)
+        {
+            return base.Channel.EndGetHorBrandPriceList(result);
+        }
+        
         public System.IAsyncResult BeginGetHor4SPriceList(string authId, HorCusCondition condition, System.AsyncCallback callback, object asyncState)
         {
             return base.Channel.BeginGetHor4SPriceList(authId, condition, callback, asyncState);
         }
         
+        public HorPriceFor4SSvModel[] EndGetHor4SPriceList(System.IAsyncResult result)
+        {
+            return base.Channel.EndGetHor4SPriceList(result);
+        }
+        
         public System.IAsyncResult BeginGetHorReplaceList(string authId, HorCusCondition condition, System.AsyncCallback callback, object asyncState)
         {
             return base.Channel.BeginGetHorReplaceList(authId, condition, callback, asyncState);
+        }
+        
+        public HorReplacePartSvModel[] EndGetHorReplaceList(System.IAsyncResult result)
+        {
+            return base.Channel.EndGetHorReplaceList(result);
         }
         
         /// <summary>
@@ -357,6 +378,11 @@ namespace ZalvaVel.WCFProxy.CytaRex {
         public System.IAsyncResult BeginGetHorExattrList(string authId, HorCusCondition condition, System.AsyncCallback callback, object asyncState)
         {
             return base.Channel.BeginGetHorExattrList(authId, condition, callback, asyncState);
+        }
+        
+        public HorExattrModel[] EndGetHorExattrList(System.IAsyncResult result)
+        {
+            return base.Channel.EndGetHorExattrList(result);
         }
 
 		/// <summary>
@@ -435,6 +461,11 @@ namespace ZalvaVel.WCFProxy.CytaRex {
             return base.Channel.BeginGetHorOriCarModelList(authId, condition, callback, asyncState);
         }
         
+        public HorOriCarModel[] EndGetHorOriCarModelList(System.IAsyncResult result)
+        {
+            return base.Channel.EndGetHorOriCarModelList(result);
+        }
+        
 		/// <summary>
 		/// WCF service
 		/// </summary>
@@ -511,6 +542,11 @@ namespace ZalvaVel.WCFProxy.CytaRex {
             return base.Channel.BeginGetPartGroupList(condition, callback, asyncState);
         }
         
+        public HorPartGroupExtend[] EndGetPartGroupList(System.IAsyncResult result)
+        {
+            return base.Channel.EndGetPartGroupList(result);
+        }
+        
 		/// <summary>
 		/// WCF service
 		/// </summary>
@@ -534,6 +570,11 @@ namespace ZalvaVel.WCFProxy.CytaRex {
         
         public System.IAsyncResult BeginGetStructImageFromPartId(string authId, HorCusCondition condition, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginGetStructImageFromPartId(authId, condition, callback, asyncState);
+        }
+        
+        public HorStructImageModel[] EndGetStructImageFromPartId(System.IAsyncResult result)
+        {
+            return base.Channel.EndGetStructImageFromPartId(result);
         }
         
 		/// <summary>
@@ -576,6 +617,11 @@ namespace ZalvaVel.WCFProxy.CytaRex {
         public System.IAsyncResult BeginGetHorNameExplainList(string authId, HorCusCondition condition, System.AsyncCallback callback, object asyncState)
         {
             return base.Channel.BeginGetHorNameExplainList(authId, condition, callback, asyncState);
+        }
+        
+        public HorNameExplainModel[] EndGetHorNameExplainList(System.IAsyncResult result)
+        {
+            return base.Channel.EndGetHorNameExplainList(result);
         }
         
 		/// <summary>

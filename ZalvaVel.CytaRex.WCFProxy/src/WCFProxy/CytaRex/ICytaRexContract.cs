@@ -1,5 +1,6 @@
 using System;
 using System.ServiceModel;
+using ZalvaVel.Epc.Models.Models;
 
 namespace ZalvaVel.WCFProxy.CytaRex
 {
@@ -64,6 +65,7 @@ namespace ZalvaVel.WCFProxy.CytaRex
         HorImageGroupModel[] EndGetHorImageGroupVinList(IAsyncResult result);
         [OperationContract(AsyncPattern = true)]
         System.IAsyncResult BeginGetHorImagePartVinList(String authId, HorCusCondition condition, AsyncCallback callback, object asyncState);
+        HorImagePartModel[] EndGetHorImagePartVinList(IAsyncResult result);
         [OperationContract]
         HorImageGroupModel[] GetHorCondVinList(String authId, HorCusCondition condition);
         [OperationContract(AsyncPattern = true)]
@@ -71,10 +73,13 @@ namespace ZalvaVel.WCFProxy.CytaRex
         HorImageGroupModel[] EndGetHorCondVinList(IAsyncResult result);
         [OperationContract(AsyncPattern = true)]
         System.IAsyncResult BeginGetHorBrandPriceList(String authId, HorCusCondition condition, AsyncCallback callback, object asyncState);
+        HorBrandPriceSvModel[] EndGetHorBrandPriceList(IAsyncResult result);
         [OperationContract(AsyncPattern = true)]
         System.IAsyncResult BeginGetHor4SPriceList(String authId, HorCusCondition condition, AsyncCallback callback, object asyncState);
+        HorPriceFor4SSvModel[] EndGetHor4SPriceList(IAsyncResult result);
         [OperationContract(AsyncPattern = true)]
         System.IAsyncResult BeginGetHorReplaceList(String authId, HorCusCondition condition, AsyncCallback callback, object asyncState);
+        HorReplacePartSvModel[] EndGetHorReplaceList(IAsyncResult result);
         [OperationContract]
         CytaRexAdvertModel GetCytaRexAdvert(String authId, HorCusCondition condition);
         [OperationContract(AsyncPattern = true)]
@@ -87,6 +92,7 @@ namespace ZalvaVel.WCFProxy.CytaRex
         byte[] EndGetHorAdvertImage(IAsyncResult result);
         [OperationContract(AsyncPattern = true)]
         System.IAsyncResult BeginGetHorExattrList(String authId, HorCusCondition condition, AsyncCallback callback, object asyncState);
+        HorExattrModel[] EndGetHorExattrList(IAsyncResult result);
         [OperationContract]
         String GetHorPartBaseList(String authId, HorCusCondition condition);
         [OperationContract(AsyncPattern = true)]
@@ -109,6 +115,7 @@ namespace ZalvaVel.WCFProxy.CytaRex
         HorVinCodeContent[] EndGetHorVinQuery(IAsyncResult result);
         [OperationContract(AsyncPattern = true)]
         System.IAsyncResult BeginGetHorOriCarModelList(String authId, HorCusCondition condition, AsyncCallback callback, object asyncState);
+        HorOriCarModel[] EndGetHorOriCarModelList(IAsyncResult result);
         [OperationContract]
         HorTecPartModel[] GetHorTecpartList(String authId, HorCusCondition condition);
         [OperationContract(AsyncPattern = true)]
@@ -131,6 +138,7 @@ namespace ZalvaVel.WCFProxy.CytaRex
         HorDescModel[] EndGetHorDescList(IAsyncResult result);
         [OperationContract(AsyncPattern = true)]
         System.IAsyncResult BeginGetPartGroupList(HorCusCondition condition, AsyncCallback callback, object asyncState);
+        HorPartGroupExtend[] EndGetPartGroupList(IAsyncResult result);
         [OperationContract]
         HorPartBaseInfoModel[] GetPartBaseInfoList(String authId, HorCusCondition condition);
         [OperationContract(AsyncPattern = true)]
@@ -138,6 +146,7 @@ namespace ZalvaVel.WCFProxy.CytaRex
         HorPartBaseInfoModel[] EndGetPartBaseInfoList(IAsyncResult result);
         [OperationContract(AsyncPattern = true)]
         System.IAsyncResult BeginGetStructImageFromPartId(String authId, HorCusCondition condition, AsyncCallback callback, object asyncState);
+        HorStructImageModel[] EndGetStructImageFromPartId(IAsyncResult result);
         [OperationContract]
         HorRealImageModel[] GetSpecFromRealImage(String authId, HorCusCondition condition);
         [OperationContract(AsyncPattern = true)]
@@ -150,6 +159,7 @@ namespace ZalvaVel.WCFProxy.CytaRex
         HorAdvertModel EndGetHorAdvert(IAsyncResult result);
         [OperationContract(AsyncPattern = true)]
         System.IAsyncResult BeginGetHorNameExplainList(String authId, HorCusCondition condition, AsyncCallback callback, object asyncState);
+        HorNameExplainModel[] EndGetHorNameExplainList(IAsyncResult result);
         [OperationContract]
         HorPartGroupFilterExtend[] GetHorPartGroupFilterList(String sysId);
         [OperationContract(AsyncPattern = true)]
