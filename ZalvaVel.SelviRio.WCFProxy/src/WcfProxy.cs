@@ -46,7 +46,8 @@ namespace ZalvaVel.SelviRio.WCFProxy
 			TResult result = default(TResult); 
 			// The channel is created outside the try, so a failure here reaches the caller without
 			// being logged or raised to subscribers.
-			TContract channel = ProxyFactory.CreateChannel<TContract>();
+			// A given address is reached over the same binding as the default service address.
+			TContract channel = address == null ? ProxyFactory.CreateChannel<TContract>() : new ChannelFactory<TContract>(ProxyFactory.GetNetTcpBinding(), address).CreateChannel();
 			try
 			{
 				// Every exception from the call is caught below, and none of them is thrown to the

@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.ServiceModel;
+using System.Threading.Tasks;
 using EpcServer;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -11,6 +13,7 @@ using ZalvaVel.WCFProxy.CytaRex;
 using ZalvaVel.WCFProxy.SelviRio;
 using CytaRexLoader = ZalvaVel.CytaRex.WCFProxy.WcfDataLoader;
 using SelviRioLoader = ZalvaVel.SelviRio.WCFProxy.WcfDataLoader;
+using CytaRexProxy = ZalvaVel.CytaRex.WCFProxy.WcfProxy;
 
 namespace ZalvaVel.Tests
 {
@@ -101,6 +104,26 @@ namespace ZalvaVel.Tests
                 Assert.Equal("80000002", (string)body["authId"]);
                 Assert.Equal("v4", (string)body["data"]["version"]);
                 Assert.Equal("\"fac_type\":\"1\"", (string)body["data"]["para"]);
+            }
+        }
+
+        [Fact]
+        public async Task A_CytaRex_service_call_goes_to_the_address_given_to_Invoke()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                var address = new EndpointAddress("net.tcp://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/cytaRexService");
+                // The channel is made for the contract, so its Begin operations each need an End.
+                var call = Task.Run(() => { Exception ex = null; return CytaRexProxy.Invoke<ICytaRexContract, HorFactureBrandExtend[]>(c => c.GetHorFactureBrand("80000002", new HorCusCondition()), ref ex, false, address); });
+                var accepted = listener.AcceptTcpClientAsync();
+                Assert.Same(accepted, await Task.WhenAny(accepted, call, Task.Delay(10000)));
+                (await accepted).Close();
+            }
+            finally
+            {
+                listener.Stop();
             }
         }
     }

@@ -13,11 +13,11 @@ namespace ZalvaVel.CytaRex.WCFProxy
 		public static string S_Address_CytaRexService { get; set; }
 
 		/// <summary>
-		///  创建工厂类，获取通道
+		///  创建工厂类，获取通道 (无地址时用 S_Address_CytaRexService)
 		/// </summary>
-		public static TContract CreateChannel<TContract>()
+		public static TContract CreateChannel<TContract>(EndpointAddress address = null)
 		{
-			EndpointAddress address = new EndpointAddress(string.Format("net.tcp://{0}/{1}", S_Address_CytaRexService, C_CytaRexService));
+			address = address ?? new EndpointAddress(string.Format("net.tcp://{0}/{1}", S_Address_CytaRexService, C_CytaRexService));
 			return new ChannelFactory<TContract>(new NetTcpBinding(SecurityMode.None), address).CreateChannel();
 		}
 	}

@@ -37,7 +37,7 @@ namespace ZalvaVel.CytaRex.WCFProxy
         {
           
                 TResult result = default(TResult);
-                TContract channel = ProxyFactory.CreateChannel<TContract>();
+                TContract channel = ProxyFactory.CreateChannel<TContract>(address);
                 try
                 {
                     // Any exception from the call is caught below, so the finally block always
