@@ -67,16 +67,15 @@ namespace ZalvaVel.Common.Views.ViewModel
         /// </summary>
         public bool LookRepairDetail()
         {
+            // Turning confirm off blocks a second spend while the call is in progress. The
+            // finally block turns it back on once this call ends; a call made meanwhile returns
+            // before it and leaves confirm off.
+            if (!ConfirmIsEnabled)
+                return false;
+
+            ConfirmIsEnabled = false;
             try
             {
-                // Turning confirm off blocks a second spend while the call is in progress. The
-                // finally block turns it back on on every path, including the early return on
-                // re-entry.
-                if (!ConfirmIsEnabled)
-                    return false;
-
-                ConfirmIsEnabled = false;
-
                 var imgUrl= BaseWcfDataLoader.Instance.LookRepairDetail(new LookRepairOrderDetailParameter { yz_order_id = this.ReportId, expend_amount = this.Amount,business_no=this.BusinessNo });
                 if (!string.IsNullOrWhiteSpace(imgUrl))
                 {
