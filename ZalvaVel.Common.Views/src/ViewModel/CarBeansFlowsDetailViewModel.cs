@@ -198,18 +198,16 @@ namespace ZalvaVel.Common.Views.ViewModel
         /// </summary>
         public void LoadCarBeansDetails()
         {
+            // The check runs before the task starts, so a second request made while loading is
+            // dropped silently, not queued, and leaves the running load's flag alone.
+            if (this.IsLoading)
+                return;
+
+            this.IsLoading = true;
             Task.Factory.StartNew(() =>
             {
                 try
                 {
-
-                    // The check runs inside the task, so a second request made while loading is
-                    // dropped silently, not queued.
-                    if (this.IsLoading)
-                        return;
-
-                    this.IsLoading = true;
-
                     // The list and pager are cleared before the call, so the grid stays empty if
                     // the query fails or returns nothing.
                     CommonGlobal.Instance.UIDispatcher.Invoke(new Action(() =>
@@ -306,16 +304,14 @@ namespace ZalvaVel.Common.Views.ViewModel
         {
             // Same pattern as the transaction load, without filters; PurchasePackagePageIndex must
             // already be set by the caller.
+            if (this.PurchasePackageIsLoading)
+                return;
+
+            this.PurchasePackageIsLoading = true;
             Task.Factory.StartNew(() =>
             {
                 try
                 {
-
-                    if (this.PurchasePackageIsLoading)
-                        return;
-
-                    this.PurchasePackageIsLoading = true;
-
                     CommonGlobal.Instance.UIDispatcher.Invoke(new Action(() =>
                     {
                         this.PurchasePackagePageUC.PageCount = 0;
@@ -366,16 +362,14 @@ namespace ZalvaVel.Common.Views.ViewModel
         {
             // Same pattern as the purchase load, driven by PackageUsePageIndex and
             // PackageUsePageUC.
+            if (this.PackageUseIsLoading)
+                return;
+
+            this.PackageUseIsLoading = true;
             Task.Factory.StartNew(() =>
             {
                 try
                 {
-
-                    if (this.PackageUseIsLoading)
-                        return;
-
-                    this.PackageUseIsLoading = true;
-
                     CommonGlobal.Instance.UIDispatcher.Invoke(new Action(() =>
                     {
                         this.PackageUsePageUC.PageCount = 0;
