@@ -273,9 +273,8 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
         /// <param name="condition"></param>
         public void AddCytaRexPartList(HorPartDetailsModel condition)
         {
-            // A new lock object is created on each call, so this lock never makes two callers wait
-            // for each other; the list add and the signal are not serialized by it.
-            lock (new object())
+            // The list is locked as GetCytaRexPart locks it to take the newest entry and clear it.
+            lock (ReplaceCoditionList)
             {
                 ReplaceCoditionList.Add(condition);
                 EpcAutoResetEvent.Set();
@@ -296,8 +295,12 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
                     EpcAutoResetEvent.WaitOne();
                     // Only the last queued condition is used and the rest are dropped, so a burst
                     // of rapid requests results in a single query for the newest one.
-                    var condition = ReplaceCoditionList.LastOrDefault();
-                    ReplaceCoditionList.Clear();
+                    HorPartDetailsModel condition;
+                    lock (ReplaceCoditionList)
+                    {
+                        condition = ReplaceCoditionList.LastOrDefault();
+                        ReplaceCoditionList.Clear();
+                    }
                     if (condition != null)
                     {
                         this.ShowTabList(condition);
@@ -475,7 +478,8 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
         /// <param name="model"></param>
         public void AddImagesToThread(ImageThreadModel model)
         {
-            lock (new object())
+            // The image thread removes handled entries under the same lock.
+            lock (ImageList)
             {
                 ImageList.Add(model);
             }
@@ -544,12 +548,15 @@ namespace ZalvaVel.CytaRex.EpcMain.ViewModel
                                             }));
                                         
                                         // 图片集合移除图片
-                                        var tmpImgModel = ImageList.FirstOrDefault(P => P.ImageId == item.ImageId);
-                                        if (tmpImgModel != null)
+                                        lock (ImageList)
                                         {
-                                            // Removing the handled entry is what lets the outer
-                                            // while loop finish.
-                                            ImageList.Remove(tmpImgModel);
+                                            var tmpImgModel = ImageList.FirstOrDefault(P => P.ImageId == item.ImageId);
+                                            if (tmpImgModel != null)
+                                            {
+                                                // Removing the handled entry is what lets the outer
+                                                // while loop finish.
+                                                ImageList.Remove(tmpImgModel);
+                                            }
                                         }
                                     }
                                 }
