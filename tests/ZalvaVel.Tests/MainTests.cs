@@ -86,6 +86,10 @@ namespace ZalvaVel.Tests
 
                     vm.SendValidate();
                     Assert.True(SpinWait.SpinUntil(() => vm.DoningText == "短信已发送", 10000));
+                    // The send button stays off while the server's countdown (1 s) runs.
+                    Thread.Sleep(300);
+                    Assert.False(vm.ValidateIsEnabled);
+                    Assert.True(SpinWait.SpinUntil(() => vm.ValidateIsEnabled, 10000));
                     var codeRequest = TestServer.Body(server, "getbackpasswordverificationcode");
                     Assert.Equal("1024", (string)codeRequest["mchCode"]);
                     Assert.Equal("310100", (string)codeRequest["areaCode"]);

@@ -143,6 +143,8 @@ namespace ZalvaVel.Epc.Main.ViewModel
                 return;
             Task.Factory.StartNew(() =>
             {
+                // While the countdown runs, the button stays off until it ends.
+                bool counting = false;
                 try
                 {
                     ValidateIsEnabled = false;
@@ -156,6 +158,7 @@ namespace ZalvaVel.Epc.Main.ViewModel
                         int sec = result.Content.Second;
                         SetStateMsg("短信已发送");
                         ValidateContent = string.Format("{0}s", sec);
+                        counting = true;
                         ThreadPool.QueueUserWorkItem(x =>
                         {
                             int i = 0;
@@ -166,6 +169,7 @@ namespace ZalvaVel.Epc.Main.ViewModel
                                 ValidateContent = string.Format("{0}s", (sec - i));
                             }
                             ValidateContent = "发送验证码";
+                            ValidateIsEnabled = true;
                         });
                     }
                     else if (result != null && result.Status != "1")
@@ -184,7 +188,8 @@ namespace ZalvaVel.Epc.Main.ViewModel
                 }
                 finally
                 {
-                    ValidateIsEnabled = true;
+                    if (!counting)
+                        ValidateIsEnabled = true;
                 }
             });
         }
