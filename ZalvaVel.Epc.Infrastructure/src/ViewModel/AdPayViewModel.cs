@@ -333,6 +333,8 @@ namespace ZalvaVel.Epc.Infrastructure.ViewModel
                     else
                         ShowMsg("生成支付二维码失败");
                 }
+                else
+                    ShowMsg("生成支付二维码失败");
             });
         }
         /// <summary>

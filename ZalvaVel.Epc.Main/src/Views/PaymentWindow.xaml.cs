@@ -227,8 +227,8 @@ namespace ZalvaVel.Epc.Main.Views
             }
             
 
-            // Only resp_code "000000" counts as success. Any other response leaves the message
-            // border hidden with no QR code shown.
+            // Only resp_code "000000" counts as success. Any other response shows the failure
+            // message with no QR code.
             if (jsPayRlt != null && jsPayRlt.resp_code == "000000")
             {
                 // The QR payload is a JSON string nested inside the response, so it is
@@ -255,6 +255,10 @@ namespace ZalvaVel.Epc.Main.Views
                     BaseWcfDataLoader.Instance.SetPayState(pay.PayNo, PayStateEnum.已删除.ToString());
                 }
 
+            }
+            else
+            {
+                ShowMsg("生成支付二维码失败");
             }
         }
 

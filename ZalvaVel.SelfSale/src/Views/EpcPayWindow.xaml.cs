@@ -239,8 +239,8 @@ namespace ZalvaVel.SelfSale.Views
                 //支付宝扫码支付
                 json = BaseWcfDataLoader.Instance.VelviVioAlipaymentWeb(jsonCondition);
             }
-            // Any response other than code "000000", including null, ends here with no message and
-            // no state reset.
+            // Any response other than code "000000", including null, shows the failure message
+            // with no state reset.
             if (json != null && json.resp_code == "000000")
             {
                 VelviVioPaymentOrderJsonModel order = JsonConvert.DeserializeObject<VelviVioPaymentOrderJsonModel>(json.sumpay_qrcode_pay_response);
@@ -262,6 +262,10 @@ namespace ZalvaVel.SelfSale.Views
                     // state unchanged.
                     BaseWcfDataLoader.Instance.SetPayState(pay.PayNo, Epc.Models.Enum.PayStateEnum.BEGIN.ToString());
                 }
+            }
+            else
+            {
+                ShowMsg("生成支付二维码失败");
             }
         }
 
