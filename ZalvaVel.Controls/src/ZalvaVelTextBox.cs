@@ -93,8 +93,9 @@ namespace ZalvaVel.Controls
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            // Only digits and one decimal point get through; every other key, including minus, is
-            // marked handled and dropped.
+            // Only digits, one decimal point and Tab (to move focus on) get through; every other
+            // key that reaches here, including minus, is marked handled and dropped. Backspace,
+            // Delete and the arrows are editing commands that the TextBox runs before this.
             if (IsValueType)
             {
                 var textBox = this;
@@ -128,7 +129,7 @@ namespace ZalvaVel.Controls
                         e.Handled = true;
                 }
                 else
-                    e.Handled = true;
+                    e.Handled = e.Key != Key.Tab;
             }
 
             base.OnKeyDown(e);
